@@ -1,0 +1,60 @@
+using System;
+using UnityEngine;
+
+public class RealTimeRotation : Platform
+{
+	public string unit;
+
+	private Quaternion originalRotation;
+
+	private int previousSecond;
+
+	private int secondTickIndex;
+
+	private void Start()
+	{
+		originalRotation = base.transform.rotation;
+		if (unit == "s")
+		{
+			float secondFraction = Mathf.Repeat((float)DateTime.Now.TimeOfDay.TotalSeconds, 60f) / 60f;
+			previousSecond = (int)(secondFraction * 60f);
+		}
+	}
+
+	private void syncRotation()
+	{
+		float num = 0f;
+		if (unit == "h")
+		{
+			num = Mathf.Repeat((float)DateTime.Now.TimeOfDay.TotalHours, 12f) / 12f;
+		}
+		else if (unit == "m")
+		{
+			num = Mathf.Repeat((float)DateTime.Now.TimeOfDay.TotalMinutes, 60f) / 60f;
+		}
+		else if (unit == "s")
+		{
+			num = Mathf.Repeat((float)DateTime.Now.TimeOfDay.TotalSeconds, 60f) / 60f;
+		}
+		if (unit == "s")
+		{
+			int num2 = (int)(num * 60f);
+			if (num2 != previousSecond)
+			{
+				previousSecond = num2;
+				AudioManager.play2DSound(AudioManager.sounds2D.secondTick[secondTickIndex++]);
+				if (secondTickIndex > 1)
+				{
+					secondTickIndex = 0;
+				}
+			}
+		}
+		previousLocalToWorldMatrix = base.transform.localToWorldMatrix;
+		base.transform.rotation = originalRotation * Quaternion.Euler(0f, 0f, num * 360f);
+	}
+
+	private void FixedUpdate()
+	{
+		syncRotation();
+	}
+}

@@ -1,0 +1,560 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+
+public class Replay
+{
+	public class ReplaySession
+	{
+		public float waitTime;
+
+		public List<ReplayFullFrame[]> frames;
+
+		public int frameCount;
+
+		public List<ReplayEventRecord[]> events;
+
+		public int eventCount;
+
+		public List<Vector3[]> projectileData;
+
+		public int projectileDataCount;
+
+		public Vector3 MRHACKER;
+
+		public Vector3[] YOUTOHAVE = new Vector3[8];
+
+		public Vector3 ICURSE;
+
+		public Vector3[] DEMONS = new Vector3[8];
+
+		public long PLAYWITH;
+
+		public long YOURBUTT;
+	}
+
+	public struct ReplayFullFrame
+	{
+		public Vector3 position;
+
+		public float rotationX;
+
+		public float rotationY;
+
+		public float forwardVelocity;
+	}
+
+	public struct ReplayEventRecord
+	{
+		public int type;
+
+		public int data;
+
+		public float timestamp;
+	}
+
+	private const int SNAPSHOT_SIZE = 8;
+
+	private const int REPLAY_FULL_FRAMES_PACKET = 60;
+
+	private const int REPLAY_EVENT_PACKET = 100;
+
+	private const int REPLAY_PROJECTILE_DATA_PACKET = 20;
+
+	public static bool playing = false;
+
+	public static bool recording = false;
+
+	public static float replayPlaybackTime = 0f;
+
+	private static int replayPlaybackEvent = 0;
+
+	private static int replayPlaybackProjectileDataId = 0;
+
+	private static bool dispatchingEventsSignal = false;
+
+	public static bool replayPlaybackGrounded = false;
+
+	public static float replaySpeed = 1f;
+
+	public static ReplaySession replay;
+
+	public static ReplaySession lastFinishedReplay;
+
+	private static void writeVector3(BinaryWriter writer, Vector3 vector)
+	{
+		writer.Write(vector.x);
+		writer.Write(vector.y);
+		writer.Write(vector.z);
+	}
+
+	private static Vector3 readVector3(BinaryReader reader)
+	{
+		return new Vector3(reader.ReadSingle(), reader.ReadSingle(), reader.ReadSingle());
+	}
+
+	private static bool countFits(BinaryReader reader, int count, int recordSize)
+	{
+		return count >= 0 && (long)count * (long)recordSize <= reader.BaseStream.Length - reader.BaseStream.Position;
+	}
+
+	public static ReplaySession unpackReplay(byte[] data)
+	{
+		checked
+		{
+			ReplaySession replaySession = new ReplaySession();
+			BinaryReader binaryReader = new BinaryReader(new MemoryStream(data));
+			int num = binaryReader.ReadInt32();
+			if (num != 2)
+			{
+				Debug.Log("Unknown version of replay: " + num);
+				return null;
+			}
+			Debug.Log("Unpacking replay");
+			replaySession.waitTime = binaryReader.ReadSingle();
+			replaySession.frameCount = binaryReader.ReadInt32();
+			if (!countFits(binaryReader, replaySession.frameCount, 24))
+			{
+				Debug.Log("Invalid frame count in replay: " + replaySession.frameCount);
+				return null;
+			}
+			if (replaySession.frameCount % 60 != 0.0)
+			{
+				int num2 = (int)Mathf.Ceil((float)replaySession.frameCount / 60f);
+				replaySession.frames = new List<ReplayFullFrame[]>();
+				for (int i = 0; i < num2; i++)
+				{
+					replaySession.frames.Add(new ReplayFullFrame[60]);
+					int num3 = ((i != num2 - 1) ? 60 : (replaySession.frameCount % 60));
+					for (int j = 0; j < num3; j++)
+					{
+						replaySession.frames[i][j].position = readVector3(binaryReader);
+						replaySession.frames[i][j].rotationX = binaryReader.ReadSingle();
+						replaySession.frames[i][j].rotationY = binaryReader.ReadSingle();
+						replaySession.frames[i][j].forwardVelocity = binaryReader.ReadSingle();
+					}
+				}
+			}
+			else
+			{
+				int num4 = replaySession.frameCount / 60 + 1;
+				replaySession.frames = new List<ReplayFullFrame[]>();
+				for (int k = 0; k < num4; k++)
+				{
+					replaySession.frames.Add(new ReplayFullFrame[60]);
+					int num5 = ((k != num4 - 1) ? 60 : (replaySession.frameCount % 60));
+					for (int l = 0; l < num5; l++)
+					{
+						replaySession.frames[k][l].position = readVector3(binaryReader);
+						replaySession.frames[k][l].rotationX = binaryReader.ReadSingle();
+						replaySession.frames[k][l].rotationY = binaryReader.ReadSingle();
+						replaySession.frames[k][l].forwardVelocity = binaryReader.ReadSingle();
+					}
+				}
+			}
+			replaySession.eventCount = binaryReader.ReadInt32();
+			if (!countFits(binaryReader, replaySession.eventCount, 12))
+			{
+				Debug.Log("Invalid event count in replay: " + replaySession.eventCount);
+				return null;
+			}
+			int num6 = (int)Mathf.Ceil((float)replaySession.eventCount / 100f);
+			replaySession.events = new List<ReplayEventRecord[]>();
+			for (int m = 0; m < num6; m++)
+			{
+				replaySession.events.Add(new ReplayEventRecord[100]);
+				int num7 = ((m != num6 - 1) ? 100 : (replaySession.eventCount - m * 100));
+				for (int n = 0; n < num7; n++)
+				{
+					replaySession.events[m][n].type = binaryReader.ReadInt32();
+					replaySession.events[m][n].data = binaryReader.ReadInt32();
+					replaySession.events[m][n].timestamp = binaryReader.ReadSingle();
+				}
+			}
+			replaySession.projectileDataCount = binaryReader.ReadInt32();
+			if (!countFits(binaryReader, replaySession.projectileDataCount, 12))
+			{
+				Debug.Log("Invalid projectile data count in replay: " + replaySession.projectileDataCount);
+				return null;
+			}
+			int num8 = (int)Mathf.Ceil((float)replaySession.projectileDataCount / 20f);
+			replaySession.projectileData = new List<Vector3[]>();
+			for (int num9 = 0; num9 < num8; num9++)
+			{
+				replaySession.projectileData.Add(new Vector3[20]);
+				int num10 = ((num9 != num8 - 1) ? 20 : (replaySession.projectileDataCount - num9 * 20));
+				for (int num11 = 0; num11 < num10; num11++)
+				{
+					replaySession.projectileData[num9][num11] = readVector3(binaryReader);
+				}
+			}
+			binaryReader.Close();
+			Debug.Log("Finish unpacking replay");
+			return replaySession;
+		}
+	}
+
+	public static byte[] packageReplay()
+	{
+		checked
+		{
+			MemoryStream memoryStream = new MemoryStream();
+			BinaryWriter binaryWriter = new BinaryWriter(memoryStream);
+			binaryWriter.Write(2);
+			binaryWriter.Write(replay.waitTime);
+			binaryWriter.Write(replay.frameCount);
+			for (int i = 0; i < replay.frameCount; i++)
+			{
+				ReplayFullFrame replayFullFrame = replay.frames[i / 60][i % 60];
+				writeVector3(binaryWriter, replayFullFrame.position);
+				binaryWriter.Write(replayFullFrame.rotationX);
+				binaryWriter.Write(replayFullFrame.rotationY);
+				binaryWriter.Write(replayFullFrame.forwardVelocity);
+			}
+			binaryWriter.Write(replay.eventCount);
+			for (int j = 0; j < replay.eventCount; j++)
+			{
+				ReplayEventRecord replayEventRecord = replay.events[j / 100][j % 100];
+				binaryWriter.Write(replayEventRecord.type);
+				binaryWriter.Write(replayEventRecord.data);
+				binaryWriter.Write(replayEventRecord.timestamp);
+			}
+			binaryWriter.Write(replay.projectileDataCount);
+			for (int k = 0; k < replay.projectileDataCount; k++)
+			{
+				writeVector3(binaryWriter, replay.projectileData[k / 20][k % 20]);
+			}
+			binaryWriter.Close();
+			return memoryStream.GetBuffer();
+		}
+	}
+
+	public static int safeId(GameObject gameObject)
+	{
+		LevelObjectId component = gameObject.GetComponent<LevelObjectId>();
+		if (component == null)
+		{
+			return -1;
+		}
+		return component.id;
+	}
+
+	public static void reportEvent(ReplayEvent type, int data)
+	{
+		if (!playing && recording)
+		{
+			checked
+			{
+				int eventCount = replay.eventCount;
+				int num = eventCount / 100;
+				ReplayEventRecord[] array;
+				if (num < replay.events.Count)
+				{
+					array = replay.events[num];
+				}
+				else
+				{
+					array = new ReplayEventRecord[100];
+					replay.events.Add(array);
+				}
+				int num2 = eventCount % 100;
+				array[num2].type = (int)type;
+				array[num2].data = data;
+				array[num2].timestamp = Time.time - Game.restartTimestamp;
+				replay.eventCount++;
+			}
+		}
+	}
+
+	public static void attachProjectileDataToLastEvent(Vector3 data)
+	{
+		if (recording)
+		{
+			checked
+			{
+				int num = replay.eventCount - 1;
+				replay.events[num / 100][num % 100].data = replay.projectileDataCount;
+				int projectileDataCount = replay.projectileDataCount;
+				int num2 = projectileDataCount / 20;
+				Vector3[] array;
+				if (num2 < replay.projectileData.Count)
+				{
+					array = replay.projectileData[num2];
+				}
+				else
+				{
+					array = new Vector3[20];
+					replay.projectileData.Add(array);
+				}
+				int num3 = projectileDataCount % 20;
+				array[num3] = data;
+				replay.projectileDataCount++;
+			}
+		}
+	}
+
+	public static void startRecording(float waitTime)
+	{
+		replay = new ReplaySession();
+		replay.waitTime = waitTime;
+		replay.frames = new List<ReplayFullFrame[]>();
+		replay.events = new List<ReplayEventRecord[]>();
+		replay.projectileData = new List<Vector3[]>();
+		replay.MRHACKER = Vector3.zero;
+		replay.ICURSE = Vector3.zero;
+		replay.PLAYWITH = DateTime.Now.Ticks / 10000;
+		playing = false;
+		recording = true;
+	}
+
+	public static void endRecording()
+	{
+		checked
+		{
+			if (replay.frameCount != 0)
+			{
+				int num = replay.frameCount / 8;
+				for (int i = 1; i <= 8; i++)
+				{
+					int num2 = ((i != 8) ? (i * num) : (replay.frameCount - 1));
+					ReplayFullFrame replayFullFrame = replay.frames[num2 / 60][num2 % 60];
+					replay.YOUTOHAVE[i - 1] = replayFullFrame.position;
+					for (int j = (i - 1) * num; j < num2; j++)
+					{
+						int num3 = j / 60;
+						int num4 = j % 60;
+						int num5 = (j + 1) / 60;
+						int num6 = (j + 1) % 60;
+						ReplayFullFrame replayFullFrame2 = replay.frames[num3][num4];
+						ReplayFullFrame replayFullFrame3 = replay.frames[num5][num6];
+						replay.DEMONS[i - 1] += UnityUtils.vectorAbs(replayFullFrame2.position - replayFullFrame3.position);
+					}
+				}
+				replay.YOURBUTT = DateTime.Now.Ticks / 10000;
+				recording = false;
+			}
+		}
+	}
+
+	public static byte[] replaySummary(ReplaySession replay)
+	{
+		MemoryStream memoryStream = new MemoryStream();
+		BinaryWriter binaryWriter = new BinaryWriter(memoryStream);
+		binaryWriter.Write(6);
+		binaryWriter.Write(6);
+		binaryWriter.Write(6);
+		binaryWriter.Write(1u);
+		binaryWriter.Write(replay.waitTime);
+		writeVector3(binaryWriter, replay.MRHACKER);
+		writeVector3(binaryWriter, replay.ICURSE);
+		for (int i = 0; i < 8; i = checked(i + 1))
+		{
+			writeVector3(binaryWriter, replay.YOUTOHAVE[i]);
+			writeVector3(binaryWriter, replay.DEMONS[i]);
+		}
+		binaryWriter.Write(replay.PLAYWITH);
+		binaryWriter.Write(replay.YOURBUTT);
+		binaryWriter.Close();
+		return memoryStream.GetBuffer();
+	}
+
+	public static void record(Vector3 position, float rotationX, float rotationY, float forwardVelocity)
+	{
+		if (!recording)
+		{
+			return;
+		}
+		checked
+		{
+			if (replay.frameCount > 0)
+			{
+				int num = replay.frameCount - 1;
+				ReplayFullFrame replayFullFrame = replay.frames[num / 60][num % 60];
+				Vector3 vector = position - replayFullFrame.position;
+				if (vector.x > 0f)
+				{
+					replay.MRHACKER.x += vector.x;
+				}
+				else
+				{
+					replay.ICURSE.x -= vector.x;
+				}
+				if (vector.y > 0f)
+				{
+					replay.MRHACKER.y += vector.y;
+				}
+				else
+				{
+					replay.ICURSE.y -= vector.y;
+				}
+				if (vector.z > 0f)
+				{
+					replay.MRHACKER.z += vector.z;
+				}
+				else
+				{
+					replay.ICURSE.z -= vector.z;
+				}
+			}
+			int frameCount = replay.frameCount;
+			int num2 = frameCount / 60;
+			ReplayFullFrame[] array;
+			if (num2 < replay.frames.Count)
+			{
+				array = replay.frames[num2];
+			}
+			else
+			{
+				array = new ReplayFullFrame[60];
+				replay.frames.Add(array);
+			}
+			int num3 = frameCount % 60;
+			array[num3].position = position;
+			array[num3].rotationX = rotationX;
+			array[num3].rotationY = rotationY;
+			array[num3].forwardVelocity = forwardVelocity;
+			replay.frameCount++;
+		}
+	}
+
+	public static bool eventHandlingAllowed()
+	{
+		if (!dispatchingEventsSignal || !playing)
+		{
+			return !playing;
+		}
+		return true;
+	}
+
+	public static int projectileDataReadyForUseId()
+	{
+		if (!playing)
+		{
+			return -1;
+		}
+		return replayPlaybackProjectileDataId;
+	}
+
+	public static Vector3 projectileData(int id)
+	{
+		checked
+		{
+			return replay.projectileData[id / 20][id % 20];
+		}
+	}
+
+	public static void simulateStep(FPSInputController controller, float deltaTime)
+	{
+		checked
+		{
+			float num = replayPlaybackTime;
+			replayPlaybackTime = Mathf.Repeat(replayPlaybackTime + deltaTime, (float)replay.frameCount * Time.fixedDeltaTime);
+			if (replayPlaybackTime - num < 0f)
+			{
+				num = 0f;
+			}
+			if (num == 0f)
+			{
+				Game.restartLevel(0f - replay.waitTime);
+				replayPlaybackEvent = 0;
+				replayPlaybackGrounded = false;
+			}
+			int num2 = (int)(replayPlaybackTime / Time.fixedDeltaTime);
+			int num3 = num2 % replay.frameCount;
+			ReplayFullFrame[] array = replay.frames[num3 / 60];
+			int num4 = num3 % 60;
+			float t = (replayPlaybackTime - (float)num2 * Time.fixedDeltaTime) / Time.fixedDeltaTime;
+			int num5 = Mathf.Min(num3 + 1, replay.frameCount - 1);
+			ReplayFullFrame[] array2 = replay.frames[num5 / 60];
+			int num6 = num5 % 60;
+			ReplayFullFrame replayFullFrame = array[num4];
+			ReplayFullFrame replayFullFrame2 = array2[num6];
+			controller.transform.position = Vector3.Lerp(replayFullFrame.position, replayFullFrame2.position, t);
+			controller.transform.rotation = Quaternion.Slerp(Quaternion.Euler(0f, replayFullFrame.rotationX, 0f), Quaternion.Euler(0f, replayFullFrame2.rotationX, 0f), t);
+			controller.cameraRoot.transform.localRotation = Quaternion.Slerp(Quaternion.Euler(0f - replayFullFrame.rotationY, 0f, 0f), Quaternion.Euler(0f - replayFullFrame2.rotationY, 0f, 0f), t);
+			controller.rotationY = Mathf.LerpAngle(replayFullFrame.rotationY, replayFullFrame2.rotationY, t);
+			if (replayPlaybackGrounded)
+			{
+				controller.handMovementCounter += replayFullFrame.forwardVelocity * deltaTime;
+				controller.animateHandPosition();
+			}
+			dispatchingEventsSignal = true;
+			while (replayPlaybackEvent < replay.eventCount)
+			{
+				ReplayEventRecord replayEventRecord = replay.events[replayPlaybackEvent / 100][replayPlaybackEvent % 100];
+				if (!(replayEventRecord.timestamp - replay.waitTime > num) || !(replayEventRecord.timestamp - replay.waitTime <= replayPlaybackTime))
+				{
+					break;
+				}
+				switch (replayEventRecord.type)
+				{
+				case 0:
+					replayPlaybackProjectileDataId = replayEventRecord.data;
+					controller.shootFireball();
+					break;
+				case 1:
+					replayPlaybackProjectileDataId = replayEventRecord.data;
+					controller.doFire2();
+					break;
+				case 2:
+					controller.gravityPower(replayEventRecord.data == 1);
+					break;
+				case 5:
+					Game.levelObjects[replayEventRecord.data].GetComponentInChildren<TriggerObject>().activate();
+					break;
+				case 6:
+					Game.levelObjects[replayEventRecord.data].GetComponent<RingTrigger>().passThrough(controller);
+					break;
+				case 3:
+					controller.pickupPowerup(Game.levelObjects[replayEventRecord.data].GetComponent<Powerup>(), replayEventRecord.data == 1);
+					break;
+				case 4:
+					controller.pickupPowerup(Game.levelObjects[replayEventRecord.data].GetComponent<Powerup>(), replayEventRecord.data == 1);
+					break;
+				case 7:
+					Game.levelObjects[replayEventRecord.data].GetComponent<GhostPlatform>().forceDestroy();
+					break;
+				case 9:
+					Game.levelObjects[replayEventRecord.data].GetComponent<CrackedPlatform>().destroy();
+					break;
+				case 8:
+					Game.levelObjects[replayEventRecord.data].GetComponent<SpawnedPlatform>().forceDestroy();
+					break;
+				case 10:
+					controller.performLand(replayEventRecord.data == 1);
+					replayPlaybackGrounded = true;
+					break;
+				case 11:
+					replayPlaybackGrounded = false;
+					break;
+				case 12:
+					controller.shadowWorldPower(replayEventRecord.data == 1);
+					break;
+				case 13:
+					controller.roarPower((RoarEvent)replayEventRecord.data);
+					break;
+				case 14:
+					controller.rocketPower();
+					break;
+				}
+				replayPlaybackEvent++;
+			}
+			dispatchingEventsSignal = false;
+		}
+	}
+
+	public static void playFromStart()
+	{
+		replayPlaybackGrounded = false;
+		playing = true;
+		replayPlaybackTime = 0f;
+		Game.restartLevel(0f - replay.waitTime);
+	}
+
+	public static void stopPlayback()
+	{
+		playing = false;
+		replayPlaybackGrounded = false;
+	}
+}
