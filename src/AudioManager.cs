@@ -966,7 +966,7 @@ public class AudioManager : MonoBehaviour
         return false;
     }
 
-    public static void dimMusicTemporarily( float duration )
+    public static void dimMusicTemporarily( float duration = 2f )
     {
         // Extending a dim adds the whole new duration, not only the difference. Example: 1 second
         // left on a 3 second dim, and a new 2 second request, gives a total of 5 seconds. Requests

@@ -1,4 +1,3 @@
-using PlatformerMicroGames.Shared;
 using UnityEngine;
 
 /// <summary>

@@ -87,8 +87,13 @@ public class Dart : MonoBehaviour
 
     bool inited = false;
 
+    void Start()
+    {
+        inited = true;
+    }
+
     /// <summary>
-    /// Returns early unless inited is true; nothing in this class sets it to true.
+    /// Returns early unless inited is true, which Start sets.
     /// </summary>
     public void RestartLevelCallback()
 	{

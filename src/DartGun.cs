@@ -36,6 +36,13 @@ public class DartGun : MonoBehaviour
         inited = true;
     }
 
+    void Start()
+    {
+        gameManager = FindObjectOfType<GameManager>();
+        dartGunFireballAS = AudioManager.create3DSource(gameObject);
+        dartGunSpikesAS = AudioManager.create3DSource(gameObject);
+    }
+
     void FixedUpdate()
     {
         UnityEngine.Vector3 dartVelocity;

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using PlatformerMicroGames.Shared;
 using UnityEngine;
-using UnityEngine.UI;
 using Rewired;
 
 /// <summary>
@@ -145,7 +143,7 @@ public static class DebugHud {
     public static void init() {
         if(!optionalConfigChecked) {
             optionalConfigChecked = true;
-            string optionalConfigPath = Path.Combine(Application.persistentDataPath, "Config.yaml");
+            string optionalConfigPath = System.IO.Path.Combine(Application.persistentDataPath, "Config.yaml");
             if(File.Exists(optionalConfigPath)) {
                 optionalConfig = DebugHud.parseYaml(File.ReadAllText(optionalConfigPath), optionalConfigPath);
                 if(optionalConfig != null) {

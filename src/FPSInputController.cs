@@ -173,6 +173,14 @@ public class FPSInputController : MonoBehaviour {
 		player = ReInput.players.GetPlayer(0);
 		TransformInterpolation.initTo(viewInterpolation, cameraRoot.transform);
 		FPSInputController.freezeTime = Time.time;
+		maxFallSpeed = motor.movement.maxFallSpeed;
+		originalHeadY = cameraRoot.transform.localPosition.y;
+		walkSound = new WalkSound();
+		walkSound.fadeSeconds = 0.3f;
+		walkAudioSource = AudioManager.create2DSource(gameObject);
+		walkAudioSource.clip = AudioManager.sounds2D.walk.clip;
+		shadowWorldOff = Resources.Load<Material>("Materials/ShadowWorldOff");
+		inited = true;
 	}
 
 	void calculateAndAssignOriginalPositions(){
@@ -1954,7 +1962,7 @@ public class FPSInputController : MonoBehaviour {
 		}
 	}
 
-	public void pickupPowerup(Powerup powerupComponent, bool byProjectile) {
+	public void pickupPowerup(Powerup powerupComponent, bool byProjectile = false) {
 		if(!Replay.eventHandlingAllowed()) {
 			return;
 		}
@@ -2122,7 +2130,7 @@ public class FPSInputController : MonoBehaviour {
 		if(Game.isSpeedrun()) {
 			power = Speedrun.avaliableMutators[Speedrun.settings.mutator];
 		}
-		 else if(Game.isSinglePlayer() && LevelSelector.currentLevelMutator != 0 && Game.startedFrom == Game.RestartSpeed.FROM_START) {
+		 else if(Game.isSinglePlayer() && LevelSelector.currentLevelMutator != 0 && Game.startedFrom == 0) {
 			power = Speedrun.avaliableMutators[LevelSelector.currentLevelMutator];
 		} else {
 			power = PowerupType.NONE;

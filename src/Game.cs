@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System;
 using System.IO;
 using System.Linq.Expressions;
-using UnityStandardAssets.CinematicEffects;
 using UnityEngine.SceneManagement;
 using System.Text;
 using Rewired;
@@ -25,7 +24,7 @@ public class Game : MonoBehaviour {
     public GameObject character = null;
     static public GameObject transientLevelContainer = null;
     static public GameObject environment = null;
-    static public GameObject[] levelObjects;
+    static public GameObject[] levelObjects = new GameObject[4096];
     static public ShadowWorld[] shadowWorldObjects;
     static public bool inFocus = false;
 
@@ -78,9 +77,9 @@ public class Game : MonoBehaviour {
     /// it.
     /// </summary>
     static public void tryToLoadDlc() {
-        var exeFolder = Path.GetDirectoryName(Application.dataPath);
+        var exeFolder = System.IO.Path.GetDirectoryName(Application.dataPath);
         for (var i = 0; i < DLC_COUNT; i++) {
-            var path = Path.Combine(exeFolder, "dlc" + (i + 1));
+            var path = System.IO.Path.Combine(exeFolder, "dlc" + (i + 1));
             var exists = File.Exists(path);
 
             if (dlcAssets[i] == null && exists) {
@@ -118,6 +117,36 @@ public class Game : MonoBehaviour {
 
         if (AudioManager.instance == null) {
             Instantiate(Resources.Load<GameObject>("Audio/AudioManager"));
+        }
+    }
+
+    /// <summary>
+    /// Loads the scene's first level: endless, an editor or workshop file, the speedrun's first
+    /// level, or the campaign's last level. Scenes that build their level themselves (the level
+    /// selector) turn autoLoadLevel off.
+    /// </summary>
+    void Start() {
+        if (!autoLoadLevel) return;
+        if (isEndless()) {
+            initEndlessMode(UnityEngine.Random.Range(0, int.MaxValue));
+        } else if (isSpeedrun()) {
+            Speedrun.resetProgress();
+            changeLevel(Speedrun.getFirstLevel());
+        } else if (startedFrom == StartedFrom.LEVEL_EDITOR || startedFrom == StartedFrom.WORKSHOP) {
+            loadLevelFromEditor(loadCustomLevelPath);
+        } else {
+            changeLevel(Accounts.current.lastLevel);
+        }
+    }
+
+    /// <summary>
+    /// Restarts the attempt: the restart time moves to now plus the offset (a replay passes its
+    /// negative wait time), and every object's RestartLevelCallback runs.
+    /// </summary>
+    static public void restartLevel(float offset) {
+        restartTimestamp = Time.time + offset;
+        foreach (var gameObject in FindObjectsOfType<GameObject>()) {
+            gameObject.SendMessage("RestartLevelCallback", SendMessageOptions.DontRequireReceiver);
         }
     }
 
@@ -735,7 +764,7 @@ public class Game : MonoBehaviour {
 
             var visibility = LevelEditor.getIntProperty(edObjectData, "Visibility");
             if (visibility != null && visibility.value != 0) {
-                edObject.AddComponent<ShadowWorld>().worldType = (visibility.value == 1) ? ShadowWorld.Type.Light : ShadowWorld.Type.Dark;
+                edObject.AddComponent<ShadowWorld>().worldType = (visibility.value == 1) ? ShadowWorld.WorldType.SHADOW : ShadowWorld.WorldType.REAL;
             }
             // Ids are handed out in file order and skip waypoint and removed taunt entries, so
             // they match only between loads of the same data.
@@ -950,7 +979,7 @@ public class Game : MonoBehaviour {
     /// </summary>
     static public LevelData getCurrentLevelData() {
         LevelData levelData = null;
-        if (startedFrom == StartedFrom.MAIN_MENU) {
+        if (startedFrom == StartedFrom.DEFAULT) {
             levelData = Accounts.current.levels[currentLevel];
         } else {
             if (Accounts.current.workshopLevels == null) {

@@ -1,10 +1,6 @@
 using UnityEngine;
-using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using UnityEngine.Video;
 using Rewired;
-using Midi;
-using EditingTools;
 
 /// <summary>
 /// Gate recording the level it leads to.

@@ -8,7 +8,6 @@ using System.Linq;
 using Battlehub.RTHandles;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using Rewired;
 using Debug = UnityEngine.Debug;
 
 public partial class LevelEditor : MonoBehaviour
@@ -3675,7 +3674,7 @@ public partial class LevelEditor : MonoBehaviour
         }
     }
 
-    public static string createLevelDirIfNotExists(string dirPath)
+    public static string createLevelDirIfNotExists(string dirPath = null)
     {
         if (string.IsNullOrEmpty(dirPath))
         {
@@ -3694,17 +3693,17 @@ public partial class LevelEditor : MonoBehaviour
             }
             int num2 = num + 1;
             string path2 = "Level_" + num2;
-            return Path.Combine(text, path2);
+            return System.IO.Path.Combine(text, path2);
         }
         return dirPath;
     }
 
     private string saveLevelTemp(bool binary = true)
     {
-        string text = Path.Combine(Application.persistentDataPath, "Temp");
+        string text = System.IO.Path.Combine(Application.persistentDataPath, "Temp");
         Directory.CreateDirectory(text);
         string path = "Level" + (binary ? ".sap" : ".json");
-        string text2 = Path.Combine(text, path);
+        string text2 = System.IO.Path.Combine(text, path);
         saveLevelData(levelData, text2, binary);
         return text2;
     }
@@ -3718,10 +3717,10 @@ public partial class LevelEditor : MonoBehaviour
         }
         levelData.objectSources = list.ToArray();
         levelDirPath = createLevelDirIfNotExists(levelDirPath);
-        string text = Path.Combine(levelDirPath, "Content");
+        string text = System.IO.Path.Combine(levelDirPath, "Content");
         Directory.CreateDirectory(text);
         string path = "Level" + (binary ? ".sap" : ".json");
-        string text2 = Path.Combine(text, path);
+        string text2 = System.IO.Path.Combine(text, path);
         saveLevelData(levelData, text2, binary);
         grid.SetActive(false);
         if (!environmentVisible)

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Rewired;
-using Zen;
 
 /// <summary>
 /// Static holder for the level editor layout. It has every panel texture, every rectangle position

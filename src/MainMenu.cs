@@ -2,7 +2,6 @@ using Steamworks;
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 
 /// <summary>
 /// Drives the main menu scene. Update handles timing and scene changes, and OnGUI draws whichever
@@ -682,7 +681,7 @@ public class MainMenu : MonoBehaviour {
 			SeumUI.unstashMatrix();
 
 			SeumUI.stashAndReplaceMatrix(SeumUI.responsiveTopRight);
-			if (SeumUI.button(MainMenuPsd.buttonWorkshop_rect, Strings.UI.workshop, SeumSteam.initialized ? ButtonType.Normal : ButtonType.Inactive)) {
+			if (SeumUI.button(MainMenuPsd.buttonWorkshop_rect, Strings.UI.workshop, SeumSteam.initialized ? ButtonType.Normal : ButtonType.Disabled)) {
 				Workshop.active = true;
 			}
 

@@ -240,7 +240,7 @@ public class Replay
 		return component.id;
 	}
 
-	public static void reportEvent(ReplayEvent type, int data)
+	public static void reportEvent(ReplayEvent type, int data = 0)
 	{
 		if (!playing && recording)
 		{

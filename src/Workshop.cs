@@ -94,7 +94,7 @@ public static class Workshop {
 			modTemplatePath = Application.dataPath + "/StreamingAssets/Mods/Template.blend";
 
 			// User Ugc directory
-			pathToUserMaps = Path.Combine(Application.persistentDataPath, "UGC");
+			pathToUserMaps = System.IO.Path.Combine(Application.persistentDataPath, "UGC");
 
             // Steamworks callbacks
             itemSubscribedCallback = Callback<RemoteStoragePublishedFileSubscribed_t>.Create(onItemSubscribed);
@@ -130,14 +130,14 @@ public static class Workshop {
         foreach (string file in files) {
             // Skips any file whose path contains ".meta", not only files that end in it.
             if (file.Contains(".meta")) continue;
-            string fileName = Path.GetFileName(file);
+            string fileName = System.IO.Path.GetFileName(file);
             //Don't use System.IO.File.Move() or you will delete the original file.
             File.Copy(file, to + "/" + fileName);
         }
         string[] folders = Directory.GetDirectories(from);
         foreach (string folder in folders) {
             // GetFileNameWithoutExtension cuts off everything after the last dot in a folder name.
-            string newTo = to + "/" + Path.GetFileNameWithoutExtension(folder);
+            string newTo = to + "/" + System.IO.Path.GetFileNameWithoutExtension(folder);
             Directory.CreateDirectory(newTo);
             copyAll(folder, newTo);
         }
@@ -322,7 +322,7 @@ public static class Workshop {
             // did da time changed
             for (int i = 0; i < userMaps.Count; i++)
             {
-                DateTime sapTouchDate = File.GetLastWriteTime(Path.Combine(userMaps[i].mapLocalPath, "Content/Level.sap"));
+                DateTime sapTouchDate = File.GetLastWriteTime(System.IO.Path.Combine(userMaps[i].mapLocalPath, "Content/Level.sap"));
                 
                 // oldestTouchedUserMap actually holds the newest write time seen so far. The first
                 // pass after init always fires because the value starts at DateTime.MinValue.
@@ -402,7 +402,7 @@ public static class Workshop {
 				}
 			}
 			if (SeumUI.button(WorkshopPsd.buttonPlay_rect, Strings.UI.playLevel, playLevelColor, 26, "")) {
-				string path = (Path.Combine(selectedSubscribedMap.mapLocalPath, "Level.sap"));
+				string path = (System.IO.Path.Combine(selectedSubscribedMap.mapLocalPath, "Level.sap"));
 				if (File.Exists(path)) {
 					saveMapPlayed(selectedSubscribedMap.mapId);
 					Game.ugcLevelId = selectedSubscribedMap.mapId;
@@ -673,7 +673,7 @@ public static class Workshop {
 				editLevelColor = ButtonType.Disabled;
 			}
 			if (SeumUI.button(WorkshopPsd.buttonPlay_rect, Strings.UI.edit, editLevelColor, 26, "")) {
-				if (File.Exists(Path.Combine(selectedUserMap.mapLocalPath, "Content/Level.sap"))) {
+				if (File.Exists(System.IO.Path.Combine(selectedUserMap.mapLocalPath, "Content/Level.sap"))) {
 					levelEditorLoadSignal = selectedUserMap.mapLocalPath;
 					SceneManager.LoadScene("LevelEditor");
 				}
@@ -1261,7 +1261,7 @@ public static class Workshop {
 	// Updated: fetches the list of maps already played
 	private static List<ulong> getListOfPlayedMaps() {
         List<ulong> playedMapIds = new List<ulong>();
-		string savePath = Path.Combine(Application.persistentDataPath, "Workshop.bin");
+		string savePath = System.IO.Path.Combine(Application.persistentDataPath, "Workshop.bin");
 
 		// check if file exists
 		if (File.Exists(savePath))
@@ -1293,7 +1293,7 @@ public static class Workshop {
 	// Updated: saves the map as played to the save file
     private static void saveMapPlayed(ulong mapId)
     {
-        string savePath = Path.Combine(Application.persistentDataPath, "Workshop.bin");
+        string savePath = System.IO.Path.Combine(Application.persistentDataPath, "Workshop.bin");
 
         // open file
         List<ulong> playedMaps = getListOfPlayedMaps();
@@ -1392,7 +1392,7 @@ public static class Workshop {
 	private static void removeBlend1Files(string path) {
 		string[] files = System.IO.Directory.GetFiles(path);
 		for (int i = 0; i < files.Length; i++) {
-			if (Path.GetFileName(files[i]).EndsWith(".blend1")) {
+			if (System.IO.Path.GetFileName(files[i]).EndsWith(".blend1")) {
 				File.Delete(files[i]);
 			}
 		}
@@ -1445,7 +1445,7 @@ public static class Workshop {
 		// Fetch list of folders in UGC directory
 		string[] dir = Directory.GetDirectories(pathToUserMaps);
 		for (int i = 0; i < dir.Length; i++) {
-			string levelSapPath = Path.Combine(dir[i], "Content/Level.sap");
+			string levelSapPath = System.IO.Path.Combine(dir[i], "Content/Level.sap");
 			bool badFolder = !File.Exists(levelSapPath);
 			if (badFolder) {
 				numBadMapFolders++;
@@ -1476,7 +1476,7 @@ public static class Workshop {
 				// Any use of Book Of Hell objects marks the level as needing the DLC. It may be
 				// added more than once, which does not matter because only Contains is checked.
 				for (int j = 0; j < levelData.objectSources.Length; j++) {
-					if (levelData.objectSources[j] == LevelEditor.ObjectsSource.BookOfHell) {
+					if (levelData.objectSources[j] == LevelEditor.ObjectsSource.DLC1) {
 						mapinfo.unpublishedDLCsRequired.Add(DLCRequirement.TDSotM);
 					}
 				}
@@ -1667,8 +1667,8 @@ public static class Workshop {
 	// miscelleanouse
 	
 	private static bool wasLevelLocallyUpdated(string levelDirPath) {
-		string levelSapPath = Path.Combine(levelDirPath, "Content/Level.sap");
-		string levelIdPath = Path.Combine(levelDirPath, "Id.bin");
+		string levelSapPath = System.IO.Path.Combine(levelDirPath, "Content/Level.sap");
+		string levelIdPath = System.IO.Path.Combine(levelDirPath, "Id.bin");
 		if (!File.Exists(levelSapPath) || !File.Exists(levelIdPath)) {
 			return false;
 		}
@@ -1690,12 +1690,12 @@ public static class Workshop {
 	private static void duplicateMap(string levelDirPath) {
 		// The copy gets a new folder and no Id.bin, so it shows as an unpublished level.
 		string duplicatedPath = LevelEditor.createLevelDirIfNotExists();
-		Directory.CreateDirectory(Path.Combine(duplicatedPath, "Content"));
-		string oldPreviewPath = Path.Combine(levelDirPath, "Preview.jpg");
+		Directory.CreateDirectory(System.IO.Path.Combine(duplicatedPath, "Content"));
+		string oldPreviewPath = System.IO.Path.Combine(levelDirPath, "Preview.jpg");
 		if (File.Exists(oldPreviewPath)) {
-			File.Copy(oldPreviewPath, Path.Combine(duplicatedPath, "Preview.jpg"));
+			File.Copy(oldPreviewPath, System.IO.Path.Combine(duplicatedPath, "Preview.jpg"));
 		}
-		File.Copy(Path.Combine(levelDirPath, "Content/Level.sap"), Path.Combine(duplicatedPath, "Content/Level.sap"));
+		File.Copy(System.IO.Path.Combine(levelDirPath, "Content/Level.sap"), System.IO.Path.Combine(duplicatedPath, "Content/Level.sap"));
 		refreshUserMaps();
 	}
 	
@@ -1725,14 +1725,14 @@ public static class Workshop {
 	private static void writeIdToDisk(string levelDirPath, ulong id) {
 		// OpenWrite keeps any existing length, but the id is always 8 bytes, so it overwrites the
 		// whole file.
-		FileStream file = File.OpenWrite(Path.Combine(levelDirPath, "Id.bin"));
+		FileStream file = File.OpenWrite(System.IO.Path.Combine(levelDirPath, "Id.bin"));
 		new BinaryWriter(file).Write(id);
 		file.Close();
 	}
 
 	// Reads the workshop id of a level (0 if not published)
 	public static ulong readIdFromDisk(string levelDirPath) {
-		string idPath = Path.Combine(levelDirPath, "Id.bin");
+		string idPath = System.IO.Path.Combine(levelDirPath, "Id.bin");
 		if (!File.Exists(idPath)) {
 			return 0;
 		}
@@ -1744,7 +1744,7 @@ public static class Workshop {
 	}
 
 	private static void touchIdOnDisk(string levelDirPath) {
-		string idPath = Path.Combine(levelDirPath, "Id.bin");
+		string idPath = System.IO.Path.Combine(levelDirPath, "Id.bin");
 		if (File.Exists(idPath)) {
 			File.SetLastWriteTimeUtc(idPath, DateTime.UtcNow);
 		}
