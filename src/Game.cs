@@ -864,6 +864,7 @@ public class Game : MonoBehaviour {
     }
 
     void Update() {
+        Hud.update();
         //AUTO GENERATE PLATFORMS !!!
         if (isEndless()) {
             runEndlessModeSpawner();
@@ -1044,6 +1045,7 @@ public class Game : MonoBehaviour {
     /// </summary>
     public void OnGUI()
     {
+        Hud.draw();
         Yaxis = character.transform.position.y;
     }
 

@@ -1,0 +1,38 @@
+// Stand-in for the Rewired input library's Player: the button and axis calls the scripts make, by
+// numeric action id, reading what ReInput.SetAction set. Player 0 has that input; other players
+// have none.
+using UnityEngine;
+
+namespace Rewired {
+    public sealed class Player {
+        int playerId;
+
+        internal Player(int playerId) {
+            this.playerId = playerId;
+        }
+
+        float value(int actionId, int frame) {
+            return playerId == 0 ? ReInput.valueAt(actionId, frame) : 0f;
+        }
+
+        public bool GetButton(int actionId) {
+            return value(actionId, Time.frameCount) != 0f;
+        }
+
+        public bool GetButtonDown(int actionId) {
+            return value(actionId, Time.frameCount) != 0f && value(actionId, Time.frameCount - 1) == 0f;
+        }
+
+        public bool GetButtonUp(int actionId) {
+            return value(actionId, Time.frameCount) == 0f && value(actionId, Time.frameCount - 1) != 0f;
+        }
+
+        public float GetAxis(int actionId) {
+            return value(actionId, Time.frameCount);
+        }
+
+        public float GetAxisRaw(int actionId) {
+            return value(actionId, Time.frameCount);
+        }
+    }
+}

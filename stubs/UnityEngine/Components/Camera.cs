@@ -1,0 +1,88 @@
+// Stands in for UnityEngine.Camera: keeps its values and renders nothing. Screen points map
+// through a perspective projection from the camera's transform onto a 1920 x 1080 screen
+// (bottom-left origin), or onto the target texture's size.
+namespace UnityEngine {
+    public class Camera : Behaviour {
+        float m_FieldOfView = 60f;
+        float m_NearClipPlane = 0.3f;
+        float m_FarClipPlane = 1000f;
+        float m_Depth;
+        int m_CullingMask = -1;
+        float m_Aspect = -1f;
+        RenderTexture m_TargetTexture;
+
+        // The first enabled camera tagged "MainCamera", or else the first camera.
+        public static Camera main {
+            get {
+                Camera[] cameras = FindObjectsOfType<Camera>();
+                foreach (Camera camera in cameras) {
+                    if (camera.enabled && camera.CompareTag("MainCamera")) return camera;
+                }
+                return cameras.Length > 0 ? cameras[0] : null;
+            }
+        }
+
+        public float fieldOfView {
+            get { return m_FieldOfView; }
+            set { m_FieldOfView = value; }
+        }
+
+        public float nearClipPlane {
+            get { return m_NearClipPlane; }
+            set { m_NearClipPlane = value; }
+        }
+
+        public float farClipPlane {
+            get { return m_FarClipPlane; }
+            set { m_FarClipPlane = value; }
+        }
+
+        public float depth {
+            get { return m_Depth; }
+            set { m_Depth = value; }
+        }
+
+        public int cullingMask {
+            get { return m_CullingMask; }
+            set { m_CullingMask = value; }
+        }
+
+        public RenderTexture targetTexture {
+            get { return m_TargetTexture; }
+            set { m_TargetTexture = value; }
+        }
+
+        public float aspect {
+            get { return m_Aspect > 0f ? m_Aspect : (float)PixelWidth / PixelHeight; }
+            set { m_Aspect = value; }
+        }
+
+        int PixelWidth { get { return m_TargetTexture != null ? m_TargetTexture.width : 1920; } }
+        int PixelHeight { get { return m_TargetTexture != null ? m_TargetTexture.height : 1080; } }
+
+        // Draws nothing.
+        public void Render() {
+        }
+
+        // The ray from the near plane through the screen point.
+        public Ray ScreenPointToRay(Vector3 pos) {
+            float tanHalf = Mathf.Tan(m_FieldOfView * 0.5f * Mathf.Deg2Rad);
+            Vector3 local = new Vector3(
+                (pos.x / PixelWidth * 2f - 1f) * tanHalf * aspect,
+                (pos.y / PixelHeight * 2f - 1f) * tanHalf,
+                1f);
+            Quaternion rotation = transform.rotation;
+            return new Ray(transform.position + rotation * (local * m_NearClipPlane), rotation * local);
+        }
+
+        // Screen x and y in pixels; z is the distance in front of the camera.
+        public Vector3 WorldToScreenPoint(Vector3 position) {
+            float tanHalf = Mathf.Tan(m_FieldOfView * 0.5f * Mathf.Deg2Rad);
+            Vector3 local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
+            return new Vector3(
+                (local.x / (local.z * tanHalf * aspect) + 1f) * 0.5f * PixelWidth,
+                (local.y / (local.z * tanHalf) + 1f) * 0.5f * PixelHeight,
+                local.z);
+        }
+    }
+}

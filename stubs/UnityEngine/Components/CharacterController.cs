@@ -1,0 +1,173 @@
+// Stands in for UnityEngine.CharacterController: a Y-axis capsule collider that Move slides axis
+// by axis against the bounds of the other solid colliders, stopping on contact.
+using System.Collections.Generic;
+
+namespace UnityEngine {
+    public enum CollisionFlags {
+        None = 0,
+        Sides = 1,
+        Above = 2,
+        Below = 4,
+        CollidedSides = 1,
+        CollidedAbove = 2,
+        CollidedBelow = 4
+    }
+
+    public class ControllerColliderHit {
+        internal CharacterController m_Controller;
+        internal Collider m_Collider;
+        internal Vector3 m_Point;
+        internal Vector3 m_Normal;
+        internal Vector3 m_MoveDirection;
+        internal float m_MoveLength;
+
+        public CharacterController controller { get { return m_Controller; } }
+        public Collider collider { get { return m_Collider; } }
+        public GameObject gameObject { get { return m_Collider.gameObject; } }
+        public Transform transform { get { return m_Collider.transform; } }
+        public Vector3 point { get { return m_Point; } }
+        public Vector3 normal { get { return m_Normal; } }
+        public Vector3 moveDirection { get { return m_MoveDirection; } }
+        public float moveLength { get { return m_MoveLength; } }
+    }
+
+    public class CharacterController : Collider {
+        const float Epsilon = 1e-3f;
+
+        float m_Height = 2f;
+        float m_Radius = 0.5f;
+        Vector3 m_Center = Vector3.zero;
+        float m_SkinWidth = 0.08f;
+        float m_SlopeLimit = 45f;
+        float m_StepOffset = 0.3f;
+        bool m_IsGrounded;
+        Vector3 m_Velocity;
+        CollisionFlags m_CollisionFlags;
+
+        public float height {
+            get { return m_Height; }
+            set { m_Height = value; }
+        }
+
+        public float radius {
+            get { return m_Radius; }
+            set { m_Radius = value; }
+        }
+
+        public Vector3 center {
+            get { return m_Center; }
+            set { m_Center = value; }
+        }
+
+        public float skinWidth {
+            get { return m_SkinWidth; }
+            set { m_SkinWidth = value; }
+        }
+
+        public float slopeLimit {
+            get { return m_SlopeLimit; }
+            set { m_SlopeLimit = value; }
+        }
+
+        public float stepOffset {
+            get { return m_StepOffset; }
+            set { m_StepOffset = value; }
+        }
+
+        public bool isGrounded { get { return m_IsGrounded; } }
+        public Vector3 velocity { get { return m_Velocity; } }
+        public CollisionFlags collisionFlags { get { return m_CollisionFlags; } }
+
+        internal override void GetWorldBox(out Vector3 min, out Vector3 max) {
+            LocalCapsuleToWorld(m_Center, m_Radius, m_Height, 1, out min, out max);
+        }
+
+        // Moves up first when rising (then sideways), or sideways first and then down, as Unity's
+        // controller does. Each axis stops at the first solid box ahead. While moving down (or not
+        // at all vertically) a box whose top is at most stepOffset above the feet lifts the
+        // controller onto it, so a platform that rose into it carries it.
+        public CollisionFlags Move(Vector3 motion) {
+            if (!enabled) return CollisionFlags.None;
+            List<Collider> solids = new List<Collider>();
+            List<Vector3> mins = new List<Vector3>();
+            List<Vector3> maxs = new List<Vector3>();
+            foreach (Collider c in Physics.Colliders(Physics.AllLayers, QueryTriggerInteraction.Ignore)) {
+                if (c == this || c.transform.IsChildOf(transform)) continue;
+                Vector3 cmin, cmax;
+                c.GetWorldBox(out cmin, out cmax);
+                solids.Add(c);
+                mins.Add(cmin);
+                maxs.Add(cmax);
+            }
+            Vector3 min, max;
+            GetWorldBox(out min, out max);
+            Vector3 start = transform.position;
+            Vector3 moved = Vector3.zero;
+            CollisionFlags flags = CollisionFlags.None;
+            List<ControllerColliderHit> hits = new List<ControllerColliderHit>();
+            int[] order = motion.y > 0f ? new int[] { 1, 0, 2 } : new int[] { 0, 2, 1 };
+            foreach (int axis in order) {
+                float amount = motion[axis];
+                if (amount == 0f && axis != 1) continue;
+                Vector3 smin = min + moved;
+                Vector3 smax = max + moved;
+                float allowed = amount;
+                int blocker = -1;
+                for (int i = 0; i < solids.Count; i++) {
+                    if (!OverlapsBeside(axis, smin, smax, mins[i], maxs[i])) continue;
+                    if (amount > 0f) {
+                        if (mins[i][axis] < smax[axis] - Epsilon) continue;
+                        float gap = mins[i][axis] - smax[axis];
+                        if (gap < allowed) { allowed = System.Math.Max(0f, gap); blocker = i; }
+                    } else if (axis == 1) {
+                        float top = maxs[i].y - smin.y;
+                        if (top > m_StepOffset + Epsilon || top < amount) continue;
+                        if (top > allowed || (blocker < 0 && top >= allowed)) { allowed = top; blocker = i; }
+                    } else {
+                        if (maxs[i][axis] > smin[axis] + Epsilon) continue;
+                        float gap = maxs[i][axis] - smin[axis];
+                        if (gap > allowed) { allowed = System.Math.Min(0f, gap); blocker = i; }
+                    }
+                }
+                moved[axis] += allowed;
+                if (blocker < 0) continue;
+                Vector3 normal = Vector3.zero;
+                if (axis == 1) {
+                    flags |= amount > 0f ? CollisionFlags.Above : CollisionFlags.Below;
+                    normal.y = amount > 0f ? -1f : 1f;
+                } else {
+                    flags |= CollisionFlags.Sides;
+                    normal[axis] = amount > 0f ? -1f : 1f;
+                }
+                Vector3 face = (min + max) * 0.5f + moved;
+                face[axis] = normal[axis] < 0f ? mins[blocker][axis] : maxs[blocker][axis];
+                ControllerColliderHit hit = new ControllerColliderHit();
+                hit.m_Controller = this;
+                hit.m_Collider = solids[blocker];
+                hit.m_Point = Physics.ClosestPointOnBox(face, mins[blocker], maxs[blocker]);
+                hit.m_Normal = normal;
+                hit.m_MoveDirection = motion.normalized;
+                hit.m_MoveLength = motion.magnitude;
+                hits.Add(hit);
+            }
+            transform.position = start + moved;
+            m_Velocity = Time.deltaTime > 0f ? moved / Time.deltaTime : Vector3.zero;
+            m_CollisionFlags = flags;
+            m_IsGrounded = (flags & CollisionFlags.Below) != 0;
+            foreach (ControllerColliderHit hit in hits) {
+                if (this == null) break;
+                gameObject.SendMessage("OnControllerColliderHit", hit, SendMessageOptions.DontRequireReceiver);
+            }
+            return flags;
+        }
+
+        // Whether two boxes overlap on the two axes other than the moving one.
+        static bool OverlapsBeside(int axis, Vector3 minA, Vector3 maxA, Vector3 minB, Vector3 maxB) {
+            for (int i = 0; i < 3; i++) {
+                if (i == axis) continue;
+                if (minA[i] >= maxB[i] - Epsilon || maxA[i] <= minB[i] + Epsilon) return false;
+            }
+            return true;
+        }
+    }
+}

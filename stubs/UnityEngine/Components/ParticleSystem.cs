@@ -1,0 +1,128 @@
+// Stands in for UnityEngine.ParticleSystem and ParticleSystemRenderer: the play state and module
+// values are kept and the system's clock runs with Time; no particles exist (particleCount is 0).
+namespace UnityEngine {
+    public class ParticleSystem : Component {
+        bool m_Playing;
+        bool m_Paused;
+        float m_StartTime;
+        float m_PausedTime;
+        bool m_EmissionEnabled = true;
+        float m_Duration = 5f;
+        bool m_Loop = true;
+        bool m_PlayOnAwake = true;
+
+        // Unity starts a system set to play on awake when it comes alive.
+        void Awake() {
+            if (m_PlayOnAwake) Play(false);
+        }
+
+        public bool isPlaying { get { return m_Playing; } }
+        public int particleCount { get { return 0; } }
+
+        // Seconds the system has run.
+        public float time {
+            get { return m_Playing ? Time.time - m_StartTime : m_PausedTime; }
+        }
+
+        public EmissionModule emission { get { return new EmissionModule(this); } }
+        public MainModule main { get { return new MainModule(this); } }
+
+        public void Play(bool withChildren = true) {
+            foreach (ParticleSystem ps in Systems(withChildren)) {
+                if (ps.m_Playing) continue;
+                ps.m_StartTime = Time.time - (ps.m_Paused ? ps.m_PausedTime : 0f);
+                ps.m_Playing = true;
+                ps.m_Paused = false;
+            }
+        }
+
+        public void Stop(bool withChildren = true) {
+            foreach (ParticleSystem ps in Systems(withChildren)) {
+                ps.m_Playing = false;
+                ps.m_Paused = false;
+                ps.m_PausedTime = 0f;
+            }
+        }
+
+        public void Pause(bool withChildren = true) {
+            foreach (ParticleSystem ps in Systems(withChildren)) {
+                if (!ps.m_Playing) continue;
+                ps.m_PausedTime = Time.time - ps.m_StartTime;
+                ps.m_Playing = false;
+                ps.m_Paused = true;
+            }
+        }
+
+        // There are no particles to remove.
+        public void Clear(bool withChildren = true) {
+        }
+
+        // Runs the clock forward by t seconds (from 0 when restart) and leaves the system paused,
+        // as Unity does.
+        public void Simulate(float t, bool withChildren = true, bool restart = true, bool fixedTimeStep = true) {
+            foreach (ParticleSystem ps in Systems(withChildren)) {
+                float elapsed = restart ? 0f : ps.time;
+                ps.m_PausedTime = elapsed + t;
+                ps.m_Playing = false;
+                ps.m_Paused = true;
+            }
+        }
+
+        // Alive while playing or paused, until a non-looping system has run its duration.
+        public bool IsAlive(bool withChildren = true) {
+            foreach (ParticleSystem ps in Systems(withChildren)) {
+                if ((ps.m_Playing || ps.m_Paused) && (ps.m_Loop || ps.time < ps.m_Duration)) return true;
+            }
+            return false;
+        }
+
+        ParticleSystem[] Systems(bool withChildren) {
+            return withChildren ? GetComponentsInChildren<ParticleSystem>() : new ParticleSystem[] { this };
+        }
+
+        public struct EmissionModule {
+            ParticleSystem m_System;
+
+            internal EmissionModule(ParticleSystem system) {
+                m_System = system;
+            }
+
+            public bool enabled {
+                get { return m_System.m_EmissionEnabled; }
+                set { m_System.m_EmissionEnabled = value; }
+            }
+        }
+
+        public struct MainModule {
+            ParticleSystem m_System;
+
+            internal MainModule(ParticleSystem system) {
+                m_System = system;
+            }
+
+            public float duration {
+                get { return m_System.m_Duration; }
+                set { m_System.m_Duration = value; }
+            }
+
+            public bool loop {
+                get { return m_System.m_Loop; }
+                set { m_System.m_Loop = value; }
+            }
+
+            public bool playOnAwake {
+                get { return m_System.m_PlayOnAwake; }
+                set { m_System.m_PlayOnAwake = value; }
+            }
+        }
+    }
+
+    public class ParticleSystemRenderer : Renderer {
+        Mesh m_Mesh;
+
+        public Mesh mesh {
+            get { return m_Mesh; }
+            set { m_Mesh = value; }
+        }
+    }
+}

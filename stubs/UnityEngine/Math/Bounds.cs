@@ -1,0 +1,115 @@
+// Stands in for the Unity engine's Bounds.
+using System;
+using System.Globalization;
+
+namespace UnityEngine {
+    [Serializable]
+    public struct Bounds : IEquatable<Bounds> {
+        Vector3 m_Center;
+        Vector3 m_Extents;
+
+        public Bounds(Vector3 center, Vector3 size) {
+            m_Center = center;
+            m_Extents = size * 0.5f;
+        }
+
+        public Vector3 center { get { return m_Center; } set { m_Center = value; } }
+        public Vector3 size { get { return m_Extents * 2f; } set { m_Extents = value * 0.5f; } }
+        public Vector3 extents { get { return m_Extents; } set { m_Extents = value; } }
+        public Vector3 min { get { return center - extents; } set { SetMinMax(value, max); } }
+        public Vector3 max { get { return center + extents; } set { SetMinMax(min, value); } }
+
+        public void SetMinMax(Vector3 min, Vector3 max) {
+            extents = (max - min) * 0.5f;
+            center = min + extents;
+        }
+
+        public void Encapsulate(Vector3 point) {
+            SetMinMax(Vector3.Min(min, point), Vector3.Max(max, point));
+        }
+
+        public void Encapsulate(Bounds bounds) {
+            Encapsulate(bounds.center - bounds.extents);
+            Encapsulate(bounds.center + bounds.extents);
+        }
+
+        public bool Contains(Vector3 point) {
+            Vector3 lo = min;
+            Vector3 hi = max;
+            return point.x >= lo.x && point.x <= hi.x && point.y >= lo.y && point.y <= hi.y && point.z >= lo.z && point.z <= hi.z;
+        }
+
+        public bool Intersects(Bounds bounds) {
+            return min.x <= bounds.max.x && max.x >= bounds.min.x && min.y <= bounds.max.y && max.y >= bounds.min.y && min.z <= bounds.max.z && max.z >= bounds.min.z;
+        }
+
+        public Vector3 ClosestPoint(Vector3 point) {
+            Vector3 lo = min;
+            Vector3 hi = max;
+            return new Vector3(Mathf.Clamp(point.x, lo.x, hi.x), Mathf.Clamp(point.y, lo.y, hi.y), Mathf.Clamp(point.z, lo.z, hi.z));
+        }
+
+        public bool IntersectRay(Ray ray) {
+            float distance;
+            return IntersectRay(ray, out distance);
+        }
+
+        // Slab test; the distance is negative when the ray starts inside.
+        public bool IntersectRay(Ray ray, out float distance) {
+            Vector3 lo = min;
+            Vector3 hi = max;
+            Vector3 o = ray.origin;
+            Vector3 d = ray.direction;
+            float tmin = float.NegativeInfinity;
+            float tmax = float.PositiveInfinity;
+            for (int i = 0; i < 3; i++) {
+                if (Math.Abs(d[i]) < 1e-12f) {
+                    if (o[i] < lo[i] || o[i] > hi[i]) {
+                        distance = 0f;
+                        return false;
+                    }
+                } else {
+                    float t1 = (lo[i] - o[i]) / d[i];
+                    float t2 = (hi[i] - o[i]) / d[i];
+                    if (t1 > t2) {
+                        float tmp = t1;
+                        t1 = t2;
+                        t2 = tmp;
+                    }
+                    tmin = Math.Max(tmin, t1);
+                    tmax = Math.Min(tmax, t2);
+                }
+            }
+            if (tmax < 0f || tmin > tmax) {
+                distance = 0f;
+                return false;
+            }
+            distance = tmin;
+            return true;
+        }
+
+        public static bool operator ==(Bounds lhs, Bounds rhs) {
+            return lhs.center == rhs.center && lhs.extents == rhs.extents;
+        }
+
+        public static bool operator !=(Bounds lhs, Bounds rhs) {
+            return !(lhs == rhs);
+        }
+
+        public override bool Equals(object other) {
+            return other is Bounds && Equals((Bounds)other);
+        }
+
+        public bool Equals(Bounds other) {
+            return center.Equals(other.center) && extents.Equals(other.extents);
+        }
+
+        public override int GetHashCode() {
+            return center.GetHashCode() ^ (extents.GetHashCode() << 2);
+        }
+
+        public override string ToString() {
+            return string.Format(CultureInfo.InvariantCulture, "Center: {0}, Extents: {1}", m_Center, m_Extents);
+        }
+    }
+}

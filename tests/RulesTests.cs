@@ -1,0 +1,99 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The rules the jobs rest on: the replay format, the account save and the speedrun splits.
+/// </summary>
+public class RulesTests {
+    class Runner : MonoBehaviour { }
+
+    [Fact]
+    public void AReplaySurvivesPackagingWithFramesEventsAndShots() {
+        using (new TestWorld()) {
+            Replay.startRecording(0.5f);
+            for (var i = 0; i < 70; i++) {
+                Replay.record(new Vector3(i, 1, 2), 90, -10, 1);
+            }
+            Replay.reportEvent(ReplayEvent.FIRE1);
+            Replay.attachProjectileDataToLastEvent(new Vector3(0, 1, 25));
+            Replay.reportEvent(ReplayEvent.ON_LAND, 1);
+
+            var session = Replay.unpackReplay(Replay.packageReplay());
+
+            Assert.Equal(0.5f, session.waitTime);
+            Assert.Equal(70, session.frameCount);
+            Assert.Equal(new Vector3(65, 1, 2), session.frames[1][5].position);
+            Assert.Equal(90f, session.frames[1][5].rotationX);
+            Assert.Equal(2, session.eventCount);
+            Assert.Equal((int)ReplayEvent.ON_LAND, session.events[0][1].type);
+            Assert.Equal(1, session.events[0][1].data);
+            Assert.Equal(1, session.projectileDataCount);
+            Assert.Equal(new Vector3(0, 1, 25), session.projectileData[0][session.events[0][0].data]);
+        }
+    }
+
+    [Theory]
+    [InlineData(3, 0)]          // unknown version
+    [InlineData(2, 1000)]       // more frames than the bytes hold
+    public void ABadReplayIsRejected(int version, int frameCount) {
+        using (new TestWorld()) {
+            var stream = new MemoryStream();
+            var writer = new BinaryWriter(stream);
+            writer.Write(version);
+            writer.Write(0.5f);
+            writer.Write(frameCount);
+            writer.Write(0);
+            writer.Write(0);
+            Assert.Null(Replay.unpackReplay(stream.ToArray()));
+        }
+    }
+
+    [Fact]
+    public void TheAccountSaveKeepsALevelsBestScoreAndFlags() {
+        using (new TestWorld()) {
+            Accounts.current = Accounts.useAccount("Tester", "tester");
+            Accounts.current.levels[61].finished = true;
+            Accounts.current.levels[61].score = 12345;
+            Accounts.current.levels[61].tauntFound = true;
+            Accounts.current.introData = 3;
+            Accounts.flushGameData();
+
+            Accounts.current = null;
+            var loaded = Accounts.useAccount("Tester", "tester");
+
+            Assert.True(loaded.levels[61].finished);
+            Assert.Equal(12345, loaded.levels[61].score);
+            Assert.True(loaded.levels[61].tauntFound);
+            Assert.False(loaded.levels[66].finished);
+            Assert.Equal(3, loaded.introData);
+        }
+    }
+
+    [Fact]
+    public void ASpeedrunGoesToTheNextLevelAndRecordsTheBestRunAtTheEnd() {
+        using (new TestWorld()) {
+            Scenes.RegisterAll();
+            Accounts.current = null;
+            Game.commonInit();
+            var behaviour = new GameObject("runner").AddComponent<Runner>();
+            Speedrun.settings = new Speedrun.SpeedrunSettings { zone = 8 };
+            Speedrun.resetProgress();
+            var zone = LevelSelector.levelMapping[8];
+
+            Game.currentLevel = zone[0];
+            Speedrun.progress.overallTime = 10f;
+            Assert.Equal(zone[1], Speedrun.processLevelComplete(behaviour));
+
+            Game.currentLevel = zone[zone.Length - 1];
+            Speedrun.progress.overallTime = 30f;
+            Assert.Equal(-1, Speedrun.processLevelComplete(behaviour));
+
+            var data = Speedrun.getSpeedrunData();
+            Assert.True(data.finished);
+            Assert.Equal(30000, data.score);
+            Assert.Equal(10000, Speedrun.progress.levelScores[0]);
+        }
+    }
+}
