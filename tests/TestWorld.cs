@@ -7,19 +7,30 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// A fresh engine world in a data folder of its own, removed afterwards.
+/// A fresh engine world in the run's own data folder, emptied first.
 /// </summary>
 public class TestWorld : IDisposable {
     public readonly string dataPath;
 
     public TestWorld() {
-        dataPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "scripts-tests-" + Guid.NewGuid().ToString("N"));
+        // One folder a run, emptied for each world: the game keeps paths under it in statics.
+        dataPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "scripts-tests-" + Environment.ProcessId);
+        if (Directory.Exists(dataPath)) Directory.Delete(dataPath, true);
         EngineHost.Reset(dataPath, null);
+        // The game's own statics outlive a world, as they outlive a scene in the game.
+        Accounts.current = null;
+        SeumUI.interactive = true;
+        SpeedrunSelector.active = false;
+        Options.active = false;
+        Workshop.active = false;
+        Hud.showMenu = false;
+        Directory.CreateDirectory(System.IO.Path.Combine(dataPath, "UGC"));   // Workshop.init makes it on its first run only
+        SimpleTransition.startIntro();
+        LevelTransition.forceOpen();
     }
 
     public void Dispose() {
         EngineHost.Reset(dataPath, null);
-        try { Directory.Delete(dataPath, true); } catch (IOException) { }
     }
 
     public static void Click(float x, float y) {
