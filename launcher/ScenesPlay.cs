@@ -38,7 +38,7 @@ public static partial class Scenes {
         }
         for (var i = 0; i < ENVIRONMENT_COUNT; i++) {
             var name = "Hell" + i;
-            EngineHost.RegisterPrefab("Environment/" + name, () => new GameObject(name));
+            EngineHost.RegisterPrefab("Environment/" + name, () => environment(name));
             EngineHost.RegisterPrefab("Environment/Character" + name, () => particles("Character" + name));
         }
         foreach (var suffix in new[] { "Hell", "Witch", "Final" }) {
@@ -65,13 +65,26 @@ public static partial class Scenes {
         return collider;
     }
 
-    /// <summary>A particle effect that removes itself once it has stopped emitting.</summary>
+    /// <summary>
+    /// An environment: the scenery around the levels, with the lava below that kills a player who
+    /// falls (endless mode moves it along under the player).
+    /// </summary>
+    static GameObject environment(string name) {
+        var go = new GameObject(name);
+        var lava = child(go, "Lava", new Vector3(0f, -10f, 0f));
+        box(lava, Vector3.zero, new Vector3(400f, 2f, 400f), true);
+        lava.AddComponent<CollisionRule>().canKill = true;
+        return go;
+    }
+
+    /// <summary>A particle effect (art: nothing is drawn).</summary>
     static GameObject particles(string name) {
         var go = new GameObject(name);
         go.AddComponent<ParticleSystem>();
         return go;
     }
 
+    /// <summary>A particle effect that removes itself once it has stopped emitting.</summary>
     static GameObject oneShotParticles(string name) {
         var go = particles(name);
         go.AddComponent<RemoveIfEmittingDone>();
@@ -94,7 +107,6 @@ public static partial class Scenes {
         go.AddComponent<CollisionRule>();
 
         fps.cameraRoot = child(go, "CameraRoot", new Vector3(0f, 0.8f, 0f));
-        fps.projectileOrigin = child(fps.cameraRoot, "ProjectileOrigin", new Vector3(0f, 0f, 0.3f));
         fps.projectile = projectile("Projectile", r => { });
         fps.projectileRocket = projectile("ProjectileRocket", r => r.isRocket = true);
         fps.projectileTeleport = projectile("ProjectileTeleport", r => r.isTeleport = true);
@@ -131,6 +143,7 @@ public static partial class Scenes {
         view.hands = new[] { hand(go, "HandIdle", true), hand(go, "HandAlternate", false) };
 
         view.playerCamera = child(go, "PlayerCamera", Vector3.zero);
+        view.playerCamera.tag = "MainCamera";
         view.playerCamera.AddComponent<Camera>().fieldOfView = 90f;
         view.playerCamera.AddComponent<SSAOPro>();
         view.playerCamera.AddComponent<Smaa.SMAA>();
@@ -138,7 +151,6 @@ public static partial class Scenes {
         view.gaussianBlur = view.playerCamera.AddComponent<CharacterView.GaussianBlur>();
 
         view.weaponCamera = child(view.playerCamera, "WeaponCamera", Vector3.zero);
-        view.weaponCamera.AddComponent<Camera>();
         view.weaponCamera.AddComponent<GhostOverlayEffect>();
         view.weaponCamera.AddComponent<ShadowWorldOverlayEffect>();
 
@@ -177,8 +189,8 @@ public static partial class Scenes {
     }
 
     /// <summary>
-    /// A level: a floor to run on (80 long, the spawn 5 in from its start), an exit gate 30 ahead
-    /// of the spawn, which the spawn faces, and lava 10 below that kills a player who falls off. The hub (118) holds the level selector's gates,
+    /// A level: a floor to run on (80 long, the spawn 5 in from its start) and an exit gate 30
+    /// ahead of the spawn, which the spawn faces. The hub (118) holds the level selector's gates,
     /// elevator and beer instead.
     /// </summary>
     static GameObject level(int index) {
@@ -191,9 +203,6 @@ public static partial class Scenes {
         var exit = child(go, "Exit", new Vector3(0f, 3f, 30f));
         box(exit, Vector3.zero, new Vector3(10f, 6f, 2f), true);
         exit.AddComponent<CollisionRule>().isExit = true;
-        var lava = child(go, "Lava", new Vector3(0f, -10f, 35f));
-        box(lava, Vector3.zero, new Vector3(200f, 2f, 200f), true);
-        lava.AddComponent<CollisionRule>().canKill = true;
         return go;
     }
 

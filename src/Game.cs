@@ -522,6 +522,7 @@ public class Game : MonoBehaviour {
         createSpawnPlatform();                      //Generate the first platform (for starting area)
         createPacketData(procGenAlg.Get(20));       //Add on ~20 seconds of platforms / walls / etc.
         createCrusher(level.transform);
+        shadowWorldObjects = level.GetComponentsInChildren<ShadowWorld>();
         var environment = "Hell6";
         scanAndReplaceMaterials(level.transform, environment);                      //Replace (load / change) materials for new environment
         Game.environment = Instantiate(Resources.Load<GameObject>("Environment/" + environment)); //Load environment                        //Set skybox

@@ -50,7 +50,7 @@ public class OneLiners : MonoBehaviour {
     public class Marty {
         public OneLiner seumAwaits = line("seumAwaits", "Hell awaits.");
         public OneLiner[] welcomeToSeum = lines("welcomeToSeum", "Welcome to Hell.", "Welcome to Hell, speedrunner.");
-        public OneLiner seumSpeedrunnersFromHell = line("seumSpeedrunnersFromHell", "Speedrunners from Hell.");
+        public OneLiner seumSpeedrunnersFromHell = line("seumSpeedrunnersFromHell", "Run, speedrunner, run.");
         public OneLiner dlcMustHaveRunOutOfMoney = line("dlcMustHaveRunOutOfMoney", "New levels? Satan must have run out of money.");
 
         public OneLiner[] welcomeSirMatty = lines("welcomeSirMatty", "Welcome back, Sir Matty.");
@@ -107,7 +107,7 @@ public class OneLiners : MonoBehaviour {
     public class Satan {
         public OneLiner seumAwaits = line("seumAwaits", "Hell awaits you.");
         public OneLiner welcomeToSeum = line("welcomeToSeum", "Welcome to Hell, mortal.");
-        public OneLiner seumSpeedrunnersFromHell = line("seumSpeedrunnersFromHell", "Speedrunners from Hell!");
+        public OneLiner seumSpeedrunnersFromHell = line("seumSpeedrunnersFromHell", "Run for your soul!");
         public OneLiner itsAGoodDayToDieSpeedrunSelector = line("itsAGoodDayToDieSpeedrunSelector", "Hardcore? It's a good day to die.");
 
         public OneLiner[] died = lines("died", "Ha!", "Again, mortal.");

@@ -18,7 +18,7 @@ public class Strip : MonoBehaviour {
     public int pageCount = 4;
     public float secondsPerPage = 8f;
 
-    string sceneName;
+    protected string sceneName;
     Texture[] pages;
     int page;
     float pageTimestamp;
@@ -34,7 +34,7 @@ public class Strip : MonoBehaviour {
         sceneName = SceneManager.GetActiveScene().name;
         pages = new Texture[pageCount];
         for (int i = 0; i < pageCount; i++) {
-            pages[i] = Resources.Load<Texture>("Strip/" + sceneName + "/page" + (i + 1));
+            pages[i] = Resources.Load<Texture>(GetType().Name + "/" + sceneName + "/page" + (i + 1));
         }
         page = 0;
         pageTimestamp = Time.time;
@@ -94,7 +94,7 @@ public class Strip : MonoBehaviour {
         DLCIntroOutro.simpleTransitionIntroStarted = false;
     }
 
-    void goOn() {
+    protected virtual void goOn() {
         if (returnTo == 1) {
             // After the intro strip the first visit of the level selector (the elevator ride)
             // comes next, and the strip is not shown again on Play.

@@ -1,0 +1,133 @@
+using Rewired;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+/// <summary>
+/// The play jobs, through the launcher's scene and prefab builders and the game's own code: the
+/// level selector starts a level, a level is run to its exit, endless mode and a speedrun start.
+/// </summary>
+public class PlayJobTests {
+    const int ACTION_FORWARD = 1;
+    const int ACTION_ACCEPT = 24;
+
+    // The Hud's run button (HudPsd.run_rect), which also gives the game focus.
+    const float RUN_X = 947f;
+    const float RUN_Y = 581f;
+
+    /// <summary>
+    /// A fresh world with the launcher's builders, and the game's statics that outlive a world
+    /// set back to a first start.
+    /// </summary>
+    static TestWorld start(string scene) {
+        var world = new TestWorld();
+        Game.currentLevel = -1;
+        Game.startedFrom = StartedFrom.DEFAULT;
+        Game.inFocus = false;
+        Game.shadowWorldObjects = null;
+        LevelSelector.selectorEp = -1;
+        LevelSelector.selectorDlc = -1;
+        Scenes.RegisterAll();
+        SceneManager.LoadScene(scene);
+        steps(10);
+        return world;
+    }
+
+    static void steps(int count) {
+        for (var i = 0; i < count; i++) EngineHost.Step();
+    }
+
+    static GameManager player() {
+        return Object.FindObjectOfType<GameManager>();
+    }
+
+    /// <summary>Clicks the run button, then holds forward for the given frames.</summary>
+    static void run(int frames) {
+        TestWorld.Click(RUN_X, RUN_Y);
+        ReInput.SetAction(ACTION_FORWARD, 1f);
+        steps(frames);
+        ReInput.SetAction(ACTION_FORWARD, 0f);
+        EngineHost.Step();
+    }
+
+    [Fact]
+    public void TheLevelSelectorPlaysTheSelectedLevel() {
+        using (start("LevelSelector")) {
+            TestWorld.Click(960f, 540f);
+            steps(150);  // the first visit's elevator ride
+            ReInput.SetAction(ACTION_ACCEPT, 1f);
+            steps(2);
+            ReInput.SetAction(ACTION_ACCEPT, 0f);
+            steps(150);
+
+            Assert.Equal("Game", SceneManager.GetActiveScene().name);
+            Assert.Equal(61, Game.currentLevel);
+            Assert.Equal(GameManager.GameplayState.START_LEVEL_AIM, player().gameplayState);
+        }
+    }
+
+    [Fact]
+    public void RunningToTheExitFinishesTheLevelAndSavesTheScore() {
+        using (start("Game")) {
+            Assert.Equal(61, Game.currentLevel);
+            Assert.Equal(GameManager.GameplayState.START_LEVEL_AIM, player().gameplayState);
+
+            run(300);
+
+            Assert.Equal(GameManager.GameplayState.FINISH_LEVEL, player().gameplayState);
+            var stored = Accounts.current.levels[61];
+            Assert.True(stored.finished);
+            Assert.InRange(stored.score, 2500, 4000);
+            var saved = Accounts.useAccount(Accounts.current.name, Accounts.current.id).levels[61];
+            Assert.True(saved.finished);
+            Assert.Equal(stored.score, saved.score);
+        }
+    }
+
+    [Fact]
+    public void FallingIntoTheLavaKillsAndRestartPutsThePlayerBackAtTheSpawn() {
+        using (start("Game")) {
+            var spawn = player().transform.position;
+            TestWorld.Click(RUN_X, RUN_Y);
+            ReInput.SetAction(0, 1f);  // strafe right, off the floor
+            steps(150);
+            ReInput.SetAction(0, 0f);
+            steps(60);
+            Assert.Equal(GameManager.GameplayState.FAIL_LEVEL, player().gameplayState);
+
+            ReInput.SetAction(6, 1f);
+            steps(2);
+            ReInput.SetAction(6, 0f);
+            steps(10);
+            Assert.Equal(GameManager.GameplayState.START_LEVEL_AIM, player().gameplayState);
+            Assert.Equal(spawn, player().transform.position);
+        }
+    }
+
+    [Fact]
+    public void EndlessModeStartsOnItsSpawnPlatformAndRuns() {
+        using (start("EndlessMode")) {
+            Assert.Equal(199, Game.currentLevel);
+            Assert.NotNull(Game.endlessModeCrusher);
+            Assert.Equal(new Vector3(16f, 19f, 0f), player().transform.position);
+
+            run(60);
+
+            Assert.Equal(GameManager.GameplayState.IN_GAME, player().gameplayState);
+            Assert.True(player().transform.position.z > 3f);
+        }
+    }
+
+    [Fact]
+    public void ASpeedrunStartsAtItsFirstLevelAndGoesOnToTheNext() {
+        using (start("Speedrun")) {
+            var first = Speedrun.getFirstLevel();
+            Assert.Equal(first, Game.currentLevel);
+            Assert.Equal(GameManager.GameplayState.START_LEVEL_AIM, player().gameplayState);
+
+            run(300);
+
+            Assert.Equal(Speedrun.getZoneLevels(Speedrun.settings.zone)[1], Game.currentLevel);
+        }
+    }
+}
