@@ -79,6 +79,11 @@ public class InputScript {
             case "text":
                 At(frame, () => EngineHost.TypeText(rest));
                 break;
+            case "wheel": {
+                float notches = F(a[0]);
+                At(frame, () => EngineHost.MouseWheel(notches));
+                break;
+            }
             default:
                 throw new FormatException("unknown verb " + head[1]);
         }

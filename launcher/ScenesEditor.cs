@@ -202,7 +202,6 @@ public static partial class Scenes {
             case "Mine": {
                 go = box(name, size, true);
                 go.AddComponent<Mine>();
-                go.AddComponent<CollisionRule>();
                 GameObject shell = child(go, new GameObject("Shell"));
                 shell.AddComponent<SphereCollider>().radius = 2f;
                 shell.GetComponent<SphereCollider>().isTrigger = true;

@@ -25,11 +25,14 @@ public class EditorJobTests : System.IDisposable {
         Workshop.levelEditorLoadSignal = string.Empty;
         typeof(Workshop).GetField("firstInit", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
         typeof(LevelEditor).GetField("levelDirPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, string.Empty);
+        System.Environment.SetEnvironmentVariable("STEAM_STUB_STORE", null);
         Scenes.RegisterAll();
     }
 
-    // Loads the scene and runs the input script (launcher format) for the given frames.
+    // Loads the scene and runs the input script (launcher format) for the given frames, with the
+    // Steam stand-in's store in the world's folder.
     static void run(TestWorld world, string scene, string script, int frames) {
+        System.Environment.SetEnvironmentVariable("STEAM_STUB_STORE", System.IO.Path.Combine(world.dataPath, "steam"));
         string file = System.IO.Path.Combine(world.dataPath, "input.txt");
         File.WriteAllText(file, script);
         InputScript input = InputScript.Load(file);
@@ -107,41 +110,5 @@ public class EditorJobTests : System.IDisposable {
             Assert.Equal(198, Game.currentLevel);
             Assert.NotNull(GameObject.Find("Character(Clone)"));
         }
-    }
-
-    [Fact]
-    public void ScratchAllObjects() {
-        var data = new LevelEditor.LevelData { levelName = "All", levelDescription = "", skullTime = 9999, uberTime = 6666,
-            edObjectsData = new System.Collections.Generic.List<LevelEditor.EdObjectData>(), environment = "Hell1", version = 1 };
-        var meta = JsonUtility.FromJson<LevelEditor.EdObjectsMetadata>(File.ReadAllText("/work/main/Resources/LevelEditor/EdObjectsMetadata.txt"));
-        var names = (string[][])typeof(Scenes).GetField("editorObjectNames", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        int n = 0;
-        foreach (var g in names) foreach (var name in g) {
-            if (name == "crusher") continue;
-            var o = new LevelEditor.EdObjectData { name = name + n, prefab = name, position = new Vector3(n * 5, 0, 0), rotation = Quaternion.identity };
-            var m = LevelEditor.metadataForPrefab(meta, name);
-            if (m != null) {
-                foreach (var p in m.stringProperties) o.stringProperties.Add(new LevelEditor.StringProperty { name = p.name, value = p.initialValue });
-                foreach (var p in m.intProperties) o.intProperties.Add(new LevelEditor.IntProperty { name = p.name, value = p.initialValue });
-                foreach (var p in m.boolProperties) o.boolProperties.Add(new LevelEditor.BoolProperty { name = p.name, value = p.initialValue });
-            }
-            o.intProperties.Add(new LevelEditor.IntProperty { name = "Visibility", value = 0 });
-            data.edObjectsData.Add(o);
-            n++;
-        }
-        var mp = data.edObjectsData.Find(o => o.prefab == "ED_MovingPlatformAllEdges");
-        var pm = LevelEditor.metadataForPrefab(meta, "ED_Path");
-        foreach (var p in pm.stringProperties) mp.stringProperties.Add(new LevelEditor.StringProperty { name = p.name, value = p.initialValue });
-        foreach (var p in pm.intProperties) mp.intProperties.Add(new LevelEditor.IntProperty { name = p.name, value = p.initialValue });
-        foreach (var p in pm.boolProperties) mp.boolProperties.Add(new LevelEditor.BoolProperty { name = p.name, value = p.initialValue });
-        var wp = new LevelEditor.EdObjectData { name = mp.name + "-waypoint" + n, prefab = mp.prefab, position = new Vector3(0, 10, 0), rotation = Quaternion.identity };
-        wp.intProperties.Add(new LevelEditor.IntProperty { name = "duration", value = 1000 });
-        wp.intProperties.Add(new LevelEditor.IntProperty { name = "waitTime", value = 0 });
-        mp.waypoints.Add(wp.name);
-        data.edObjectsData.Add(wp);
-        data.edObjectsData.Find(o => o.prefab == "ED_Trigger").activateTargets.Add(data.edObjectsData.Find(o => o.prefab == "ED_DartGun").name);
-        data.suffixCounter = (uint)n + 1;
-        Directory.CreateDirectory("/tmp/be-all/UGC/Level_1/Content");
-        LevelEditor.saveLevelData(data, "/tmp/be-all/UGC/Level_1/Content/Level.sap");
     }
 }
