@@ -26,8 +26,6 @@ public class Accounts {
     public const int POWERUP_PICKED_SPAWN = 1 << 3;
     public const int POWERUP_PICKED_ALL = (1 << 4) - 1;
 
-    public const int LEVEL_COUNT = 200;
-
     const string DEFAULT_ACCOUNT_ID = "default";
     const string DEFAULT_PLAYER_NAME = "Player";
 
@@ -90,8 +88,8 @@ public class Accounts {
         public Account(string name, string id) {
             this.name = name;
             this.id = id;
-            levels = new LevelData[LEVEL_COUNT];
-            for (int i = 0; i < LEVEL_COUNT; i++) {
+            levels = new LevelData[LevelMetadata.LEVEL_COUNT];
+            for (int i = 0; i < LevelMetadata.LEVEL_COUNT; i++) {
                 levels[i] = new LevelData();
             }
         }

@@ -37,8 +37,7 @@ public class AxeAnimation : MonoBehaviour {
             return;
         }
         activeTime += Time.deltaTime;
-        var angle = angleRange * Mathf.Sin((activeTime * speed + offset) * Mathf.Deg2Rad);
-        transform.localRotation = originalLocalRotation * Quaternion.AngleAxis(angle, Vector3.forward);
+        var angle = swing();
 
         // Whoosh each time the blade passes the bottom of its swing.
         if (previousAngle < 0f != angle < 0f) {
@@ -47,17 +46,20 @@ public class AxeAnimation : MonoBehaviour {
         previousAngle = angle;
     }
 
-    public void setActive(bool activateState) {
+    // Turns the axe to its angle at activeTime and returns the angle.
+    float swing() {
+        var angle = angleRange * Mathf.Sin((activeTime * speed + offset) * Mathf.Deg2Rad);
+        transform.localRotation = originalLocalRotation * Quaternion.AngleAxis(angle, Vector3.forward);
+        return angle;
+    }
+
+    public void toggle() {
         if (triggersRequired != -1) {
             triggersFired += 1;
         }
         if (triggersRequired == -1 || triggersFired >= triggersRequired) {
-            active = activateState;
+            active = !active;
         }
-    }
-
-    public void toggle() {
-        setActive(!active);
     }
 
     /// <summary>
@@ -68,7 +70,6 @@ public class AxeAnimation : MonoBehaviour {
         active = startActiveValue;
         triggersFired = 0;
         activeTime = active ? Time.time - Game.restartTimestamp : 0f;
-        previousAngle = angleRange * Mathf.Sin((activeTime * speed + offset) * Mathf.Deg2Rad);
-        transform.localRotation = originalLocalRotation * Quaternion.AngleAxis(previousAngle, Vector3.forward);
+        previousAngle = swing();
     }
 }

@@ -25,7 +25,6 @@ public class CharacterMotor : MonoBehaviour {
         public Vector3 frameVelocity;
         // The ground stood on last, kept while in the air.
         public GameObject lastHitGround;
-        public Vector3 lastHitPoint;
     }
 
     // A jump pressed this long before landing still happens on landing.
@@ -183,7 +182,6 @@ public class CharacterMotor : MonoBehaviour {
             jumping = false;
             if (stepGround) {
                 movement.lastHitGround = stepGround;
-                movement.lastHitPoint = stepGroundPoint;
                 platform = stepGround.transform;
                 platformGlobalPoint = transform.position;
                 platformLocalPoint = platform.InverseTransformPoint(transform.position);

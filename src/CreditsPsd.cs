@@ -73,41 +73,26 @@ public class CreditsPsd
     static public float background_y = 0;
     static public float background_width = 1920;
     static public float background_height = 1080;
-    static public string background_value = "";
-    static public Rect background_rect = new Rect(0, 0, 1920, 1080);
 
     static public float pine_x = 1688;
     static public float pine_y = 815;
     static public float pine_width = 112;
     static public float pine_height = 183;
-    static public string pine_value = "";
-    static public Rect pine_rect = new Rect(1688, 815, 112, 183);
 
     static public float headup_x = 1568;
     static public float headup_y = 828;
     static public float headup_width = 80;
     static public float headup_height = 170;
-    static public string headup_value = "";
-    static public Rect headup_rect = new Rect(1568, 828, 80, 170);
 
     static public float credits_x = 460;
     static public float credits_y = 190;
     static public float credits_width = 1000;
     static public float credits_height = 640;
-    static public string credits_value = "";
-    static public Rect credits_rect = new Rect(460, 190, 1000, 640);
 
     static public float title_x = 560;
     static public float title_y = 40;
     static public float title_width = 800;
     static public float title_height = 130;
-    static public string title_value = "";
-    static public Rect title_rect = new Rect(560, 40, 800, 130);
 
-    static public float buttonBack_x = 818;
-    static public float buttonBack_y = 908;
-    static public float buttonBack_width = 284;
-    static public float buttonBack_height = 141;
-    static public string buttonBack_value = "";
     static public Rect buttonBack_rect = new Rect(818, 908, 284, 141);
 }

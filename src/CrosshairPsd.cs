@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Crosshair shapes, each drawn centred on the 1920x1080 layout. Coordinates are in the 1920x1080
-/// layout; the caller sets the GUI matrix.
+/// Crosshair shapes, each drawn centred. Coordinates are in the 1920x1080 layout; the caller sets
+/// the GUI matrix.
 /// </summary>
 public class CrosshairPsd
 {
@@ -123,69 +123,49 @@ public class CrosshairPsd
     static public float crosshair1_y = 508;
     static public float crosshair1_width = 64;
     static public float crosshair1_height = 64;
-    static public string crosshair1_value = "";
-    static public Rect crosshair1_rect = new Rect(928, 508, 64, 64);
 
     static public float crosshair2_x = 928;
     static public float crosshair2_y = 508;
     static public float crosshair2_width = 64;
     static public float crosshair2_height = 64;
-    static public string crosshair2_value = "";
-    static public Rect crosshair2_rect = new Rect(928, 508, 64, 64);
 
     static public float crosshair3_x = 928;
     static public float crosshair3_y = 508;
     static public float crosshair3_width = 64;
     static public float crosshair3_height = 64;
-    static public string crosshair3_value = "";
-    static public Rect crosshair3_rect = new Rect(928, 508, 64, 64);
 
     static public float crosshair4_x = 928;
     static public float crosshair4_y = 508;
     static public float crosshair4_width = 64;
     static public float crosshair4_height = 64;
-    static public string crosshair4_value = "";
-    static public Rect crosshair4_rect = new Rect(928, 508, 64, 64);
 
     static public float crosshair5_x = 928;
     static public float crosshair5_y = 508;
     static public float crosshair5_width = 64;
     static public float crosshair5_height = 64;
-    static public string crosshair5_value = "";
-    static public Rect crosshair5_rect = new Rect(928, 508, 64, 64);
 
     static public float crosshair6_x = 928;
     static public float crosshair6_y = 508;
     static public float crosshair6_width = 64;
     static public float crosshair6_height = 64;
-    static public string crosshair6_value = "";
-    static public Rect crosshair6_rect = new Rect(928, 508, 64, 64);
 
     static public float crosshair7_x = 928;
     static public float crosshair7_y = 508;
     static public float crosshair7_width = 64;
     static public float crosshair7_height = 64;
-    static public string crosshair7_value = "";
-    static public Rect crosshair7_rect = new Rect(928, 508, 64, 64);
 
     static public float crosshair8_x = 928;
     static public float crosshair8_y = 508;
     static public float crosshair8_width = 64;
     static public float crosshair8_height = 64;
-    static public string crosshair8_value = "";
-    static public Rect crosshair8_rect = new Rect(928, 508, 64, 64);
 
     static public float crosshair9_x = 928;
     static public float crosshair9_y = 508;
     static public float crosshair9_width = 64;
     static public float crosshair9_height = 64;
-    static public string crosshair9_value = "";
-    static public Rect crosshair9_rect = new Rect(928, 508, 64, 64);
 
     static public float crosshair10_x = 928;
     static public float crosshair10_y = 508;
     static public float crosshair10_width = 64;
     static public float crosshair10_height = 64;
-    static public string crosshair10_value = "";
-    static public Rect crosshair10_rect = new Rect(928, 508, 64, 64);
 }

@@ -178,62 +178,46 @@ public class DemoEndScreenPsd
     static public float background_y = 0;
     static public float background_width = 1920;
     static public float background_height = 1080;
-    static public string background_value = "";
-    static public Rect background_rect = new Rect(0, 0, 1920, 1080);
 
     static public float backgroundPortal_x = 1340;
     static public float backgroundPortal_y = 240;
     static public float backgroundPortal_width = 540;
     static public float backgroundPortal_height = 600;
-    static public string backgroundPortal_value = "";
-    static public Rect backgroundPortal_rect = new Rect(1340, 240, 540, 600);
 
     static public float portalClick_x = 1430;
     static public float portalClick_y = 330;
     static public float portalClick_width = 360;
     static public float portalClick_height = 420;
-    static public string portalClick_value = "";
     static public Rect portalClick_rect = new Rect(1430, 330, 360, 420);
 
     static public float pine_x = 1688;
     static public float pine_y = 815;
     static public float pine_width = 112;
     static public float pine_height = 183;
-    static public string pine_value = "";
-    static public Rect pine_rect = new Rect(1688, 815, 112, 183);
 
     static public float headup_x = 1568;
     static public float headup_y = 828;
     static public float headup_width = 80;
     static public float headup_height = 170;
-    static public string headup_value = "";
-    static public Rect headup_rect = new Rect(1568, 828, 80, 170);
 
     static public float seumLogo_x = 64;
     static public float seumLogo_y = 800;
     static public float seumLogo_width = 480;
     static public float seumLogo_height = 240;
-    static public string seumLogo_value = "";
-    static public Rect seumLogo_rect = new Rect(64, 800, 480, 240);
 
     static public float title_x = 460;
     static public float title_y = 40;
     static public float title_width = 1000;
     static public float title_height = 150;
-    static public string title_value = "";
-    static public Rect title_rect = new Rect(460, 40, 1000, 150);
 
     static public float middle_x = 700;
     static public float middle_y = 260;
     static public float middle_width = 560;
     static public float middle_height = 560;
-    static public string middle_value = "";
-    static public Rect middle_rect = new Rect(700, 260, 560, 560);
 
     static public float taunt_x = 880;
     static public float taunt_y = 590;
     static public float taunt_width = 200;
     static public float taunt_height = 200;
-    static public string taunt_value = "";
     static public Rect taunt_rect = new Rect(880, 590, 200, 200);
 }

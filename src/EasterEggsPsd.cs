@@ -33,27 +33,10 @@ public class EasterEggsPsd
     static public float hellikuSign_backgroundBlack_y = 180;
     static public float hellikuSign_backgroundBlack_width = 800;
     static public float hellikuSign_backgroundBlack_height = 300;
-    static public string hellikuSign_backgroundBlack_value = "";
-    static public Rect hellikuSign_backgroundBlack_rect = new Rect(560, 180, 800, 300);
 
-    static public float hellikuSign_line1_area_x = 600;
-    static public float hellikuSign_line1_area_y = 380;
-    static public float hellikuSign_line1_area_width = 720;
-    static public float hellikuSign_line1_area_height = 80;
-    static public string hellikuSign_line1_area_value = "";
     static public Rect hellikuSign_line1_area_rect = new Rect(600, 380, 720, 80);
 
-    static public float hellikuSign_line2_area_x = 600;
-    static public float hellikuSign_line2_area_y = 290;
-    static public float hellikuSign_line2_area_width = 720;
-    static public float hellikuSign_line2_area_height = 80;
-    static public string hellikuSign_line2_area_value = "";
     static public Rect hellikuSign_line2_area_rect = new Rect(600, 290, 720, 80);
 
-    static public float hellikuSign_line3_area_x = 600;
-    static public float hellikuSign_line3_area_y = 200;
-    static public float hellikuSign_line3_area_width = 720;
-    static public float hellikuSign_line3_area_height = 80;
-    static public string hellikuSign_line3_area_value = "";
     static public Rect hellikuSign_line3_area_rect = new Rect(600, 200, 720, 80);
 }

@@ -46,6 +46,7 @@ public class Game : MonoBehaviour {
 
     static public AssetBundle[] dlcAssets = new AssetBundle[DLC_COUNT];
     static public uint[] dlcSteamIds = {
+        713560,
     };
 
     public delegate void RestartLevelCallbackDelegate();

@@ -3,6 +3,5 @@
 /// indexes both). IDLE_HAND is the default hand, the only one with every gesture.
 /// </summary>
 public enum HandSkin {
-    IDLE_HAND,
-    ALTERNATE_HAND
+    IDLE_HAND
 }

@@ -4,6 +4,5 @@
 /// </summary>
 public enum LeaderboardType {
     GLOBAL = 0,
-    GLOBAL_AROUND = 1,
     FRIENDS = 2
 }

@@ -100,66 +100,49 @@ public class LevelEditorHelpPsd
         GUI.color = originalColor;
     }
 
-    static public float textSlot_x = 440;
-    static public float textSlot_y = 90;
-    static public float textSlot_width = 460;
-    static public float textSlot_height = 50;
-    static public string textSlot_value = "";
     static public Rect textSlot_rect = new Rect(440, 90, 460, 50);
 
     static public float lmb_x = 100;
     static public float lmb_y = 90;
     static public float lmb_width = 40;
     static public float lmb_height = 50;
-    static public string lmb_value = "";
     static public Rect lmb_rect = new Rect(100, 90, 40, 50);
 
     static public float rmb_x = 100;
     static public float rmb_y = 90;
     static public float rmb_width = 40;
     static public float rmb_height = 50;
-    static public string rmb_value = "";
     static public Rect rmb_rect = new Rect(100, 90, 40, 50);
 
     static public float scrollWheel_x = 100;
     static public float scrollWheel_y = 90;
     static public float scrollWheel_width = 40;
     static public float scrollWheel_height = 50;
-    static public string scrollWheel_value = "";
     static public Rect scrollWheel_rect = new Rect(100, 90, 40, 50);
 
     static public float keycap_x = 100;
     static public float keycap_y = 90;
     static public float keycap_width = 70;
     static public float keycap_height = 50;
-    static public string keycap_value = "";
     static public Rect keycap_rect = new Rect(100, 90, 70, 50);
 
     static public float arrowUp_x = 115;
     static public float arrowUp_y = 95;
     static public float arrowUp_width = 40;
     static public float arrowUp_height = 40;
-    static public string arrowUp_value = "";
-    static public Rect arrowUp_rect = new Rect(115, 95, 40, 40);
 
     static public float arrowDown_x = 115;
     static public float arrowDown_y = 95;
     static public float arrowDown_width = 40;
     static public float arrowDown_height = 40;
-    static public string arrowDown_value = "";
-    static public Rect arrowDown_rect = new Rect(115, 95, 40, 40);
 
     static public float arrowLeft_x = 115;
     static public float arrowLeft_y = 95;
     static public float arrowLeft_width = 40;
     static public float arrowLeft_height = 40;
-    static public string arrowLeft_value = "";
-    static public Rect arrowLeft_rect = new Rect(115, 95, 40, 40);
 
     static public float arrowRight_x = 115;
     static public float arrowRight_y = 95;
     static public float arrowRight_width = 40;
     static public float arrowRight_height = 40;
-    static public string arrowRight_value = "";
-    static public Rect arrowRight_rect = new Rect(115, 95, 40, 40);
 }

@@ -33,34 +33,12 @@ public class LevelEditorQuitDialogPsd
     static public float box_y = 290;
     static public float box_width = 700;
     static public float box_height = 500;
-    static public string box_value = "";
-    static public Rect box_rect = new Rect(610, 290, 700, 500);
 
-    static public float buttonClose_x = 660;
-    static public float buttonClose_y = 340;
-    static public float buttonClose_width = 284;
-    static public float buttonClose_height = 141;
-    static public string buttonClose_value = "";
     static public Rect buttonClose_rect = new Rect(660, 340, 284, 141);
 
-    static public float buttonDiscard_x = 976;
-    static public float buttonDiscard_y = 340;
-    static public float buttonDiscard_width = 284;
-    static public float buttonDiscard_height = 141;
-    static public string buttonDiscard_value = "";
     static public Rect buttonDiscard_rect = new Rect(976, 340, 284, 141);
 
-    static public float buttonSave_x = 660;
-    static public float buttonSave_y = 560;
-    static public float buttonSave_width = 284;
-    static public float buttonSave_height = 141;
-    static public string buttonSave_value = "";
     static public Rect buttonSave_rect = new Rect(660, 560, 284, 141);
 
-    static public float buttonSaveAndExit_x = 976;
-    static public float buttonSaveAndExit_y = 560;
-    static public float buttonSaveAndExit_width = 284;
-    static public float buttonSaveAndExit_height = 141;
-    static public string buttonSaveAndExit_value = "";
     static public Rect buttonSaveAndExit_rect = new Rect(976, 560, 284, 141);
 }

@@ -74,7 +74,6 @@ public class MovingPlatform : Platform {
     }
 
     void FixedUpdate() {
-        previousLocalToWorldMatrix = transform.localToWorldMatrix;
         step(Time.deltaTime);
     }
 
@@ -176,20 +175,16 @@ public class MovingPlatform : Platform {
         finished = previousFinished;
     }
 
-    public void setActive(bool activateState) {
+    public void toggle() {
         if (triggersRequired != -1) {
             triggersFired += 1;
         }
         if (triggersRequired == -1 || triggersFired >= triggersRequired) {
-            if (activateState && !active) {
+            if (!active) {
                 delayLeft = delay;
             }
-            active = activateState;
+            active = !active;
         }
-    }
-
-    public void toggle() {
-        setActive(!active);
     }
 
     void reset() {
@@ -202,7 +197,6 @@ public class MovingPlatform : Platform {
         finished = false;
         transform.localPosition = startPosition;
         transform.rotation = startRotation;
-        previousLocalToWorldMatrix = transform.localToWorldMatrix;
         savePrevious();
     }
 
@@ -216,6 +210,5 @@ public class MovingPlatform : Platform {
         for (var i = 0; i < steps; i++) {
             step(Time.fixedDeltaTime);
         }
-        previousLocalToWorldMatrix = transform.localToWorldMatrix;
     }
 }

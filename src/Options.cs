@@ -96,36 +96,19 @@ static public class Options {
 
         float y = 170f;
 
-        int volume = volumeIndex(settings.masterVolume);
-        rowLabel(y, "Master volume");
-        if (SeumUI.list(widgetRect(y), ref volume, volumeItems)) {
-            settings.masterVolume = AudioManager.masterVolume = volume / 10f;
-            startAdjusting();
-            AudioManager.adjustingMaster = true;
-        }
+        volumeRow(y, "Master volume", ref settings.masterVolume, ref AudioManager.masterVolume, ref AudioManager.adjustingMaster);
         if (SeumUI.checkbox(extraRect(y), ref settings.muteMaster, false, "Mute")) {
             AudioManager.muteMaster = settings.muteMaster;
         }
         y += ROW_STEP;
 
-        volume = volumeIndex(settings.musicVolume);
-        rowLabel(y, "Music volume");
-        if (SeumUI.list(widgetRect(y), ref volume, volumeItems)) {
-            settings.musicVolume = AudioManager.musicVolume = volume / 10f;
-            startAdjusting();
-            AudioManager.adjustingMusic = true;
-        }
+        volumeRow(y, "Music volume", ref settings.musicVolume, ref AudioManager.musicVolume, ref AudioManager.adjustingMusic);
         if (SeumUI.checkbox(extraRect(y), ref settings.muteMusic, false, "Mute")) {
             AudioManager.muteMusic = settings.muteMusic;
         }
         y += ROW_STEP;
 
-        volume = volumeIndex(settings.soundsVolume);
-        rowLabel(y, "Sounds volume");
-        if (SeumUI.list(widgetRect(y), ref volume, volumeItems)) {
-            settings.soundsVolume = AudioManager.soundsVolume = volume / 10f;
-            startAdjusting();
-            AudioManager.adjustingSounds = true;
+        if (volumeRow(y, "Sounds volume", ref settings.soundsVolume, ref AudioManager.soundsVolume, ref AudioManager.adjustingSounds)) {
             AudioManager.playClean2DSound(AudioManager.soundsTest.soundVolumeAdjustment);
         }
         if (SeumUI.checkbox(extraRect(y), ref settings.muteSounds, false, "Mute")) {
@@ -133,12 +116,7 @@ static public class Options {
         }
         y += ROW_STEP;
 
-        volume = volumeIndex(settings.voicesVolume);
-        rowLabel(y, "Voices volume");
-        if (SeumUI.list(widgetRect(y), ref volume, volumeItems)) {
-            settings.voicesVolume = AudioManager.voicesVolume = volume / 10f;
-            startAdjusting();
-            AudioManager.adjustingVoices = true;
+        if (volumeRow(y, "Voices volume", ref settings.voicesVolume, ref AudioManager.voicesVolume, ref AudioManager.adjustingVoices)) {
             AudioManager.playClean2DSound(AudioManager.soundsTest.voicesVolumeAdjustment);
         }
         if (SeumUI.checkbox(extraRect(y), ref settings.muteVoices, false, "Mute")) {
@@ -228,8 +206,20 @@ static public class Options {
         return new Rect(ROW_EXTRA_X, y, 240f, ROW_HEIGHT);
     }
 
-    static int volumeIndex(float volume) {
-        return Mathf.Clamp(Mathf.RoundToInt(volume * 10f), 0, 10);
+    /// <summary>
+    /// A volume row in steps of 10%: a change goes to the setting and to AudioManager at once and
+    /// marks that group as the one being adjusted. True when the volume changed.
+    /// </summary>
+    static bool volumeRow(float y, string caption, ref float setting, ref float audioVolume, ref bool adjusting) {
+        int volume = Mathf.Clamp(Mathf.RoundToInt(setting * 10f), 0, 10);
+        rowLabel(y, caption);
+        if (!SeumUI.list(widgetRect(y), ref volume, volumeItems)) {
+            return false;
+        }
+        setting = audioVolume = volume / 10f;
+        startAdjusting();
+        adjusting = true;
+        return true;
     }
 
     static int closestIndex(float[] values, float value) {

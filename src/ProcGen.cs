@@ -17,9 +17,7 @@ public static class ProcGen {
         /// Which way the run trends from platform to platform (Game.endlessModeType).
         /// </summary>
         public enum EndlessModeType {
-            Ascend,
-            Flat,
-            Descend
+            Ascend
         }
 
         /// <summary>
@@ -122,7 +120,6 @@ public static class ProcGen {
         public int spawnedDistance = 0;
 
         System.Random random;
-        EndlessModeType type;
         // The middle of the far top edge of the last platform laid.
         Vector3 cursor;
         float wallsEndZ;
@@ -133,7 +130,6 @@ public static class ProcGen {
         /// </summary>
         public Algorithm(int seed) {
             random = new System.Random(seed);
-            type = Game.endlessModeType;
             cursor = new Vector3(RUN_X, 14f, 2f);
             wallsEndZ = -10f;
         }
@@ -230,13 +226,7 @@ public static class ProcGen {
         }
 
         float rise() {
-            if (type == EndlessModeType.Ascend) {
-                return range(-0.5f, 1.5f);
-            }
-            if (type == EndlessModeType.Descend) {
-                return range(-1.5f, 0.5f);
-            }
-            return range(-1f, 1f);
+            return range(-0.5f, 1.5f);
         }
 
         float range(float min, float max) {

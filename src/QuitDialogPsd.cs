@@ -33,27 +33,10 @@ public class QuitDialogPsd
     static public float box_y = 340;
     static public float box_width = 800;
     static public float box_height = 400;
-    static public string box_value = "";
-    static public Rect box_rect = new Rect(560, 340, 800, 400);
 
-    static public float title_area_x = 600;
-    static public float title_area_y = 370;
-    static public float title_area_width = 720;
-    static public float title_area_height = 150;
-    static public string title_area_value = "";
     static public Rect title_area_rect = new Rect(600, 370, 720, 150);
 
-    static public float yes_x = 668;
-    static public float yes_y = 560;
-    static public float yes_width = 284;
-    static public float yes_height = 141;
-    static public string yes_value = "";
     static public Rect yes_rect = new Rect(668, 560, 284, 141);
 
-    static public float no_x = 968;
-    static public float no_y = 560;
-    static public float no_width = 284;
-    static public float no_height = 141;
-    static public string no_value = "";
     static public Rect no_rect = new Rect(968, 560, 284, 141);
 }

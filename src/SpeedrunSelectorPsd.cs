@@ -54,83 +54,32 @@ public class SpeedrunSelectorPsd
     static public float darkBackground_y = 0;
     static public float darkBackground_width = 1920;
     static public float darkBackground_height = 1080;
-    static public string darkBackground_value = "";
-    static public Rect darkBackground_rect = new Rect(0, 0, 1920, 1080);
 
     static public float demoScores_x = 1158;
     static public float demoScores_y = 240;
     static public float demoScores_width = 554;
     static public float demoScores_height = 699;
-    static public string demoScores_value = "";
-    static public Rect demoScores_rect = new Rect(1158, 240, 554, 699);
 
     static public float box_x = 200;
     static public float box_y = 140;
     static public float box_width = 900;
     static public float box_height = 820;
-    static public string box_value = "";
-    static public Rect box_rect = new Rect(200, 140, 900, 820);
 
-    static public float modeTitle_area_x = 250;
-    static public float modeTitle_area_y = 165;
-    static public float modeTitle_area_width = 800;
-    static public float modeTitle_area_height = 100;
-    static public string modeTitle_area_value = "";
     static public Rect modeTitle_area_rect = new Rect(250, 165, 800, 100);
 
-    static public float zones_area_x = 250;
-    static public float zones_area_y = 330;
-    static public float zones_area_width = 800;
-    static public float zones_area_height = 60;
-    static public string zones_area_value = "";
     static public Rect zones_area_rect = new Rect(250, 330, 800, 60);
 
-    static public float selectionHint_area_x = 250;
-    static public float selectionHint_area_y = 400;
-    static public float selectionHint_area_width = 800;
-    static public float selectionHint_area_height = 50;
-    static public string selectionHint_area_value = "";
     static public Rect selectionHint_area_rect = new Rect(250, 400, 800, 50);
 
-    static public float beerCheckbox_area_x = 300;
-    static public float beerCheckbox_area_y = 470;
-    static public float beerCheckbox_area_width = 700;
-    static public float beerCheckbox_area_height = 55;
-    static public string beerCheckbox_area_value = "";
     static public Rect beerCheckbox_area_rect = new Rect(300, 470, 700, 55);
 
-    static public float hardcoreCheckbox_area_x = 300;
-    static public float hardcoreCheckbox_area_y = 535;
-    static public float hardcoreCheckbox_area_width = 700;
-    static public float hardcoreCheckbox_area_height = 55;
-    static public string hardcoreCheckbox_area_value = "";
     static public Rect hardcoreCheckbox_area_rect = new Rect(300, 535, 700, 55);
 
-    static public float hardcoreHint_area_x = 250;
-    static public float hardcoreHint_area_y = 650;
-    static public float hardcoreHint_area_width = 800;
-    static public float hardcoreHint_area_height = 60;
-    static public string hardcoreHint_area_value = "";
     static public Rect hardcoreHint_area_rect = new Rect(250, 650, 800, 60);
 
-    static public float mutators_area_x = 484;
-    static public float mutators_area_y = 745;
-    static public float mutators_area_width = 332;
-    static public float mutators_area_height = 60;
-    static public string mutators_area_value = "";
     static public Rect mutators_area_rect = new Rect(484, 745, 332, 60);
 
-    static public float buttonBack_x = 366;
-    static public float buttonBack_y = 810;
-    static public float buttonBack_width = 284;
-    static public float buttonBack_height = 141;
-    static public string buttonBack_value = "";
     static public Rect buttonBack_rect = new Rect(366, 810, 284, 141);
 
-    static public float buttonPlay_x = 650;
-    static public float buttonPlay_y = 810;
-    static public float buttonPlay_width = 284;
-    static public float buttonPlay_height = 141;
-    static public string buttonPlay_value = "";
     static public Rect buttonPlay_rect = new Rect(650, 810, 284, 141);
 }

@@ -43,12 +43,16 @@ public class SpikesAnimated : MonoBehaviour {
         if (active) {
             activeTime += Time.deltaTime;
         }
-        var cycleTime = activeTime - startDelay;
-        var shouldBeOut = active && cycleTime >= 0f && Mathf.Repeat(cycleTime, upTime + downTime) < upTime;
+        var shouldBeOut = outNow();
         if (shouldBeOut && !spikesOut && !muteSound) {
             AudioManager.play3DSound(spikesAudioSource, AudioManager.sounds3D.spikes);
         }
         setOut(shouldBeOut);
+    }
+
+    bool outNow() {
+        var cycleTime = activeTime - startDelay;
+        return active && cycleTime >= 0f && Mathf.Repeat(cycleTime, upTime + downTime) < upTime;
     }
 
     void setOut(bool isOut) {
@@ -59,24 +63,19 @@ public class SpikesAnimated : MonoBehaviour {
         }
     }
 
-    public void setActive(bool activateState) {
+    public void toggle() {
         if (triggersRequired != -1) {
             triggersFired += 1;
         }
         if (triggersRequired == -1 || triggersFired >= triggersRequired) {
-            active = activateState;
+            active = !active;
         }
-    }
-
-    public void toggle() {
-        setActive(!active);
     }
 
     void RestartLevelCallback() {
         active = activeOnStartup;
         triggersFired = 0;
         activeTime = active ? Time.time - Game.restartTimestamp : 0f;
-        var cycleTime = activeTime - startDelay;
-        setOut(active && cycleTime >= 0f && Mathf.Repeat(cycleTime, upTime + downTime) < upTime);
+        setOut(outNow());
     }
 }

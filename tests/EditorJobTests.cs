@@ -23,16 +23,12 @@ public class EditorJobTests : System.IDisposable {
         Game.loadCustomLevelPath = string.Empty;
         Workshop.active = false;
         Workshop.levelEditorLoadSignal = string.Empty;
-        typeof(Workshop).GetField("firstInit", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
         typeof(LevelEditor).GetField("levelDirPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, string.Empty);
-        System.Environment.SetEnvironmentVariable("STEAM_STUB_STORE", null);
         Scenes.RegisterAll();
     }
 
-    // Loads the scene and runs the input script (launcher format) for the given frames, with the
-    // Steam stand-in's store in the world's folder.
+    // Loads the scene and runs the input script (launcher format) for the given frames.
     static void run(TestWorld world, string scene, string script, int frames) {
-        System.Environment.SetEnvironmentVariable("STEAM_STUB_STORE", System.IO.Path.Combine(world.dataPath, "steam"));
         string file = System.IO.Path.Combine(world.dataPath, "input.txt");
         File.WriteAllText(file, script);
         InputScript input = InputScript.Load(file);
@@ -50,8 +46,6 @@ public class EditorJobTests : System.IDisposable {
     [Fact]
     public void EditorSaveWritesTheLevelThatLoadsBack() {
         using (var world = new TestWorld()) {
-            // The workshop makes the folder before it opens the editor.
-            Directory.CreateDirectory(System.IO.Path.Combine(world.dataPath, "UGC"));
             // Esc opens the quit dialog: Save.
             run(world, "LevelEditor", PlaceCharacterAndPlatform + "30 key Escape\n35 click 802 630\n", 40);
 

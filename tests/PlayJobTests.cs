@@ -130,4 +130,32 @@ public class PlayJobTests {
             Assert.Equal(Speedrun.getZoneLevels(Speedrun.settings.zone)[1], Game.currentLevel);
         }
     }
+    [Fact]
+    public void AFinishedRunIsOnTheLevelsBoard() {
+        using (start("Game")) {
+            run(300);
+            steps(60);  // the upload, then the views download again
+
+            var board = LeaderboardsBackend.leaderboardForLevel(61, 0).leaderboards[(int)LeaderboardType.GLOBAL];
+            Assert.Equal(1, board.count);
+            Assert.Equal(1, board.scores[0].place);
+            Assert.Equal(Accounts.current.levels[61].score, board.scores[0].time);
+        }
+    }
+
+    [Fact]
+    public void TheFirstPlacesReplayPlaysTheRunBack() {
+        using (start("Game")) {
+            run(300);
+            steps(60);
+            TestWorld.Click(1564f, 337f);  // the medal of the first place on the board
+            steps(10);
+
+            Assert.Equal(GameManager.GameplayState.REPLAY, player().gameplayState);
+            Assert.True(Replay.playing);
+            var from = player().transform.position;
+            steps(60);
+            Assert.True(player().transform.position.z > from.z + 1f);
+        }
+    }
 }

@@ -8,7 +8,7 @@ namespace Battlehub.RTHandles {
     }
 
     public static class RuntimeHandles {
-        public static void DoPositionHandle(Vector3 position, Quaternion rotation, RuntimeHandleAxis selectedAxis = RuntimeHandleAxis.None) {
+        public static void DoPositionHandle(Vector3 position, Quaternion rotation, RuntimeHandleAxis selectedAxis) {
         }
     }
 }

@@ -30,9 +30,5 @@ namespace Rewired {
         public float GetAxis(int actionId) {
             return value(actionId, Time.frameCount);
         }
-
-        public float GetAxisRaw(int actionId) {
-            return value(actionId, Time.frameCount);
-        }
     }
 }

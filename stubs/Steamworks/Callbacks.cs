@@ -31,19 +31,13 @@ namespace Steamworks {
         APIDispatchDelegate func;
         SteamAPICall_t call = SteamAPICall_t.Invalid;
 
-        public static CallResult<T> Create(APIDispatchDelegate func = null) {
+        public static CallResult<T> Create(APIDispatchDelegate func) {
             CallResult<T> result = new CallResult<T>();
             result.func = func;
             return result;
         }
 
-        public void Set(SteamAPICall_t hAPICall, APIDispatchDelegate func = null) {
-            if (func != null) {
-                this.func = func;
-            }
-            if (IsActive()) {
-                waiting.Remove(call.m_SteamAPICall);
-            }
+        public void Set(SteamAPICall_t hAPICall) {
             call = hAPICall;
             if (call != SteamAPICall_t.Invalid) {
                 waiting[call.m_SteamAPICall] = this;
@@ -61,9 +55,7 @@ namespace Steamworks {
             }
             waiting.Remove(hAPICall.m_SteamAPICall);
             result.call = SteamAPICall_t.Invalid;
-            if (result.func != null) {
-                result.func(param, false);
-            }
+            result.func(param, false);
         }
     }
 }

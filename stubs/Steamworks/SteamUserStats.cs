@@ -1,5 +1,5 @@
-// Stand-in for Steamworks.NET's SteamUserStats: leaderboards (find or create, upload with
-// keep-best or force-update and details, download global / around-user / friends ranges, attach a
+// Stand-in for Steamworks.NET's SteamUserStats: leaderboards (find or create, upload keeping the
+// best, with details, download global / around-user / friends ranges, attach a
 // shared file) and the local user's stats and achievements, all kept in the store (SteamStore.cs).
 // Friends are the local user alone.
 using System;
@@ -56,7 +56,6 @@ namespace Steamworks {
                 Directory.CreateDirectory(Path.GetDirectoryName(file));
                 File.WriteAllLines(file, names);
                 LeaderboardData data = new LeaderboardData();
-                data.name = pchLeaderboardName;
                 data.sort = eLeaderboardSortMethod;
                 data.display = eLeaderboardDisplayType;
                 SteamStore.write(boardFile(new SteamLeaderboard_t((ulong)index + 1)), data);
@@ -81,16 +80,14 @@ namespace Steamworks {
                 entry.user = SteamStore.user;
                 board.entries.Add(entry);
                 changed = true;
-            } else if (eLeaderboardUploadScoreMethod == ELeaderboardUploadScoreMethod.k_ELeaderboardUploadScoreMethodKeepBest) {
-                if (board.sort == ELeaderboardSortMethod.k_ELeaderboardSortMethodDescending) {
-                    changed = nScore > entry.score;
-                } else {
-                    changed = nScore < entry.score;
-                }
+            } else if (board.sort == ELeaderboardSortMethod.k_ELeaderboardSortMethodDescending) {
+                changed = nScore > entry.score;
             } else {
-                changed = nScore != entry.score;
+                changed = nScore < entry.score;
             }
-            if (changed || eLeaderboardUploadScoreMethod == ELeaderboardUploadScoreMethod.k_ELeaderboardUploadScoreMethodForceUpdate) {
+            // Every upload keeps the best (the scripts ask for nothing else). A new score drops the
+            // file attached to the old one.
+            if (changed) {
                 int count = Math.Min(Math.Min(cScoreDetailsCount, detailsMax), pScoreDetails == null ? 0 : pScoreDetails.Length);
                 entry.details = new int[count];
                 if (count > 0) {
@@ -98,9 +95,6 @@ namespace Steamworks {
                 }
                 entry.score = nScore;
                 entry.time = DateTime.UtcNow.Ticks;
-            }
-            // A new score drops the file attached to the old one.
-            if (changed) {
                 entry.ugc = UGCHandle_t.Invalid.m_UGCHandle;
             }
             SteamStore.write(boardFile(hSteamLeaderboard), board);
@@ -130,7 +124,6 @@ namespace Steamworks {
                     downloaded.entry.m_steamIDUser = new CSteamID(data.user);
                     downloaded.entry.m_nGlobalRank = rank;
                     downloaded.entry.m_nScore = data.score;
-                    downloaded.entry.m_cDetails = data.details.Length;
                     downloaded.entry.m_hUGC = new UGCHandle_t(data.ugc);
                     downloaded.details = data.details;
                     found.Add(downloaded);
@@ -139,7 +132,6 @@ namespace Steamworks {
             SteamLeaderboardEntries_t handle = new SteamLeaderboardEntries_t(++lastDownload);
             downloads[handle.m_SteamLeaderboardEntries] = found;
             LeaderboardScoresDownloaded_t result = new LeaderboardScoresDownloaded_t();
-            result.m_hSteamLeaderboard = hSteamLeaderboard;
             result.m_hSteamLeaderboardEntries = handle;
             result.m_cEntryCount = found.Count;
             return SteamAPI.post(result);
@@ -161,19 +153,15 @@ namespace Steamworks {
         }
 
         public static SteamAPICall_t AttachLeaderboardUGC(SteamLeaderboard_t hSteamLeaderboard, UGCHandle_t hUGC) {
-            LeaderboardUGCSet_t result = new LeaderboardUGCSet_t();
-            result.m_hSteamLeaderboard = hSteamLeaderboard;
-            result.m_eResult = EResult.k_EResultFail;
             LeaderboardData board = readBoard(hSteamLeaderboard);
             if (board != null) {
                 LeaderboardEntryData entry = board.entries.Find(e => e.user == SteamStore.user);
                 if (entry != null) {
                     entry.ugc = hUGC.m_UGCHandle;
                     SteamStore.write(boardFile(hSteamLeaderboard), board);
-                    result.m_eResult = EResult.k_EResultOK;
                 }
             }
-            return SteamAPI.post(result);
+            return SteamAPI.post(new LeaderboardUGCSet_t());
         }
 
         // Stats and achievements of the local user: kept in the store as soon as they are set.

@@ -3,14 +3,12 @@
 namespace UnityEngine {
     public enum AudioDataLoadState {
         Unloaded = 0,
-        Loading = 1,
         Loaded = 2,
         Failed = 3
     }
 
     public class AudioClip : Object {
         int m_Samples;
-        int m_Channels = 1;
         int m_Frequency = 44100;
         AudioDataLoadState m_LoadState = AudioDataLoadState.Loaded;
 
@@ -21,14 +19,12 @@ namespace UnityEngine {
             AudioClip clip = new AudioClip();
             clip.name = name;
             clip.m_Samples = lengthSamples;
-            clip.m_Channels = channels;
             clip.m_Frequency = frequency;
             return clip;
         }
 
         public float length { get { return m_Frequency > 0 ? (float)m_Samples / m_Frequency : 0f; } }
         public int samples { get { return m_Samples; } }
-        public int channels { get { return m_Channels; } }
         public int frequency { get { return m_Frequency; } }
         public AudioDataLoadState loadState { get { return m_LoadState; } }
 

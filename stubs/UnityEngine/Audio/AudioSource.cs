@@ -6,8 +6,7 @@ using UnityEngine.Audio;
 namespace UnityEngine {
     public enum AudioRolloffMode {
         Logarithmic = 0,
-        Linear = 1,
-        Custom = 2
+        Linear = 1
     }
 
     public class AudioSource : Behaviour {
@@ -20,11 +19,9 @@ namespace UnityEngine {
         float m_MinDistance = 1f;
         float m_MaxDistance = 500f;
         bool m_PlayOnAwake = true;
-        bool m_Mute;
         AudioMixerGroup m_OutputAudioMixerGroup;
 
         bool m_Playing;
-        bool m_Paused;
         // Playback position in seconds, as of clock time m_Since.
         float m_Position;
         float m_Since;
@@ -88,11 +85,6 @@ namespace UnityEngine {
             set { m_PlayOnAwake = value; }
         }
 
-        public bool mute {
-            get { return m_Mute; }
-            set { m_Mute = value; }
-        }
-
         public AudioMixerGroup outputAudioMixerGroup {
             get { return m_OutputAudioMixerGroup; }
             set { m_OutputAudioMixerGroup = value; }
@@ -127,34 +119,13 @@ namespace UnityEngine {
             Advance();
             if (m_Playing) m_Position = 0f;
             m_Playing = true;
-            m_Paused = false;
             m_Since = Now;
-        }
-
-        public void PlayOneShot(AudioClip clip, float volumeScale = 1f) {
-            if (clip == null) return;
-            m_OneShotUntil = System.Math.Max(m_OneShotUntil, Now + clip.length / System.Math.Abs(m_Pitch));
         }
 
         public void Stop() {
             m_Playing = false;
-            m_Paused = false;
             m_Position = 0f;
             m_OneShotUntil = float.NegativeInfinity;
-        }
-
-        public void Pause() {
-            Advance();
-            if (!m_Playing) return;
-            m_Playing = false;
-            m_Paused = true;
-        }
-
-        public void UnPause() {
-            if (!m_Paused) return;
-            m_Playing = true;
-            m_Paused = false;
-            m_Since = Now;
         }
 
         // Brings the position up to the clock; stops at the clip's end unless looping.

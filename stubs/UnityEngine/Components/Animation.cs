@@ -17,7 +17,6 @@ namespace UnityEngine {
     public enum WrapMode {
         Default = 0,
         Once = 1,
-        Clamp = 1,
         Loop = 2,
         PingPong = 4,
         ClampForever = 8
@@ -65,18 +64,7 @@ namespace UnityEngine {
             return copy;
         }
 
-        public AnimationClip clip { get { return m_Clip; } }
-        public string name { get { return m_Name; } }
         public float length { get { return m_Clip != null ? m_Clip.length : 0f; } }
-
-        public bool enabled {
-            get { return m_Enabled; }
-            set {
-                if (value && !m_Enabled) m_Since = Time.time;
-                if (!value && m_Enabled) m_Time = time;
-                m_Enabled = value;
-            }
-        }
 
         public float speed {
             get { return m_Speed; }
@@ -87,22 +75,12 @@ namespace UnityEngine {
             }
         }
 
-        public WrapMode wrapMode {
-            get { return m_WrapMode; }
-            set { m_WrapMode = value; }
-        }
-
         public float time {
             get { return m_Enabled ? m_Time + (Time.time - m_Since) * m_Speed : m_Time; }
             set {
                 m_Time = value;
                 m_Since = Time.time;
             }
-        }
-
-        public float normalizedTime {
-            get { return length > 0f ? time / length : 0f; }
-            set { time = value * length; }
         }
 
         internal bool Loops {
@@ -122,29 +100,11 @@ namespace UnityEngine {
 
         AnimationClip m_Clip;
         bool m_PlayAutomatically = true;
-        WrapMode m_WrapMode;
         StateTable m_Table;
 
         public AnimationClip clip {
             get { return m_Clip; }
             set { m_Clip = value; }
-        }
-
-        public bool playAutomatically {
-            get { return m_PlayAutomatically; }
-            set { m_PlayAutomatically = value; }
-        }
-
-        public WrapMode wrapMode {
-            get { return m_WrapMode; }
-            set { m_WrapMode = value; }
-        }
-
-        public AnimationState this[string name] {
-            get {
-                Advance();
-                return Find(name);
-            }
         }
 
         public bool isPlaying {
@@ -160,7 +120,7 @@ namespace UnityEngine {
         public void AddClip(AnimationClip clip, string newName) {
             AnimationState state = Find(newName);
             if (state != null) Table.m_States.Remove(state);
-            Table.m_States.Add(new AnimationState(clip, newName, clip.wrapMode != WrapMode.Default ? clip.wrapMode : m_WrapMode));
+            Table.m_States.Add(new AnimationState(clip, newName, clip.wrapMode));
         }
 
         public bool IsPlaying(string name) {
@@ -204,12 +164,6 @@ namespace UnityEngine {
             Advance();
             Table.m_Queue.Clear();
             foreach (AnimationState state in Table.m_States) Halt(state);
-        }
-
-        public void Stop(string name) {
-            Advance();
-            AnimationState state = Find(name);
-            if (state != null) Halt(state);
         }
 
         StateTable Table {

@@ -5,9 +5,6 @@ namespace UnityEngine {
     public class Camera : Behaviour {
         float m_FieldOfView = 60f;
         float m_NearClipPlane = 0.3f;
-        float m_FarClipPlane = 1000f;
-        float m_Depth;
-        int m_CullingMask = -1;
         float m_Aspect = -1f;
         RenderTexture m_TargetTexture;
 
@@ -25,26 +22,6 @@ namespace UnityEngine {
         public float fieldOfView {
             get { return m_FieldOfView; }
             set { m_FieldOfView = value; }
-        }
-
-        public float nearClipPlane {
-            get { return m_NearClipPlane; }
-            set { m_NearClipPlane = value; }
-        }
-
-        public float farClipPlane {
-            get { return m_FarClipPlane; }
-            set { m_FarClipPlane = value; }
-        }
-
-        public float depth {
-            get { return m_Depth; }
-            set { m_Depth = value; }
-        }
-
-        public int cullingMask {
-            get { return m_CullingMask; }
-            set { m_CullingMask = value; }
         }
 
         public RenderTexture targetTexture {

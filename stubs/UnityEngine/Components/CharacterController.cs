@@ -7,28 +7,17 @@ namespace UnityEngine {
         None = 0,
         Sides = 1,
         Above = 2,
-        Below = 4,
-        CollidedSides = 1,
-        CollidedAbove = 2,
-        CollidedBelow = 4
+        Below = 4
     }
 
     public class ControllerColliderHit {
-        internal CharacterController m_Controller;
         internal Collider m_Collider;
         internal Vector3 m_Point;
         internal Vector3 m_Normal;
-        internal Vector3 m_MoveDirection;
-        internal float m_MoveLength;
 
-        public CharacterController controller { get { return m_Controller; } }
-        public Collider collider { get { return m_Collider; } }
         public GameObject gameObject { get { return m_Collider.gameObject; } }
-        public Transform transform { get { return m_Collider.transform; } }
         public Vector3 point { get { return m_Point; } }
         public Vector3 normal { get { return m_Normal; } }
-        public Vector3 moveDirection { get { return m_MoveDirection; } }
-        public float moveLength { get { return m_MoveLength; } }
     }
 
     public class CharacterController : Collider {
@@ -38,11 +27,7 @@ namespace UnityEngine {
         float m_Radius = 0.5f;
         Vector3 m_Center = Vector3.zero;
         float m_SkinWidth = 0.08f;
-        float m_SlopeLimit = 45f;
         float m_StepOffset = 0.3f;
-        bool m_IsGrounded;
-        Vector3 m_Velocity;
-        CollisionFlags m_CollisionFlags;
 
         public float height {
             get { return m_Height; }
@@ -63,20 +48,6 @@ namespace UnityEngine {
             get { return m_SkinWidth; }
             set { m_SkinWidth = value; }
         }
-
-        public float slopeLimit {
-            get { return m_SlopeLimit; }
-            set { m_SlopeLimit = value; }
-        }
-
-        public float stepOffset {
-            get { return m_StepOffset; }
-            set { m_StepOffset = value; }
-        }
-
-        public bool isGrounded { get { return m_IsGrounded; } }
-        public Vector3 velocity { get { return m_Velocity; } }
-        public CollisionFlags collisionFlags { get { return m_CollisionFlags; } }
 
         internal override void GetWorldBox(out Vector3 min, out Vector3 max) {
             LocalCapsuleToWorld(m_Center, m_Radius, m_Height, 1, out min, out max);
@@ -142,18 +113,12 @@ namespace UnityEngine {
                 Vector3 face = (min + max) * 0.5f + moved;
                 face[axis] = normal[axis] < 0f ? mins[blocker][axis] : maxs[blocker][axis];
                 ControllerColliderHit hit = new ControllerColliderHit();
-                hit.m_Controller = this;
                 hit.m_Collider = solids[blocker];
                 hit.m_Point = Physics.ClosestPointOnBox(face, mins[blocker], maxs[blocker]);
                 hit.m_Normal = normal;
-                hit.m_MoveDirection = motion.normalized;
-                hit.m_MoveLength = motion.magnitude;
                 hits.Add(hit);
             }
             transform.position = start + moved;
-            m_Velocity = Time.deltaTime > 0f ? moved / Time.deltaTime : Vector3.zero;
-            m_CollisionFlags = flags;
-            m_IsGrounded = (flags & CollisionFlags.Below) != 0;
             foreach (ControllerColliderHit hit in hits) {
                 if (this == null) break;
                 gameObject.SendMessage("OnControllerColliderHit", hit, SendMessageOptions.DontRequireReceiver);

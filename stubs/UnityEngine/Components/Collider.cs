@@ -27,10 +27,6 @@ namespace UnityEngine {
             }
         }
 
-        public Vector3 ClosestPoint(Vector3 position) {
-            return ClosestPointOnBounds(position);
-        }
-
         public Vector3 ClosestPointOnBounds(Vector3 position) {
             Vector3 min, max;
             GetWorldBox(out min, out max);

@@ -3,7 +3,6 @@ namespace UnityEngine {
     public class Light : Behaviour {
         Color m_Color = Color.white;
         float m_Intensity = 1f;
-        float m_Range = 10f;
 
         public Color color {
             get { return m_Color; }
@@ -13,11 +12,6 @@ namespace UnityEngine {
         public float intensity {
             get { return m_Intensity; }
             set { m_Intensity = value; }
-        }
-
-        public float range {
-            get { return m_Range; }
-            set { m_Range = value; }
         }
     }
 }

@@ -2,7 +2,6 @@
 namespace UnityEngine {
     public class LineRenderer : Renderer {
         Vector3[] m_Positions = new Vector3[0];
-        bool m_UseWorldSpace = true;
 
         public int positionCount {
             get { return m_Positions.Length; }
@@ -13,19 +12,10 @@ namespace UnityEngine {
             }
         }
 
-        public bool useWorldSpace {
-            get { return m_UseWorldSpace; }
-            set { m_UseWorldSpace = value; }
-        }
-
         public void SetPosition(int index, Vector3 position) {
             Vector3[] positions = (Vector3[])m_Positions.Clone();
             positions[index] = position;
             m_Positions = positions;
-        }
-
-        public Vector3 GetPosition(int index) {
-            return m_Positions[index];
         }
 
         // Sets as many positions as both the array and positionCount hold.

@@ -33,11 +33,6 @@ namespace UnityEngine {
             }
         }
 
-        public Vector3[] normals {
-            get { return (Vector3[])m_Normals.Clone(); }
-            set { m_Normals = value == null ? new Vector3[0] : (Vector3[])value.Clone(); }
-        }
-
         public Vector2[] uv {
             get { return (Vector2[])m_Uv.Clone(); }
             set { m_Uv = value == null ? new Vector2[0] : (Vector2[])value.Clone(); }
@@ -58,32 +53,9 @@ namespace UnityEngine {
             set { m_Triangles = new int[][] { value == null ? new int[0] : (int[])value.Clone() }; }
         }
 
-        public int subMeshCount {
-            get { return m_Triangles.Length; }
-            set {
-                int[][] subs = new int[value][];
-                for (int i = 0; i < value; i++) subs[i] = i < m_Triangles.Length ? m_Triangles[i] : new int[0];
-                m_Triangles = subs;
-            }
-        }
-
         public Bounds bounds {
             get { return m_Bounds; }
             set { m_Bounds = value; }
-        }
-
-        public void SetVertices(List<Vector3> inVertices) {
-            vertices = inVertices.ToArray();
-        }
-
-        public void SetTriangles(int[] triangles, int submesh) {
-            int[][] subs = (int[][])m_Triangles.Clone();
-            subs[submesh] = (int[])triangles.Clone();
-            m_Triangles = subs;
-        }
-
-        public void SetTriangles(List<int> triangles, int submesh) {
-            SetTriangles(triangles.ToArray(), submesh);
         }
 
         public void Clear() {

@@ -16,7 +16,6 @@ namespace UnityEngine {
             if (m_PlayOnAwake) Play(false);
         }
 
-        public bool isPlaying { get { return m_Playing; } }
         public int particleCount { get { return 0; } }
 
         // Seconds the system has run.
@@ -25,7 +24,6 @@ namespace UnityEngine {
         }
 
         public EmissionModule emission { get { return new EmissionModule(this); } }
-        public MainModule main { get { return new MainModule(this); } }
 
         public void Play(bool withChildren = true) {
             foreach (ParticleSystem ps in Systems(withChildren)) {
@@ -33,23 +31,6 @@ namespace UnityEngine {
                 ps.m_StartTime = Time.time - (ps.m_Paused ? ps.m_PausedTime : 0f);
                 ps.m_Playing = true;
                 ps.m_Paused = false;
-            }
-        }
-
-        public void Stop(bool withChildren = true) {
-            foreach (ParticleSystem ps in Systems(withChildren)) {
-                ps.m_Playing = false;
-                ps.m_Paused = false;
-                ps.m_PausedTime = 0f;
-            }
-        }
-
-        public void Pause(bool withChildren = true) {
-            foreach (ParticleSystem ps in Systems(withChildren)) {
-                if (!ps.m_Playing) continue;
-                ps.m_PausedTime = Time.time - ps.m_StartTime;
-                ps.m_Playing = false;
-                ps.m_Paused = true;
             }
         }
 
@@ -90,29 +71,6 @@ namespace UnityEngine {
             public bool enabled {
                 get { return m_System.m_EmissionEnabled; }
                 set { m_System.m_EmissionEnabled = value; }
-            }
-        }
-
-        public struct MainModule {
-            ParticleSystem m_System;
-
-            internal MainModule(ParticleSystem system) {
-                m_System = system;
-            }
-
-            public float duration {
-                get { return m_System.m_Duration; }
-                set { m_System.m_Duration = value; }
-            }
-
-            public bool loop {
-                get { return m_System.m_Loop; }
-                set { m_System.m_Loop = value; }
-            }
-
-            public bool playOnAwake {
-                get { return m_System.m_PlayOnAwake; }
-                set { m_System.m_PlayOnAwake = value; }
             }
         }
     }

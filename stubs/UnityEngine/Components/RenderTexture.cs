@@ -3,23 +3,12 @@ namespace UnityEngine {
     public class RenderTexture : Texture {
         public static RenderTexture active { get; set; }
 
-        int m_Depth;
-
         public RenderTexture() {
         }
 
         public RenderTexture(int width, int height, int depth) {
             this.width = width;
             this.height = height;
-            m_Depth = depth;
-        }
-
-        public int depth {
-            get { return m_Depth; }
-            set { m_Depth = value; }
-        }
-
-        public void Release() {
         }
     }
 }

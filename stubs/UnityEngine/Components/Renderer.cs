@@ -42,19 +42,6 @@ namespace UnityEngine {
             set { sharedMaterials = value; }
         }
 
-        // World bounds of what is drawn: the MeshFilter's mesh under the transform, or a point
-        // at the position when there is none.
-        public Bounds bounds {
-            get {
-                MeshFilter filter = GetComponent<MeshFilter>();
-                Mesh mesh = filter != null ? filter.sharedMesh : null;
-                if (mesh == null) return new Bounds(transform.position, Vector3.zero);
-                Vector3 min, max;
-                Physics.WorldBox(transform, mesh.bounds.center, mesh.bounds.size, out min, out max);
-                return new Bounds((min + max) * 0.5f, max - min);
-            }
-        }
-
         void MakeOwnCopies() {
             Material[] materials = (Material[])m_Materials.Clone();
             for (int i = 0; i < materials.Length; i++) {

@@ -4,11 +4,6 @@ namespace UnityEngine {
         Vector3 m_Center = Vector3.zero;
         float m_Radius = 0.5f;
 
-        public Vector3 center {
-            get { return m_Center; }
-            set { m_Center = value; }
-        }
-
         public float radius {
             get { return m_Radius; }
             set { m_Radius = value; }

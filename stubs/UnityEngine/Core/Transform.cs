@@ -117,18 +117,12 @@ namespace UnityEngine {
             }
         }
 
-        public Vector3 eulerAngles {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
-        }
-
         public Vector3 lossyScale {
             get { return parentInternal is null ? m_LocalScale : Vector3.Scale(parentInternal.lossyScale, m_LocalScale); }
         }
 
         public Vector3 forward { get { return rotation * Vector3.forward; } }
         public Vector3 right { get { return rotation * Vector3.right; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
 
         public Matrix4x4 localToWorldMatrix {
             get {

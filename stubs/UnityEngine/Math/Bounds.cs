@@ -33,69 +33,6 @@ namespace UnityEngine {
             Encapsulate(bounds.center + bounds.extents);
         }
 
-        public bool Contains(Vector3 point) {
-            Vector3 lo = min;
-            Vector3 hi = max;
-            return point.x >= lo.x && point.x <= hi.x && point.y >= lo.y && point.y <= hi.y && point.z >= lo.z && point.z <= hi.z;
-        }
-
-        public bool Intersects(Bounds bounds) {
-            return min.x <= bounds.max.x && max.x >= bounds.min.x && min.y <= bounds.max.y && max.y >= bounds.min.y && min.z <= bounds.max.z && max.z >= bounds.min.z;
-        }
-
-        public Vector3 ClosestPoint(Vector3 point) {
-            Vector3 lo = min;
-            Vector3 hi = max;
-            return new Vector3(Mathf.Clamp(point.x, lo.x, hi.x), Mathf.Clamp(point.y, lo.y, hi.y), Mathf.Clamp(point.z, lo.z, hi.z));
-        }
-
-        public bool IntersectRay(Ray ray) {
-            float distance;
-            return IntersectRay(ray, out distance);
-        }
-
-        // Slab test; the distance is negative when the ray starts inside.
-        public bool IntersectRay(Ray ray, out float distance) {
-            Vector3 lo = min;
-            Vector3 hi = max;
-            Vector3 o = ray.origin;
-            Vector3 d = ray.direction;
-            float tmin = float.NegativeInfinity;
-            float tmax = float.PositiveInfinity;
-            for (int i = 0; i < 3; i++) {
-                if (Math.Abs(d[i]) < 1e-12f) {
-                    if (o[i] < lo[i] || o[i] > hi[i]) {
-                        distance = 0f;
-                        return false;
-                    }
-                } else {
-                    float t1 = (lo[i] - o[i]) / d[i];
-                    float t2 = (hi[i] - o[i]) / d[i];
-                    if (t1 > t2) {
-                        float tmp = t1;
-                        t1 = t2;
-                        t2 = tmp;
-                    }
-                    tmin = Math.Max(tmin, t1);
-                    tmax = Math.Min(tmax, t2);
-                }
-            }
-            if (tmax < 0f || tmin > tmax) {
-                distance = 0f;
-                return false;
-            }
-            distance = tmin;
-            return true;
-        }
-
-        public static bool operator ==(Bounds lhs, Bounds rhs) {
-            return lhs.center == rhs.center && lhs.extents == rhs.extents;
-        }
-
-        public static bool operator !=(Bounds lhs, Bounds rhs) {
-            return !(lhs == rhs);
-        }
-
         public override bool Equals(object other) {
             return other is Bounds && Equals((Bounds)other);
         }

@@ -5,8 +5,6 @@ using System.Globalization;
 namespace UnityEngine {
     [Serializable]
     public struct Vector2 : IEquatable<Vector2> {
-        public const float kEpsilon = 1e-5f;
-
         public float x;
         public float y;
 
@@ -17,26 +15,9 @@ namespace UnityEngine {
 
         public static Vector2 zero { get { return new Vector2(0f, 0f); } }
         public static Vector2 one { get { return new Vector2(1f, 1f); } }
-        public static Vector2 up { get { return new Vector2(0f, 1f); } }
-        public static Vector2 down { get { return new Vector2(0f, -1f); } }
-        public static Vector2 left { get { return new Vector2(-1f, 0f); } }
-        public static Vector2 right { get { return new Vector2(1f, 0f); } }
 
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
         public float sqrMagnitude { get { return x * x + y * y; } }
-
-        public Vector2 normalized {
-            get {
-                float mag = magnitude;
-                if (mag > kEpsilon)
-                    return this / mag;
-                return zero;
-            }
-        }
-
-        public void Normalize() {
-            this = normalized;
-        }
 
         public static float Dot(Vector2 lhs, Vector2 rhs) {
             return lhs.x * rhs.x + lhs.y * rhs.y;
@@ -46,31 +27,9 @@ namespace UnityEngine {
             return (a - b).magnitude;
         }
 
-        public static Vector2 Lerp(Vector2 a, Vector2 b, float t) {
-            t = Mathf.Clamp01(t);
-            return new Vector2(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t);
-        }
-
         public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
         public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-        public static Vector2 operator -(Vector2 a) { return new Vector2(-a.x, -a.y); }
         public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
-        public static Vector2 operator *(float d, Vector2 a) { return new Vector2(a.x * d, a.y * d); }
-        public static Vector2 operator /(Vector2 a, float d) { return new Vector2(a.x / d, a.y / d); }
-
-        public static bool operator ==(Vector2 lhs, Vector2 rhs) {
-            float dx = lhs.x - rhs.x;
-            float dy = lhs.y - rhs.y;
-            return dx * dx + dy * dy < kEpsilon * kEpsilon;
-        }
-
-        public static bool operator !=(Vector2 lhs, Vector2 rhs) {
-            return !(lhs == rhs);
-        }
-
-        public static implicit operator Vector2(Vector3 v) {
-            return new Vector2(v.x, v.y);
-        }
 
         public static implicit operator Vector3(Vector2 v) {
             return new Vector3(v.x, v.y, 0f);
