@@ -126,10 +126,11 @@ public static class DebugHud {
     static int parseConfigInt(Dictionary<string, string> config, string name, int defaultValue = -1) {
         int returnVal = defaultValue;
         if(optionalConfig.ContainsKey(name)) {
-            // A failed TryParse sets returnVal to 0, so this assignment is what restores
-            // defaultValue in that case.
+            // A failed TryParse sets returnVal to 0, so the else branch restores defaultValue.
             if(Int32.TryParse(optionalConfig[name], out returnVal)) {
                 Debug.Log("Setting '" + name + "' to: " + returnVal);
+            } else {
+                returnVal = defaultValue;
             }
         }
         return returnVal;

@@ -96,4 +96,46 @@ public class RulesTests {
             Assert.Equal(10000, Speedrun.progress.levelScores[0]);
         }
     }
+    static void finishZoneRun(MonoBehaviour behaviour, int mutator, float seconds) {
+        Speedrun.settings = new Speedrun.SpeedrunSettings { zone = 8, mutator = mutator };
+        Speedrun.resetProgress();
+        foreach (var level in LevelSelector.levelMapping[8]) {
+            Game.currentLevel = level;
+            Speedrun.progress.overallTime += seconds / 3;
+            Speedrun.processLevelComplete(behaviour);
+        }
+    }
+
+    [Fact]
+    public void ASlowerRunKeepsTheBestAndAMutatorKeepsItsOwnRecord() {
+        using (new TestWorld()) {
+            Scenes.RegisterAll();
+            Game.commonInit();
+            var behaviour = new GameObject("runner").AddComponent<Runner>();
+
+            finishZoneRun(behaviour, 0, 30f);
+            finishZoneRun(behaviour, 0, 40f);
+            finishZoneRun(behaviour, 2, 50f);
+
+            Speedrun.settings.mutator = 0;
+            var plain = Speedrun.getSpeedrunData();
+            Assert.Equal(30000, plain.score);
+            Assert.Equal(40000, plain.lastScore);
+            Assert.Equal(2, plain.timesFinished);
+            Speedrun.settings.mutator = 2;
+            Assert.Equal(50000, Speedrun.getSpeedrunData().score);
+        }
+    }
+    [Fact]
+    public void TheConfigFileTakesQuotedValuesAndRejectsALineWithoutAColon() {
+        using (new TestWorld()) {
+            var config = DebugHud.parseYaml("decalsDisabled: \"true\"\n\ntarget FrameRate: \"144\"\nname: \"a\\nb\"\nname: \"c\"\n");
+            Assert.Equal("true", config["decalsDisabled"]);
+            Assert.Equal("144", config["targetFrameRate"]);
+            Assert.Equal("c", config["name"]);
+
+            Assert.Null(DebugHud.parseYaml("# a comment\ndecalsDisabled: \"true\"\n"));
+            Assert.Null(DebugHud.parseYaml("name: \"two\nlines\"\n"));
+        }
+    }
 }
