@@ -35,7 +35,7 @@ public class Game : MonoBehaviour {
     static public ProcGen.Algorithm.EndlessModeType endlessModeType = ProcGen.Algorithm.EndlessModeType.Ascend;
 
     static public Level levelData;
-    static public StartedFrom startedFrom = StartedFrom.MAIN_MENU;
+    static public StartedFrom startedFrom = StartedFrom.DEFAULT;
     static public string loadCustomLevelPath;
     static public ulong ugcLevelId = 0;
     static public ulong ugcLevelRev = 0;

@@ -19,7 +19,7 @@ public class EditorJobTests : System.IDisposable {
     // The game's statics that outlive a world, as at the game's start.
     static void resetStatics() {
         Accounts.current = null;
-        Game.startedFrom = StartedFrom.MAIN_MENU;
+        Game.startedFrom = StartedFrom.DEFAULT;
         Game.loadCustomLevelPath = string.Empty;
         Workshop.active = false;
         Workshop.levelEditorLoadSignal = string.Empty;
