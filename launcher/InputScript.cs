@@ -46,6 +46,13 @@ public class InputScript {
                 At(frame + 1, () => EngineHost.MouseUp(button));
                 break;
             }
+            case "mousehold": {
+                float x = F(a[0]), y = F(a[1]);
+                int button = I(a[2]);
+                At(frame, () => { EngineHost.MouseMove(x, y); EngineHost.MouseDown(button); });
+                At(frame + I(a[3]), () => EngineHost.MouseUp(button));
+                break;
+            }
             case "move": {
                 float x = F(a[0]), y = F(a[1]);
                 At(frame, () => EngineHost.MouseMove(x, y));

@@ -33,6 +33,12 @@ public static partial class Scenes {
             "gib2", "gib1", "smallrock", "tauntblend", "BaconStripmesh", "seumgiftmesh", "pokeball", "pokeballmesh" },
     };
 
+    // The extra props of the editor's LEE panel (loaded as "props/<name>"); plain solid boxes.
+    static readonly string[] leeObjectNames = {
+        "gateblack", "gateyellow", "gatered", "gateblend", "horizontalgate", "projectilerocketblend", "pumpkintrigger",
+        "ghostplatformspikes", "cannonmesh", "dno", "da",
+    };
+
     // The platform tiles that the editor's auto-tiling swaps in (LevelEditor.validateEdObject).
     static readonly string[] platformTiles = { "NoEdges", "OneEdge", "TwoEdges", "TwoEdgesCorner", "ThreeEdges" };
 
@@ -42,6 +48,7 @@ public static partial class Scenes {
             foreach (string name in group) registerEditorObject(name);
         }
         foreach (string tile in platformTiles) registerEditorObject("ED_Platform" + tile);
+        foreach (string name in leeObjectNames) registerEditorObject(name);
         // Built by the play scenes' builders: the character and the endless mode's crusher.
         // Endless mode's own props (ProcGen): Props/Saw and Props/SpeedCapsule, registered above.
     }
@@ -104,13 +111,15 @@ public static partial class Scenes {
         if (name.StartsWith("Platform") || name.StartsWith("MovingPlatform") || name == "GhostPlatform") return new Vector3(4f, 1f, 4f);
         switch (name) {
             case "Character": return new Vector3(1f, 2f, 1f);
-            case "Gate": return new Vector3(3f, 4f, 1f);
+            case "Gate": case "gateblack": case "gateyellow": case "gatered": case "gateblend": return new Vector3(3f, 4f, 1f);
+            case "ghostplatformspikes": return new Vector3(4f, 1f, 4f);
             case "Wall": case "WallCracked": return new Vector3(4f, 4f, 1f);
             case "WallThinner": return new Vector3(4f, 4f, 0.5f);
             case "WallHalf": return new Vector3(4f, 2f, 1f);
             case "Cage": return new Vector3(4f, 4f, 4f);
             case "CageDoor": return new Vector3(4f, 4f, 0.5f);
-            case "SpikesStatic": case "SpikesAnimated": case "BounceSpeaker": return new Vector3(2f, 1f, 2f);
+            case "SpikesStatic": case "SpikesAnimated": return new Vector3(2f, 1f, 2f);
+            case "BounceSpeaker": return new Vector3(2f, 2f, 1f);
             case "WallSpikes": return new Vector3(2f, 2f, 0.5f);
             case "WallSpikes2x2": return new Vector3(4f, 4f, 0.5f);
             case "WallSpikes4x4": return new Vector3(8f, 8f, 0.5f);
@@ -132,7 +141,13 @@ public static partial class Scenes {
     static GameObject edProp(string name) {
         GameObject go = box(name, propSize(name.Substring("ED_".Length)));
         go.layer = LayerMask.NameToLayer("LevelEditorObject");
+        if (name == "ED_BounceSpeaker") faceUp(go);
         return go;
+    }
+
+    // The bounce pad launches along its forward axis: lying on the floor, it faces up.
+    static void faceUp(GameObject go) {
+        go.transform.rotation = Quaternion.Euler(-90f, 0f, 0f);
     }
 
     /// <summary>
@@ -228,6 +243,7 @@ public static partial class Scenes {
                 return go;
             case "BounceSpeaker":
                 go = box(name, size);
+                faceUp(go);
                 go.AddComponent<Speaker>();
                 go.AddComponent<CollisionRule>().isBounce = true;
                 return go;

@@ -47,7 +47,7 @@ public static partial class Scenes {
         EngineHost.RegisterPrefab("Environment/LevelSelectorDLC1", () => particles("LevelSelectorDLC1"));
         EngineHost.RegisterPrefab("Props/Crusher", crusher);
         EngineHost.RegisterPrefab("Props/SpawningPlatformPowerupPrefab", spawningPlatform);
-        EngineHost.RegisterPrefab("Props/SplitLocationMarker", () => new GameObject("SplitLocationMarker"));
+        EngineHost.RegisterPrefab("Props/SplitLocationMarker", () => box("SplitLocationMarker", Vector3.one, true));
     }
 
     static GameObject child(GameObject parent, string name, Vector3 localPosition) {

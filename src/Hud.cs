@@ -683,7 +683,7 @@ public static class Hud {
     static void drawStart(GameManager gm) {
         SeumUI.stashAndReplaceMatrix(SeumUI.responsiveTopCenter);
         HudPsd.draw_titleOverlay(0, 0, 1, 1, 1, 1);
-        SeumUI.label(HudPsd.titleOverlay_rect, levelNameString(Game.currentLevel), 48, TextAnchor.MiddleCenter, TEXT_COLOR);
+        SeumUI.label(HudPsd.titleOverlay_rect, Game.isEndless() ? Strings.UI.endlessMode : levelNameString(Game.currentLevel), 48, TextAnchor.MiddleCenter, TEXT_COLOR);
         SeumUI.unstashMatrix();
 
         if (!Game.isEndless()) {

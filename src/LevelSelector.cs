@@ -1794,15 +1794,15 @@ public class LevelSelector : MonoBehaviour {
 	/// Field initializers run once when the component is created, so these counts are not refreshed
 	/// while the scene runs.
 	/// </summary>
-	private int fl = tauntsForZone(1);
-	private int fl2 = tauntsForZone(2);
-	private int fl3 = tauntsForZone(3);
-	private int fl4 = tauntsForZone(4);
-	private int fl5 = tauntsForZone(5);
-	private int fl6 = tauntsForZone(6);
-	private int fl7 = tauntsForZone(7);
-	private int fl8 = tauntsForZone(8);
-	private int fl9 = tauntsForZone(0);
+	private int fl = tauntsForZoneOriginal(1);
+	private int fl2 = tauntsForZoneOriginal(2);
+	private int fl3 = tauntsForZoneOriginal(3);
+	private int fl4 = tauntsForZoneOriginal(4);
+	private int fl5 = tauntsForZoneOriginal(5);
+	private int fl6 = tauntsForZoneOriginal(6);
+	private int fl7 = tauntsForZoneOriginal(7);
+	private int fl8 = tauntsForZoneOriginal(8);
+	private int fl9 = tauntsForZoneOriginal(0);
 	private Vector3 scale;
 	private float orginalWidth;
 	private int menuLeftRect;

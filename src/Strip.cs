@@ -26,7 +26,7 @@ public class Strip : MonoBehaviour {
     Player player;
 
     void Start() {
-        SimpleTransition.init();
+        Game.commonInit();
         SeumUI.init();
         GameCursor.init();
         player = ReInput.players.GetPlayer(0);

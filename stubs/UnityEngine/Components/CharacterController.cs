@@ -53,10 +53,12 @@ namespace UnityEngine {
             LocalCapsuleToWorld(m_Center, m_Radius, m_Height, 1, out min, out max);
         }
 
-        // Moves up first when rising (then sideways), or sideways first and then down, as Unity's
-        // controller does. Each axis stops at the first solid box ahead. While moving down (or not
-        // at all vertically) a box whose top is at most stepOffset above the feet lifts the
-        // controller onto it, so a platform that rose into it carries it.
+        // First, as Unity's overlap recovery does, a controller that stands inside a solid box
+        // (spawned or placed into it) is pushed out of it the shortest way. Then it moves up first
+        // when rising (then sideways), or sideways first and then down, as Unity's controller
+        // does. Each axis stops at the first solid box ahead. While moving down (or not at all
+        // vertically) a box whose top is at most stepOffset above the feet lifts the controller
+        // onto it, so a platform that rose into it carries it.
         public CollisionFlags Move(Vector3 motion) {
             if (!enabled) return CollisionFlags.None;
             List<Collider> solids = new List<Collider>();
@@ -72,6 +74,22 @@ namespace UnityEngine {
             }
             Vector3 min, max;
             GetWorldBox(out min, out max);
+            Vector3 recovery = Vector3.zero;
+            for (int i = 0; i < solids.Count; i++) {
+                int axis = -1;
+                float push = 0f;
+                for (int a = 0; a < 3; a++) {
+                    float up = maxs[i][a] - (min[a] + recovery[a]);
+                    float down = mins[i][a] - (max[a] + recovery[a]);
+                    if (up <= Epsilon || down >= -Epsilon) { axis = -1; break; }
+                    float shortest = up < -down ? up : down;
+                    if (axis < 0 || System.Math.Abs(shortest) < System.Math.Abs(push)) { axis = a; push = shortest; }
+                }
+                if (axis >= 0) recovery[axis] += push;
+            }
+            transform.position += recovery;
+            min += recovery;
+            max += recovery;
             Vector3 start = transform.position;
             Vector3 moved = Vector3.zero;
             CollisionFlags flags = CollisionFlags.None;

@@ -144,15 +144,12 @@ namespace UnityEngine {
         // The mouse axes of the project: this frame's mouse movement and wheel, no smoothing.
         public static float GetAxis(string axisName) {
             switch (axisName) {
-                case "Mouse X":
                 case "SeumMouseAxis1":
                     return mouseDelta.x * MouseSensitivity;
-                case "Mouse Y":
                 case "SeumMouseAxis2":
                     return -mouseDelta.y * MouseSensitivity;
-                case "Mouse ScrollWheel":
                 case "MouseAxis3":
-                    return wheel * MouseSensitivity;
+                    return wheel;
             }
             throw new ArgumentException("Input Axis " + axisName + " is not setup.\n To change the input settings use: Edit -> Settings -> Input");
         }
