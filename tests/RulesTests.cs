@@ -138,4 +138,31 @@ public class RulesTests {
             Assert.Null(DebugHud.parseYaml("name: \"two\nlines\"\n"));
         }
     }
+    [Fact]
+    public void ALevelTimeUnderHalfASecondIsNotUploadedAndAMutatorHasItsOwnBoard() {
+        using (new TestWorld()) {
+            Scenes.RegisterAll();
+            Game.commonInit();
+            var behaviour = new GameObject("runner").AddComponent<Runner>();
+            LeaderboardsBackend.submitLevelScore(61, "Player", 400, 0, behaviour, null, null);
+            LeaderboardsBackend.submitLevelScore(66, "Player", 600, 0, behaviour, null, null);
+            LeaderboardsBackend.submitLevelScore(66, "Player", 700, 2, behaviour, null, null);
+            for (var i = 0; i < 30; i++) {
+                EngineHost.Step();
+                LeaderboardsBackend.updateGeneric();
+            }
+            LeaderboardsBackend.refreshLevel(61, 0, behaviour);
+            LeaderboardsBackend.refreshLevel(66, 0, behaviour);
+            LeaderboardsBackend.refreshLevel(66, 2, behaviour);
+            for (var i = 0; i < 30; i++) {
+                EngineHost.Step();
+                LeaderboardsBackend.updateGeneric();
+            }
+
+            var global = (int)LeaderboardType.GLOBAL;
+            Assert.Equal(0, LeaderboardsBackend.leaderboardForLevel(61, 0).leaderboards[global].count);
+            Assert.Equal(600, LeaderboardsBackend.leaderboardForLevel(66, 0).leaderboards[global].scores[0].time);
+            Assert.Equal(700, LeaderboardsBackend.leaderboardForLevel(66, 2).leaderboards[global].scores[0].time);
+        }
+    }
 }
