@@ -2130,7 +2130,7 @@ public class FPSInputController : MonoBehaviour {
 		if(Game.isSpeedrun()) {
 			power = Speedrun.avaliableMutators[Speedrun.settings.mutator];
 		}
-		 else if(Game.isSinglePlayer() && LevelSelector.currentLevelMutator != 0 && Game.startedFrom == 0) {
+		 else if(Game.isSinglePlayer() && LevelSelector.currentLevelMutator != 0 && Game.startedFrom == StartedFrom.DEFAULT) {
 			power = Speedrun.avaliableMutators[LevelSelector.currentLevelMutator];
 		} else {
 			power = PowerupType.NONE;

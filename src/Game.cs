@@ -35,7 +35,7 @@ public class Game : MonoBehaviour {
     static public ProcGen.Algorithm.EndlessModeType endlessModeType = ProcGen.Algorithm.EndlessModeType.Ascend;
 
     static public Level levelData;
-    static public StartedFrom startedFrom = StartedFrom.DEFAULT;
+    static public StartedFrom startedFrom = StartedFrom.MAIN_MENU;
     static public string loadCustomLevelPath;
     static public ulong ugcLevelId = 0;
     static public ulong ugcLevelRev = 0;
@@ -982,7 +982,7 @@ public class Game : MonoBehaviour {
     /// </summary>
     static public LevelData getCurrentLevelData() {
         LevelData levelData = null;
-        if (startedFrom == StartedFrom.DEFAULT) {
+        if (startedFrom == StartedFrom.MAIN_MENU) {
             levelData = Accounts.current.levels[currentLevel];
         } else {
             if (Accounts.current.workshopLevels == null) {

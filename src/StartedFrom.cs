@@ -1,6 +1,5 @@
 /// <summary>
-/// Where a level was started from. DEFAULT (0) is the campaign: the menus set it, and code compares
-/// with 0 for it. MAIN_MENU is another name for the same value.
+/// Where a level was started from. DEFAULT (0) is the campaign; MAIN_MENU is another name for it.
 /// </summary>
 public enum StartedFrom {
     DEFAULT = 0,

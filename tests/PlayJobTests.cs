@@ -128,6 +128,7 @@ public class PlayJobTests {
             run(300);
 
             Assert.Equal(Speedrun.getZoneLevels(Speedrun.settings.zone)[1], Game.currentLevel);
+            Assert.InRange(Speedrun.progress.levelScores[0], 2500, 4000);
         }
     }
     [Fact]

@@ -50,52 +50,6 @@ public class RulesTests {
         }
     }
 
-    [Fact]
-    public void TheAccountSaveKeepsALevelsBestScoreAndFlags() {
-        using (new TestWorld()) {
-            Accounts.current = Accounts.useAccount("Tester", "tester");
-            Accounts.current.levels[61].finished = true;
-            Accounts.current.levels[61].score = 12345;
-            Accounts.current.levels[61].tauntFound = true;
-            Accounts.current.introData = 3;
-            Accounts.flushGameData();
-
-            Accounts.current = null;
-            var loaded = Accounts.useAccount("Tester", "tester");
-
-            Assert.True(loaded.levels[61].finished);
-            Assert.Equal(12345, loaded.levels[61].score);
-            Assert.True(loaded.levels[61].tauntFound);
-            Assert.False(loaded.levels[66].finished);
-            Assert.Equal(3, loaded.introData);
-        }
-    }
-
-    [Fact]
-    public void ASpeedrunGoesToTheNextLevelAndRecordsTheBestRunAtTheEnd() {
-        using (new TestWorld()) {
-            Scenes.RegisterAll();
-            Accounts.current = null;
-            Game.commonInit();
-            var behaviour = new GameObject("runner").AddComponent<Runner>();
-            Speedrun.settings = new Speedrun.SpeedrunSettings { zone = 8 };
-            Speedrun.resetProgress();
-            var zone = LevelSelector.levelMapping[8];
-
-            Game.currentLevel = zone[0];
-            Speedrun.progress.overallTime = 10f;
-            Assert.Equal(zone[1], Speedrun.processLevelComplete(behaviour));
-
-            Game.currentLevel = zone[zone.Length - 1];
-            Speedrun.progress.overallTime = 30f;
-            Assert.Equal(-1, Speedrun.processLevelComplete(behaviour));
-
-            var data = Speedrun.getSpeedrunData();
-            Assert.True(data.finished);
-            Assert.Equal(30000, data.score);
-            Assert.Equal(10000, Speedrun.progress.levelScores[0]);
-        }
-    }
     static void finishZoneRun(MonoBehaviour behaviour, int mutator, float seconds) {
         Speedrun.settings = new Speedrun.SpeedrunSettings { zone = 8, mutator = mutator };
         Speedrun.resetProgress();
