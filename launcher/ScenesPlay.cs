@@ -189,8 +189,9 @@ public static partial class Scenes {
     }
 
     /// <summary>
-    /// A level: a floor to run on (80 long, the spawn 5 in from its start) and an exit gate 30
-    /// ahead of the spawn, which the spawn faces. The hub (118) holds the level selector's gates,
+    /// A level: a floor to run on (80 long, the spawn 5 in from its start), an exit gate 30 ahead
+    /// of the spawn, which the spawn faces, and the level's beer (or bacon) 4 to the right of the
+    /// straight line, halfway. The hub (118) holds the level selector's gates,
     /// elevator and beer instead.
     /// </summary>
     static GameObject level(int index) {
@@ -203,6 +204,10 @@ public static partial class Scenes {
         var exit = child(go, "Exit", new Vector3(0f, 3f, 30f));
         box(exit, Vector3.zero, new Vector3(10f, 6f, 2f), true);
         exit.AddComponent<CollisionRule>().isExit = true;
+        var taunt = child(go, "Taunt", new Vector3(4f, 1f, 15f));
+        box(taunt, Vector3.zero, new Vector3(1f, 2f, 1f), true);
+        taunt.AddComponent<Taunt>().type = Taunt.isBacon(index) ? 1 : 0;
+        taunt.AddComponent<CollisionRule>().collectible = CollectibleType.TAUNT;
         return go;
     }
 

@@ -85,6 +85,24 @@ public class PlayJobTests {
     }
 
     [Fact]
+    public void TakingTheBeerAndFinishingWithTheUberSkullOpensTheLevelsMutators() {
+        using (start("Game")) {
+            TestWorld.Click(RUN_X, RUN_Y);
+            ReInput.SetAction(ACTION_FORWARD, 1f);
+            ReInput.SetAction(0, 1f);  // strafe right, to the beer beside the straight line
+            steps(40);
+            ReInput.SetAction(0, 0f);
+            steps(260);
+            ReInput.SetAction(ACTION_FORWARD, 0f);
+            EngineHost.Step();
+
+            Assert.Equal(GameManager.GameplayState.FINISH_LEVEL, player().gameplayState);
+            Assert.True(Accounts.current.levels[61].tauntFound);
+            Assert.True(LevelSelector.canUseMutatorsOnLevel(61));
+        }
+    }
+
+    [Fact]
     public void FallingIntoTheLavaKillsAndRestartPutsThePlayerBackAtTheSpawn() {
         using (start("Game")) {
             var spawn = player().transform.position;
