@@ -12,6 +12,9 @@ using UnityEngine;
 static public class SeumUI {
     public const float LAYOUT_WIDTH = 1920f;
     public const float LAYOUT_HEIGHT = 1080f;
+    // The size of the button art.
+    const float BUTTON_WIDTH = 284f;
+    const float BUTTON_HEIGHT = 141f;
 
     static bool inited = false;
 
@@ -235,9 +238,14 @@ static public class SeumUI {
 
     /// <summary>
     /// A text button. Disabled draws greyed and takes no clicks; DisabledClicksEnabled draws greyed
-    /// but still clicks. clickSound names a Sounds2D entry played instead of the UI click.
+    /// but still clicks. clickSound names a Sounds2D entry played instead of the UI click. A rect
+    /// with no size takes the button art's size.
     /// </summary>
     static public bool button(Rect rect, string text, ButtonType type = ButtonType.Normal, int size = 26, string clickSound = "") {
+        if (rect.width == 0 && rect.height == 0) {
+            rect.width = BUTTON_WIDTH;
+            rect.height = BUTTON_HEIGHT;
+        }
         int controlID = GUIUtility.GetControlID(FocusType.Passive);
         EventType eventType = Event.current.GetTypeForControl(controlID);
         bool hovered = isClickable(type) && rect.Contains(GameCursor.position);
