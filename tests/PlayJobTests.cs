@@ -103,6 +103,22 @@ public class PlayJobTests {
     }
 
     [Fact]
+    public void AModFlagInTheConfigFileColoursTheCrosshair() {
+        using (var world = start("Game")) {
+            var config = System.IO.Path.Combine(world.dataPath, "Config.yaml");
+            System.IO.File.WriteAllText(config, "CrossColor2: \"true\"\n");
+            ModLoader.load();  // as on first use, with this world's config
+            try {
+                TestWorld.Click(RUN_X, RUN_Y);
+                var crosshair = EngineHost.LastRepaint.Find(drawn => drawn.what == "crosshair1");
+                Assert.Equal(new Color(0f, 1f, 0f, 1f), crosshair.color);
+            } finally {
+                ModLoader.CrossColor2 = false;
+            }
+        }
+    }
+
+    [Fact]
     public void FallingIntoTheLavaKillsAndRestartPutsThePlayerBackAtTheSpawn() {
         using (start("Game")) {
             var spawn = player().transform.position;

@@ -10,14 +10,15 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 
 namespace UnityEngine {
-    // What one GUI call drew in the last Repaint pass: a texture name or a text, and the rect in
-    // screen space (after GUI.matrix).
+    // What one GUI call drew in the last Repaint pass: a texture name or a text, the rect in
+    // screen space (after GUI.matrix) and GUI.color.
     public struct DrawRecord {
         public string what;
         public Rect rect;
+        public Color color;
 
-        // "what @ x,y wxh", as the launcher's --show prints it.
-        public override string ToString() { return what + " @ " + N(rect.x) + "," + N(rect.y) + " " + N(rect.width) + "x" + N(rect.height); }
+        // "what @ x,y wxh", and the colour when it isn't white, as the launcher's --show prints it.
+        public override string ToString() { return what + " @ " + N(rect.x) + "," + N(rect.y) + " " + N(rect.width) + "x" + N(rect.height) + (color.Equals(Color.white) ? "" : " " + color); }
 
         static string N(float v) { return v.ToString("0.##", CultureInfo.InvariantCulture); }
     }

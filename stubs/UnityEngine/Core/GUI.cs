@@ -83,7 +83,7 @@ namespace UnityEngine {
         static bool IsRepaint { get { return CurrentEvent.type == EventType.Repaint; } }
 
         static void Record(string what, Rect position) {
-            if (recording != null && what.Length > 0) recording.Add(new DrawRecord { what = what, rect = ScreenRect(position) });
+            if (recording != null && what.Length > 0) recording.Add(new DrawRecord { what = what, rect = ScreenRect(position), color = color });
         }
 
         public static void DrawTexture(Rect position, Texture image) {
