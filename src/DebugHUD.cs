@@ -168,16 +168,19 @@ public static class DebugHud {
                     int forceWidth                  = parseConfigInt(optionalConfig, "forceWidth")                ;
                     if(forceWidth != -1) {
                         DebugHud.forceWidth = forceWidth;
+                        Screen.SetResolution(forceWidth, Screen.height, Screen.fullScreenMode);
                     }
                     
                     int forceHeight                 = parseConfigInt(optionalConfig, "forceHeight");
                     if(forceHeight != -1) {
                         DebugHud.forceHeight = forceHeight;
+                        Screen.SetResolution(Screen.width, forceHeight, Screen.fullScreenMode);
                     }
                     
                     int forceWindowMode             = parseConfigInt(optionalConfig, "forceWindowMode");
                     if(forceWindowMode != -1) {
                         DebugHud.forceWindowMode = forceWindowMode;
+                        Screen.SetResolution(Screen.width, Screen.height, (FullScreenMode)forceWindowMode);
                     }
                     
                 } 

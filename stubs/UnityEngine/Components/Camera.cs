@@ -1,5 +1,5 @@
 // Stands in for UnityEngine.Camera: keeps its values and renders nothing. Screen points map
-// through a perspective projection from the camera's transform onto a 1920 x 1080 screen
+// through a perspective projection from the camera's transform onto the Screen's size
 // (bottom-left origin), or onto the target texture's size.
 namespace UnityEngine {
     public class Camera : Behaviour {
@@ -34,8 +34,8 @@ namespace UnityEngine {
             set { m_Aspect = value; }
         }
 
-        int PixelWidth { get { return m_TargetTexture != null ? m_TargetTexture.width : 1920; } }
-        int PixelHeight { get { return m_TargetTexture != null ? m_TargetTexture.height : 1080; } }
+        int PixelWidth { get { return m_TargetTexture != null ? m_TargetTexture.width : Screen.width; } }
+        int PixelHeight { get { return m_TargetTexture != null ? m_TargetTexture.height : Screen.height; } }
 
         // Draws nothing.
         public void Render() {

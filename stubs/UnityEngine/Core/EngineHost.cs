@@ -81,6 +81,7 @@ namespace UnityEngine {
             GUI.ResetState();
             Resources.ResetState();
             Cursor.ResetState();
+            Screen.ResetState();
             QualitySettings.ResetState();
             RenderSettings.ResetState();
             Physics.ResetState();
