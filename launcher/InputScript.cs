@@ -3,7 +3,7 @@
 //   click X Y             left button down at X,Y (1920 x 1080 GUI space, y down), up next frame
 //   rclick X Y            the same with the right button
 //   move X Y              the mouse moves to X,Y
-//   key KEYCODE           press (a Unity KeyCode name), release next frame
+//   key KEYCODE           press (a KeyCode name: the keys the scripts read), release next frame
 //   holdkey KEYCODE N     press, release N frames later
 //   hold ID N             Rewired action ID at 1 for N frames
 //   axis ID VALUE N       Rewired action ID at VALUE for N frames

@@ -1,15 +1,10 @@
-// Stands in for UnityEngine.AssetBundle: no bundle is shipped, so LoadFromFile gives null where
-// the file is missing, and a bundle read from an existing file holds no assets.
-using System.IO;
-
+// Stands in for UnityEngine.AssetBundle: it reads no bundle format, so LoadFromFile fails for every
+// file as the engine does for a file that isn't a bundle, and no bundle is ever loaded.
 namespace UnityEngine {
     public class AssetBundle : Object {
         public static AssetBundle LoadFromFile(string path) {
-            if (!File.Exists(path)) {
-                Debug.LogError("Unable to open archive file: " + path);
-                return null;
-            }
-            return new AssetBundle { name = Path.GetFileName(path) };
+            Debug.LogError("Unable to read header from archive file: " + path);
+            return null;
         }
 
         public T LoadAsset<T>(string name) where T : Object { return null; }
