@@ -128,6 +128,7 @@ public class Game : MonoBehaviour {
     /// </summary>
     void Start() {
         if (!autoLoadLevel) return;
+        currentLevel = -1;  // a new scene holds no level or character yet, even on a reload
         if (isEndless()) {
             initEndlessMode(UnityEngine.Random.Range(0, int.MaxValue));
         } else if (isSpeedrun()) {
