@@ -224,10 +224,13 @@ public static partial class Scenes {
                 return go;
             }
             case "DartGun": {
-                go = box(name, size);
-                GameObject gun = child(go, new GameObject("Gun"));
+                // In a level (scale 2) the top of the platform under the gun lies at the gun's pivot:
+                // the gun stands on it, so its darts leave above it.
+                go = new GameObject(name);
+                GameObject gun = child(go, box("Gun", size));
+                gun.transform.localPosition = new Vector3(0f, size.y * 0.5f, 0f);
                 gun.AddComponent<Animation>().AddClip(new AnimationClip { name = "Shoot" }, "Shoot");
-                go.AddComponent<DartGun>().dartObject = dart();
+                gun.AddComponent<DartGun>().dartObject = dart();
                 return go;
             }
             case "Trigger": {

@@ -58,7 +58,8 @@ namespace UnityEngine {
         // when rising (then sideways), or sideways first and then down, as Unity's controller
         // does. Each axis stops at the first solid box ahead. While moving down (or not at all
         // vertically) a box whose top is at most stepOffset above the feet lifts the controller
-        // onto it, so a platform that rose into it carries it.
+        // onto it, so a platform that rose into it carries it; sideways such a box doesn't stop
+        // it, so it steps up onto it.
         public CollisionFlags Move(Vector3 motion) {
             if (!enabled) return CollisionFlags.None;
             List<Collider> solids = new List<Collider>();
@@ -104,6 +105,7 @@ namespace UnityEngine {
                 int blocker = -1;
                 for (int i = 0; i < solids.Count; i++) {
                     if (!OverlapsBeside(axis, smin, smax, mins[i], maxs[i])) continue;
+                    if (axis != 1 && motion.y <= 0f && maxs[i].y - smin.y <= m_StepOffset + Epsilon) continue;
                     if (amount > 0f) {
                         if (mins[i][axis] < smax[axis] - Epsilon) continue;
                         float gap = mins[i][axis] - smax[axis];

@@ -44,15 +44,16 @@ namespace UnityEngine {
             type = EventType.Used;
         }
 
-        // While a control holds GUIUtility.hotControl, other controls don't get mouse events.
+        // While a control holds GUIUtility.hotControl, other controls don't get mouse events;
+        // otherwise a control in a scroll view gets none while the mouse is out of its visible rect.
         public EventType GetTypeForControl(int controlID) {
-            if (GUIUtility.hotControl == 0 || type == EventType.Used) return type;
             switch (type) {
                 case EventType.MouseDown:
                 case EventType.MouseUp:
                 case EventType.MouseMove:
                 case EventType.MouseDrag:
-                    return GUIUtility.hotControl == controlID ? type : EventType.Ignore;
+                    if (GUIUtility.hotControl != 0) return GUIUtility.hotControl == controlID ? type : EventType.Ignore;
+                    return GUI.InScrollClip(screenMouse) ? type : EventType.Ignore;
             }
             return type;
         }

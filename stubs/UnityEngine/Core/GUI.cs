@@ -12,6 +12,7 @@ namespace UnityEngine {
         static Matrix4x4 m_Matrix = Matrix4x4.identity;
         static GUISkin skinInUse = new GUISkin();
         static List<Vector2> scrollOffsets = new List<Vector2>();
+        static List<Rect> scrollClips = new List<Rect>();
         internal static List<DrawRecord> recording;
 
         public static Color color { get; set; } = Color.white;
@@ -42,6 +43,7 @@ namespace UnityEngine {
             contentColor = Color.white;
             changed = false;
             scrollOffsets.Clear();
+            scrollClips.Clear();
             GUIUtility.BeginIds(ownerId);
         }
 
@@ -71,6 +73,12 @@ namespace UnityEngine {
             Vector2 a = LocalToScreen(new Vector2(r.xMin, r.yMin));
             Vector2 b = LocalToScreen(new Vector2(r.xMax, r.yMax));
             return new Rect(Math.Min(a.x, b.x), Math.Min(a.y, b.y), Math.Abs(b.x - a.x), Math.Abs(b.y - a.y));
+        }
+
+        // Whether a screen point lies in the visible rect of the innermost open scroll view (true
+        // when none is open): the mouse elsewhere reaches no control inside it.
+        internal static bool InScrollClip(Vector2 screen) {
+            return scrollClips.Count == 0 || scrollClips[scrollClips.Count - 1].Contains(screen);
         }
 
         static Event CurrentEvent {
@@ -164,15 +172,26 @@ namespace UnityEngine {
             return text;
         }
 
-        // The content is laid out at position minus the scroll position (no scroll bars).
+        // The content is laid out at position minus the scroll position (no scroll bars); it is
+        // visible (and takes the mouse) only inside position, within the enclosing views.
         public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect, bool alwaysShowHorizontal, bool alwaysShowVertical, GUIStyle horizontalScrollbar, GUIStyle verticalScrollbar) {
             GUIUtility.GetControlID(FocusType.Passive);
+            Rect clip = ScreenRect(position);
+            if (scrollClips.Count > 0) {
+                Rect outer = scrollClips[scrollClips.Count - 1];
+                clip.xMin = Math.Max(clip.xMin, outer.xMin);
+                clip.yMin = Math.Max(clip.yMin, outer.yMin);
+                clip.xMax = Math.Min(clip.xMax, outer.xMax);
+                clip.yMax = Math.Min(clip.yMax, outer.yMax);
+            }
+            scrollClips.Add(clip);
             scrollOffsets.Add(new Vector2(position.x - scrollPosition.x, position.y - scrollPosition.y));
             return scrollPosition;
         }
 
         public static void EndScrollView() {
             if (scrollOffsets.Count > 0) scrollOffsets.RemoveAt(scrollOffsets.Count - 1);
+            if (scrollClips.Count > 0) scrollClips.RemoveAt(scrollClips.Count - 1);
         }
     }
 
