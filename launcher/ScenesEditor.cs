@@ -119,6 +119,7 @@ public static partial class Scenes {
             case "Cage": return new Vector3(4f, 4f, 4f);
             case "CageDoor": return new Vector3(4f, 4f, 0.5f);
             case "SpikesStatic": case "SpikesAnimated": return new Vector3(2f, 1f, 2f);
+            case "PowerUpStand": return new Vector3(2f, 0.2f, 2f);
             case "BounceSpeaker": return new Vector3(2f, 2f, 1f);
             case "WallSpikes": return new Vector3(2f, 2f, 0.5f);
             case "WallSpikes2x2": return new Vector3(4f, 4f, 0.5f);
