@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -41,6 +43,32 @@ public class MenuJobTests {
             TestWorld.Click(1200, 240);
             steps(120);
             Assert.Equal(new[] { "MainMenu", "StripIntro" }, loaded);
+        }
+    }
+
+    [Fact]
+    public void APitOfFameSeasonShowsWhatItsDataFileGives() {
+        using (var world = new TestWorld()) {
+            var resources = System.IO.Path.Combine(world.dataPath, "Resources");
+            Directory.CreateDirectory(System.IO.Path.Combine(resources, "PitOfInfamy"));
+            var empty = "{ \"boards\": [ { \"scores\": [] }, { \"scores\": [] }, { \"scores\": [] } ] }";
+            var first = "{ \"boards\": [ { \"scores\": [] }, { \"scores\": [ { \"name\": \"Tester\", \"time\": 12345, \"place\": 1 } ] }, { \"scores\": [] } ] }";
+            File.WriteAllText(System.IO.Path.Combine(resources, "PitOfInfamy", "Seasons.txt"),
+                "{ \"seasons\": [ " + first + string.Concat(Enumerable.Repeat(", " + empty, 6)) + " ] }");
+            EngineHost.Reset(world.dataPath, resources);
+            PitOfInfamyData.leaderboards = PitOfInfamyData.load();
+            try {
+                startMainMenu();
+                TestWorld.Click(1661, 583);
+
+                var drawn = EngineHost.LastRepaint.Select(record => record.what).ToList();
+                Assert.Contains("Tester", drawn);
+                Assert.Contains("12.345", drawn);
+                Assert.Single(drawn, what => what == "place1");
+            } finally {
+                EngineHost.Reset(world.dataPath, null);
+                PitOfInfamyData.leaderboards = PitOfInfamyData.load();
+            }
         }
     }
 
