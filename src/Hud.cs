@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using System.Collections.Generic;
 using System.Globalization;
 using Rewired;
 
@@ -29,6 +30,7 @@ public static class Hud {
     const float OVERLAY_TIME = 1f;
     const float FINISHED_TIMER = 1000f;
     const string TEXT_COLOR = "#debd95";
+    const float SPLIT_OFFSET_Y = -50f;
 
     static public bool showMenu = false;
     static public bool snapCursorSignal = false;
@@ -65,6 +67,7 @@ public static class Hud {
     static int skullFromTier = -1;
     static float skullAnimationTimestamp = -FINISHED_TIMER;
     static string pendingScene = null;
+    static List<int> bestSplits = new List<int>();
 
     // Leaderboard view (LeaderboardsBackend.LEADERBOARDS_TYPE_GLOBAL or _FRIENDS) and the replay
     // asked for on a board, with the level and mutator to load it in when asked outside the game.
@@ -567,6 +570,11 @@ public static class Hud {
         } else if (Game.isSpeedrun()) {
             shownTime = Speedrun.progress.overallTime;
         }
+        // The best run's splits, taken before this run's first split, as the run's end may
+        // replace them with its own.
+        if (Game.isSpeedrun() && speedrunSplits()[0] == -1) {
+            bestSplits = new List<int>(Speedrun.getSpeedrunSubscores().scores);
+        }
 
         updateReplay(gm);
 
@@ -666,6 +674,7 @@ public static class Hud {
             SeumUI.stashAndReplaceMatrix(SeumUI.responsiveBottomLeft);
             HudPsd.draw_timerBackground(0, 0, 1, 1, 1, 1);
             SeumUI.label(HudPsd.timerText_area_rect, Game.isEndless() ? (int)shownTime + "m" : formatTime(shownTime), 40, TextAnchor.MiddleCenter, TEXT_COLOR);
+            if (Game.isSpeedrun()) drawSplit();
             SeumUI.unstashMatrix();
         }
 
@@ -678,6 +687,25 @@ public static class Hud {
         } else if (state == GameManager.GameplayState.FAIL_LEVEL || state == GameManager.GameplayState.REPLAY || state == GameManager.GameplayState.SPEEDRUN_DONE) {
             drawEnd(gm);
         }
+    }
+
+    // A speedrun's splits: cumulative milliseconds after each level, or after each zone of a full
+    // game; -1 where the run hasn't come yet.
+    static int[] speedrunSplits() {
+        return Speedrun.settings.fullGame ? Speedrun.progress.zoneScores : Speedrun.progress.levelScores;
+    }
+
+    /// <summary>
+    /// Above the timer: the run's last split against the best run's split at the same index,
+    /// e.g. "-0.250" when ahead. Nothing before the first split or without a best split there.
+    /// </summary>
+    static void drawSplit() {
+        int[] splits = speedrunSplits();
+        int index = System.Array.IndexOf(splits, -1) - 1;
+        if (index < 0 || index >= bestSplits.Count) return;
+        int difference = splits[index] - bestSplits[index];
+        string text = (difference < 0 ? "-" : "+") + formatTime(Mathf.Abs(difference) / 1000f);
+        SeumUI.label(UnityUtils.moveRect(HudPsd.timerText_area_rect, 0, SPLIT_OFFSET_Y), text, 30, TextAnchor.MiddleCenter, TEXT_COLOR);
     }
 
     static void drawStart(GameManager gm) {

@@ -153,16 +153,20 @@ public class PlayJobTests {
     }
 
     [Fact]
-    public void ASpeedrunStartsAtItsFirstLevelAndGoesOnToTheNext() {
+    public void ASpeedrunGoesOnToTheNextLevelAndShowsTheSplitAgainstTheBestRun() {
         using (start("Speedrun")) {
             var first = Speedrun.getFirstLevel();
             Assert.Equal(first, Game.currentLevel);
             Assert.Equal(GameManager.GameplayState.START_LEVEL_AIM, player().gameplayState);
+            Speedrun.getSpeedrunSubscores().scores.Add(2000);  // the best run's first split
 
             run(300);
 
             Assert.Equal(Speedrun.getZoneLevels(Speedrun.settings.zone)[1], Game.currentLevel);
-            Assert.InRange(Speedrun.progress.levelScores[0], 2500, 4000);
+            var split = Speedrun.progress.levelScores[0];
+            Assert.InRange(split, 2500, 4000);
+            var shown = "+" + ((split - 2000) / 1000f).ToString("0.000", System.Globalization.CultureInfo.InvariantCulture);
+            Assert.Contains(EngineHost.LastRepaint, drawn => drawn.what == shown);
         }
     }
     [Fact]
