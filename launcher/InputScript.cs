@@ -1,6 +1,6 @@
 // The launcher's input script: one event a line, "FRAME VERB ARGS" (frames count from 1, the
 // first Step). Lines starting with '#' are comments.
-//   click X Y             left button down at X,Y (1920 x 1080 GUI space, y down), up next frame
+//   click X Y             left button down at X,Y (screen pixels, y down), up next frame
 //   rclick X Y            the same with the right button
 //   move X Y              the mouse moves to X,Y
 //   key KEYCODE           press (a KeyCode name: the keys the scripts read), release next frame

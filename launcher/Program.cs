@@ -50,7 +50,7 @@ public static class Program {
         }
     }
 
-    // One line a drawing call: "what @ x,y wxh" in 1920 x 1080 screen space.
+    // One line a drawing call: "what @ x,y wxh" in screen space, and its colour when not white.
     static void PrintRepaint() {
         foreach (DrawRecord d in EngineHost.LastRepaint) Console.WriteLine(d.ToString());
     }

@@ -4,7 +4,7 @@ namespace UnityEngine {
     public class Screen {
         public static int width { get; private set; } = 1920;
         public static int height { get; private set; } = 1080;
-        public static FullScreenMode fullScreenMode { get; set; }
+        public static FullScreenMode fullScreenMode { get; private set; }
 
         public static void SetResolution(int width, int height, FullScreenMode fullscreenMode) {
             Screen.width = width;
