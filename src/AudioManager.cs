@@ -862,6 +862,8 @@ public class AudioManager : MonoBehaviour
         }
         else
         {
+            instance.nextMusicSource.Stop();
+            instance.nextMusicSource.volume = 0;
             playNewSoundtrack( newTrack );
         }
     }
