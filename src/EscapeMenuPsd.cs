@@ -34,12 +34,12 @@ public class EscapeMenuPsd
         // up when the matching draw method runs.
         box = Resources.Load<Texture>( "EscapeMenuPsd/box" );
         menu = Resources.Load<Texture>( "EscapeMenuPsd/menu" );
-        options = Resources.Load<Texture>( "EscapeMenuPsd/menu" );
-        map = Resources.Load<Texture>( "EscapeMenuPsd/menu" );
-        nextLevel = Resources.Load<Texture>( "EscapeMenuPsd/menu" );
-        previousLevel = Resources.Load<Texture>( "EscapeMenuPsd/menu" );
-        restart = Resources.Load<Texture>( "EscapeMenuPsd/menu" );
-        resume = Resources.Load<Texture>( "EscapeMenuPsd/menu" );
+        options = Resources.Load<Texture>( "EscapeMenuPsd/options" );
+        map = Resources.Load<Texture>( "EscapeMenuPsd/map" );
+        nextLevel = Resources.Load<Texture>( "EscapeMenuPsd/nextLevel" );
+        previousLevel = Resources.Load<Texture>( "EscapeMenuPsd/previousLevel" );
+        restart = Resources.Load<Texture>( "EscapeMenuPsd/restart" );
+        resume = Resources.Load<Texture>( "EscapeMenuPsd/resume" );
     }
 
     /// <summary>
