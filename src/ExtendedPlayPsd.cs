@@ -32,10 +32,10 @@ public class ExtendedPlayPsd
         // Each Resources.Load here returns null when the asset is missing. The draw method for
         // that field then passes null to GUI.DrawTexture.
         ep2 = Resources.Load<Texture>( "ExtendedPlayPsd/ep2" );
-        ep1 = Resources.Load<Texture>( "ExtendedPlayPsd/ep2" );
-        regular = Resources.Load<Texture>( "ExtendedPlayPsd/ep2" );
-        dlc1 = Resources.Load<Texture>( "ExtendedPlayPsd/ep2" );
-        back = Resources.Load<Texture>( "ExtendedPlayPsd/ep2" );
+        ep1 = Resources.Load<Texture>( "ExtendedPlayPsd/ep1" );
+        regular = Resources.Load<Texture>( "ExtendedPlayPsd/regular" );
+        dlc1 = Resources.Load<Texture>( "ExtendedPlayPsd/dlc1" );
+        back = Resources.Load<Texture>( "ExtendedPlayPsd/back" );
         // The controller key textures come from separate assets. draw_controller draws both of
         // them, and the shown code chooses no platform.
         controller_keyBackXbox = Resources.Load<Texture>( "ExtendedPlayPsd/controller_keyBackXbox" );
