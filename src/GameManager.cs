@@ -100,7 +100,7 @@ public class GameManager : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		if (captureLevelSpawnTime)
+		if (captureLevelSpawnTime && Rewired.ReInput.players.GetPlayer(0).GetAnyButton())
 			firstInputReceived = true;
 
 		// While an outro is pending, all other per-frame work stops. The scene switch waits for

@@ -41,9 +41,10 @@ public class PlayJobTests {
         return Object.FindObjectOfType<GameManager>();
     }
 
-    /// <summary>Clicks the run button, then holds forward for the given frames.</summary>
-    static void run(int frames) {
+    /// <summary>Clicks the run button, waits idle frames, then holds forward for the given frames.</summary>
+    static void run(int frames, int idleFrames = 0) {
         TestWorld.Click(RUN_X, RUN_Y);
+        steps(idleFrames);
         ReInput.SetAction(ACTION_FORWARD, 1f);
         steps(frames);
         ReInput.SetAction(ACTION_FORWARD, 0f);
@@ -72,7 +73,7 @@ public class PlayJobTests {
             Assert.Equal(61, Game.currentLevel);
             Assert.Equal(GameManager.GameplayState.START_LEVEL_AIM, player().gameplayState);
 
-            run(300);
+            run(300, 120);  // the idle wait before moving is not scored
 
             Assert.Equal(GameManager.GameplayState.FINISH_LEVEL, player().gameplayState);
             var stored = Accounts.current.levels[61];

@@ -27,6 +27,14 @@ namespace Rewired {
             return value(actionId, Time.frameCount) == 0f && value(actionId, Time.frameCount - 1) != 0f;
         }
 
+        // Any action held, buttons and axes alike, as Rewired gives every action a button state.
+        public bool GetAnyButton() {
+            foreach (int actionId in ReInput.actionIds) {
+                if (GetButton(actionId)) return true;
+            }
+            return false;
+        }
+
         public float GetAxis(int actionId) {
             return value(actionId, Time.frameCount);
         }

@@ -49,6 +49,10 @@ namespace Rewired {
             changes.Add(new KeyValuePair<int, float>(frame, value));
         }
 
+        internal static IEnumerable<int> actionIds {
+            get { checkClock(); return actions.Keys; }
+        }
+
         internal static float valueAt(int actionId, int frame) {
             checkClock();
             List<KeyValuePair<int, float>> changes;
