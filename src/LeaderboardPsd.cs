@@ -40,7 +40,7 @@ replayHintLocked = Resources.Load<Texture>("LeaderboardPsd/replayHintLocked");
 replayLockSkull = Resources.Load<Texture>("LeaderboardPsd/replayLockSkull");
 leaderboardTitle = Resources.Load<Texture>("LeaderboardPsd/leaderboardTitle");
 hardcore = Resources.Load<Texture>("LeaderboardPsd/hardcore");
-replayHintAlt = Resources.Load<Texture>("LeaderboardPsd/leaderboardTitle");
+replayHintAlt = Resources.Load<Texture>("LeaderboardPsd/replayHintAlt");
 }
 
 //x=1697 y=171 width=218 height=101
