@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Reflection;
 using System.Linq;
 using Battlehub.RTHandles;
 using UnityEngine;
@@ -3781,6 +3782,7 @@ public partial class LevelEditor : MonoBehaviour
         {
             BinaryFormatter binaryFormatter = new BinaryFormatter();
             binaryFormatter.SurrogateSelector = surrogateForVectorsQuaternions();
+            binaryFormatter.Binder = new LevelDataBinder();
             FileStream fileStream = File.OpenRead(path);
             try
             {
@@ -4245,5 +4247,31 @@ public partial class LevelEditor : MonoBehaviour
             num = stack.capacity - 1;
         }
         return stack.elements[num];
+    }
+
+    private sealed class LevelDataBinder : SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = Assembly.Load(assemblyName).GetType(typeName);
+            if (type == null || !isAllowedType(type))
+            {
+                throw new SerializationException("Type not permitted in level data: " + typeName);
+            }
+            return type;
+        }
+
+        private static bool isAllowedType(Type type)
+        {
+            if (type.IsArray)
+            {
+                return isAllowedType(type.GetElementType());
+            }
+            if (type.IsGenericType)
+            {
+                return type.GetGenericTypeDefinition() == typeof(List<>) && isAllowedType(type.GetGenericArguments()[0]);
+            }
+            return type.IsPrimitive || type == typeof(string) || type == typeof(Vector3) || type == typeof(Quaternion) || type.Assembly == typeof(LevelData).Assembly;
+        }
     }
 }
