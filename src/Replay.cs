@@ -507,10 +507,10 @@ public class Replay
 					Game.levelObjects[replayEventRecord.data].GetComponent<RingTrigger>().passThrough(controller);
 					break;
 				case 3:
-					controller.pickupPowerup(Game.levelObjects[replayEventRecord.data].GetComponent<Powerup>(), replayEventRecord.data == 1);
+					controller.pickupPowerup(Game.levelObjects[replayEventRecord.data].GetComponent<Powerup>(), false);
 					break;
 				case 4:
-					controller.pickupPowerup(Game.levelObjects[replayEventRecord.data].GetComponent<Powerup>(), replayEventRecord.data == 1);
+					controller.pickupPowerup(Game.levelObjects[replayEventRecord.data].GetComponent<Powerup>(), true);
 					break;
 				case 7:
 					Game.levelObjects[replayEventRecord.data].GetComponent<GhostPlatform>().forceDestroy();
