@@ -309,9 +309,9 @@ public class WatchVideosPsd
 		// and it is not an exception.
 		box = (UnityEngine.Texture)UnityEngine.Resources.Load("WatchVideosPsd/box", typeof(UnityEngine.Texture));
 		outro2 = (UnityEngine.Texture)UnityEngine.Resources.Load("WatchVideosPsd/outro2", typeof(UnityEngine.Texture));
-		outro1 = (UnityEngine.Texture)UnityEngine.Resources.Load("WatchVideosPsd/outro2", typeof(UnityEngine.Texture));
-		intro = (UnityEngine.Texture)UnityEngine.Resources.Load("WatchVideosPsd/outro2", typeof(UnityEngine.Texture));
-		back = (UnityEngine.Texture)UnityEngine.Resources.Load("WatchVideosPsd/outro2", typeof(UnityEngine.Texture));
+		outro1 = (UnityEngine.Texture)UnityEngine.Resources.Load("WatchVideosPsd/outro1", typeof(UnityEngine.Texture));
+		intro = (UnityEngine.Texture)UnityEngine.Resources.Load("WatchVideosPsd/intro", typeof(UnityEngine.Texture));
+		back = (UnityEngine.Texture)UnityEngine.Resources.Load("WatchVideosPsd/back", typeof(UnityEngine.Texture));
 		globalStats_background = (UnityEngine.Texture)UnityEngine.Resources.Load("WatchVideosPsd/globalStats_background", typeof(UnityEngine.Texture));
 		controller_keyBackXbox = (UnityEngine.Texture)UnityEngine.Resources.Load("WatchVideosPsd/controller_keyBackXbox", typeof(UnityEngine.Texture));
 		controller_keyBackPS = (UnityEngine.Texture)UnityEngine.Resources.Load("WatchVideosPsd/controller_keyBackPS", typeof(UnityEngine.Texture));
