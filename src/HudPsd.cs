@@ -464,10 +464,10 @@ public class HudPsd
 		infoNormal = Resources.Load<Texture>("HudPsd/infoNormal");
 		infoUber = Resources.Load<Texture>("HudPsd/infoUber");
 		button2of2 = Resources.Load<Texture>("HudPsd/button2of2");
-		button1of2 = Resources.Load<Texture>("HudPsd/button2of2");
-		button3of3 = Resources.Load<Texture>("HudPsd/button2of2");
-		button2of3 = Resources.Load<Texture>("HudPsd/button2of2");
-		button1of3 = Resources.Load<Texture>("HudPsd/button2of2");
+		button1of2 = Resources.Load<Texture>("HudPsd/button1of2");
+		button3of3 = Resources.Load<Texture>("HudPsd/button3of3");
+		button2of3 = Resources.Load<Texture>("HudPsd/button2of3");
+		button1of3 = Resources.Load<Texture>("HudPsd/button1of3");
 		watchReplay = Resources.Load<Texture>("HudPsd/watchReplay");
 		timerBackground = Resources.Load<Texture>("HudPsd/timerBackground");
 		controller_keyNext3of3PS = Resources.Load<Texture>("HudPsd/controller_keyNext3of3PS");
@@ -476,14 +476,14 @@ public class HudPsd
 		controller_keyMenu2of3PS = Resources.Load<Texture>("HudPsd/controller_keyMenu2of3PS");
 		controller_keyRestart1of3Xbox = Resources.Load<Texture>("HudPsd/controller_keyRestart1of3Xbox");
 		controller_keyRestart1of3PS = Resources.Load<Texture>("HudPsd/controller_keyRestart1of3PS");
-		controller_keyMenu2of2Xbox = Resources.Load<Texture>("HudPsd/controller_keyMenu2of3Xbox");
-		controller_keyMenu2of2PS = Resources.Load<Texture>("HudPsd/controller_keyMenu2of3PS");
-		controller_keyRestart1of2Xbox = Resources.Load<Texture>("HudPsd/controller_keyRestart1of3Xbox");
-		controller_keyRestart1of2PS = Resources.Load<Texture>("HudPsd/controller_keyRestart1of3PS");
+		controller_keyMenu2of2Xbox = Resources.Load<Texture>("HudPsd/controller_keyMenu2of2Xbox");
+		controller_keyMenu2of2PS = Resources.Load<Texture>("HudPsd/controller_keyMenu2of2PS");
+		controller_keyRestart1of2Xbox = Resources.Load<Texture>("HudPsd/controller_keyRestart1of2Xbox");
+		controller_keyRestart1of2PS = Resources.Load<Texture>("HudPsd/controller_keyRestart1of2PS");
 		controller_keyBackXbox = Resources.Load<Texture>("HudPsd/controller_keyBackXbox");
 		controller_keyBackPS = Resources.Load<Texture>("HudPsd/controller_keyBackPS");
-		controller_keyPlayXbox = Resources.Load<Texture>("HudPsd/controller_keyNext3of3Xbox");
-		controller_keyPlayPS = Resources.Load<Texture>("HudPsd/controller_keyNext3of3PS");
+		controller_keyPlayXbox = Resources.Load<Texture>("HudPsd/controller_keyPlayXbox");
+		controller_keyPlayPS = Resources.Load<Texture>("HudPsd/controller_keyPlayPS");
 	}
 
 	public static void draw_titleOverlay(float offsetX=0f, float offsetY=0f, float alpha=1f, float r=1f, float g=1f, float b=1f)

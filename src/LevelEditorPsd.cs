@@ -44,7 +44,7 @@ public class LevelEditorPsd {
         inited = true;
         selected_panel = Resources.Load<Texture>("LevelEditorPsd/selected_panel");
         selected_target1 = Resources.Load<Texture>("LevelEditorPsd/selected_target1");
-        selected_waypoint1 = Resources.Load<Texture>("LevelEditorPsd/selected_target1");
+        selected_waypoint1 = Resources.Load<Texture>("LevelEditorPsd/selected_waypoint1");
         selected_property1 = Resources.Load<Texture>("LevelEditorPsd/selected_property1");
         edObjects_panel = Resources.Load<Texture>("LevelEditorPsd/edObjects_panel");
         edObjects_hover = Resources.Load<Texture>("LevelEditorPsd/edObjects_hover");
@@ -53,8 +53,8 @@ public class LevelEditorPsd {
         level_environment = Resources.Load<Texture>("LevelEditorPsd/level_environment");
         level_textLevelDescription = Resources.Load<Texture>("LevelEditorPsd/level_textLevelDescription");
         level_textLevelName = Resources.Load<Texture>("LevelEditorPsd/level_textLevelName");
-        level_textSkull = Resources.Load<Texture>("LevelEditorPsd/level_textLevelName");
-        level_textSkullUber = Resources.Load<Texture>("LevelEditorPsd/level_textLevelName");
+        level_textSkull = Resources.Load<Texture>("LevelEditorPsd/level_textSkull");
+        level_textSkullUber = Resources.Load<Texture>("LevelEditorPsd/level_textSkullUber");
         start_menu_box = Resources.Load<Texture>("LevelEditorPsd/start_menu_box");
         start_menu_levelBackground = Resources.Load<Texture>("LevelEditorPsd/start_menu_levelBackground");
         selectTargetOverlay = Resources.Load<Texture>("LevelEditorPsd/selectTargetOverlay");

@@ -249,28 +249,24 @@ public class MainMenuPsd
         levelEditorUpdate = Resources.Load<Texture>("MainMenuPsd/levelEditorUpdate");
         headup = Resources.Load<Texture>("MainMenuPsd/headup");
         pine = Resources.Load<Texture>("MainMenuPsd/pine");
-        // Every button, plain and console, loads the same "buttonExit" image, so editing that one
-        // asset changes all of them. Their captions must come from elsewhere.
         buttonExit = Resources.Load<Texture>("MainMenuPsd/buttonExit");
-        buttonCredits = Resources.Load<Texture>("MainMenuPsd/buttonExit");
-        buttonOptions = Resources.Load<Texture>("MainMenuPsd/buttonExit");
-        buttonExtras = Resources.Load<Texture>("MainMenuPsd/buttonExit");
-        buttonPitOfFame = Resources.Load<Texture>("MainMenuPsd/buttonExit");
-        buttonWorkshop = Resources.Load<Texture>("MainMenuPsd/buttonExit");
-        buttonEndless = Resources.Load<Texture>("MainMenuPsd/buttonExit");
-        buttonSpeedrun = Resources.Load<Texture>("MainMenuPsd/buttonExit");
+        buttonCredits = Resources.Load<Texture>("MainMenuPsd/buttonCredits");
+        buttonOptions = Resources.Load<Texture>("MainMenuPsd/buttonOptions");
+        buttonExtras = Resources.Load<Texture>("MainMenuPsd/buttonExtras");
+        buttonPitOfFame = Resources.Load<Texture>("MainMenuPsd/buttonPitOfFame");
+        buttonWorkshop = Resources.Load<Texture>("MainMenuPsd/buttonWorkshop");
+        buttonEndless = Resources.Load<Texture>("MainMenuPsd/buttonEndless");
+        buttonSpeedrun = Resources.Load<Texture>("MainMenuPsd/buttonSpeedrun");
         dlc = Resources.Load<Texture>("MainMenuPsd/dlc");
-        buttonSinglePlayer = Resources.Load<Texture>("MainMenuPsd/buttonExit");
-        buttonChangePlayer = Resources.Load<Texture>("MainMenuPsd/buttonExit");
+        buttonSinglePlayer = Resources.Load<Texture>("MainMenuPsd/buttonSinglePlayer");
+        buttonChangePlayer = Resources.Load<Texture>("MainMenuPsd/buttonChangePlayer");
         steamNameBackground = Resources.Load<Texture>("MainMenuPsd/steamNameBackground");
-        // The player plate reuses the Steam plate image. The two differ only in position: the
-        // player plate sits 60 px higher (822 against 882), at the same 411 x 170 size.
-        playerNameBackground = Resources.Load<Texture>("MainMenuPsd/steamNameBackground");
+        playerNameBackground = Resources.Load<Texture>("MainMenuPsd/playerNameBackground");
         dev = Resources.Load<Texture>("MainMenuPsd/dev");
         demo = Resources.Load<Texture>("MainMenuPsd/demo");
-        console_buttonCredits = Resources.Load<Texture>("MainMenuPsd/buttonExit");
-        console_buttonOptions = Resources.Load<Texture>("MainMenuPsd/buttonExit");
-        console_buttonExtras = Resources.Load<Texture>("MainMenuPsd/buttonExit");
+        console_buttonCredits = Resources.Load<Texture>("MainMenuPsd/console_buttonCredits");
+        console_buttonOptions = Resources.Load<Texture>("MainMenuPsd/console_buttonOptions");
+        console_buttonExtras = Resources.Load<Texture>("MainMenuPsd/console_buttonExtras");
     }
     public static void draw_background(float offsetX = 0F, float offsetY = 0F, float alpha = 1F, float r = 1F, float g = 1F, float b = 1F)
     {

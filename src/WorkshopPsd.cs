@@ -378,28 +378,24 @@ public class WorkshopPsd {
         darkBackground = Resources.Load<Texture>("WorkshopPsd/darkBackground");
         box = Resources.Load<Texture>("WorkshopPsd/box");
         buttonPlay = Resources.Load<Texture>("WorkshopPsd/buttonPlay");
-        // Each of these fields is filled from the same asset path, so several buttons share one
-        // image. Their own positions and sizes still come from their own fields.
-        buttonOpenInWorkshop = Resources.Load<Texture>("WorkshopPsd/buttonPlay");
-        buttonBack = Resources.Load<Texture>("WorkshopPsd/buttonPlay");
-        buttonLevels = Resources.Load<Texture>("WorkshopPsd/buttonPlay");
-        buttonYourLevels = Resources.Load<Texture>("WorkshopPsd/buttonPlay");
-        buttonYourWorkshop = Resources.Load<Texture>("WorkshopPsd/buttonPlay");
-        buttonSubscribeNoLevels = Resources.Load<Texture>("WorkshopPsd/buttonPlay");
-        buttonSubscribe = Resources.Load<Texture>("WorkshopPsd/buttonPlay");
-        buttonCreateFirstLevel = Resources.Load<Texture>("WorkshopPsd/buttonPlay");
-        buttonCreateLevel = Resources.Load<Texture>("WorkshopPsd/buttonPlay");
+        buttonOpenInWorkshop = Resources.Load<Texture>("WorkshopPsd/buttonOpenInWorkshop");
+        buttonBack = Resources.Load<Texture>("WorkshopPsd/buttonBack");
+        buttonLevels = Resources.Load<Texture>("WorkshopPsd/buttonLevels");
+        buttonYourLevels = Resources.Load<Texture>("WorkshopPsd/buttonYourLevels");
+        buttonYourWorkshop = Resources.Load<Texture>("WorkshopPsd/buttonYourWorkshop");
+        buttonSubscribeNoLevels = Resources.Load<Texture>("WorkshopPsd/buttonSubscribeNoLevels");
+        buttonSubscribe = Resources.Load<Texture>("WorkshopPsd/buttonSubscribe");
+        buttonCreateFirstLevel = Resources.Load<Texture>("WorkshopPsd/buttonCreateFirstLevel");
+        buttonCreateLevel = Resources.Load<Texture>("WorkshopPsd/buttonCreateLevel");
         levelItem_bar = Resources.Load<Texture>("WorkshopPsd/levelItem_bar");
         levelItem_barHighlight = Resources.Load<Texture>("WorkshopPsd/levelItem_barHighlight");
         levelItem_ratingBackground = Resources.Load<Texture>("WorkshopPsd/levelItem_ratingBackground");
         levelItem_uploadBackground = Resources.Load<Texture>("WorkshopPsd/levelItem_uploadBackground");
-        // All five rating fields are filled from the same asset path. The stars differ only in
-        // where they are drawn.
         levelItem_rating5 = Resources.Load<Texture>("WorkshopPsd/levelItem_rating5");
-        levelItem_rating4 = Resources.Load<Texture>("WorkshopPsd/levelItem_rating5");
-        levelItem_rating3 = Resources.Load<Texture>("WorkshopPsd/levelItem_rating5");
-        levelItem_rating2 = Resources.Load<Texture>("WorkshopPsd/levelItem_rating5");
-        levelItem_rating1 = Resources.Load<Texture>("WorkshopPsd/levelItem_rating5");
+        levelItem_rating4 = Resources.Load<Texture>("WorkshopPsd/levelItem_rating4");
+        levelItem_rating3 = Resources.Load<Texture>("WorkshopPsd/levelItem_rating3");
+        levelItem_rating2 = Resources.Load<Texture>("WorkshopPsd/levelItem_rating2");
+        levelItem_rating1 = Resources.Load<Texture>("WorkshopPsd/levelItem_rating1");
         levelItem_thumbsUp = Resources.Load<Texture>("WorkshopPsd/levelItem_thumbsUp");
         levelItem_thumbsDown = Resources.Load<Texture>("WorkshopPsd/levelItem_thumbsDown");
         levelItem_thumbsUpSelected = Resources.Load<Texture>("WorkshopPsd/levelItem_thumbsUpSelected");
