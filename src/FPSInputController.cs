@@ -236,7 +236,7 @@ public class FPSInputController : MonoBehaviour {
 
 			if(Game.isSpeedrun()){
 				this.power = Speedrun.avaliableMutators[Speedrun.settings.mutator];
-			} else if(Game.isSinglePlayer() && LevelSelector.currentLevelMutator != 0 && Game.startedFrom == 0) {
+			} else if(Game.isSinglePlayer() && LevelSelector.currentLevelMutator != 0 && Game.startedFrom == StartedFrom.DEFAULT) {
 				this.power = Speedrun.avaliableMutators[LevelSelector.currentLevelMutator];
 			} else {
 				this.power = PowerupType.NONE;
@@ -750,7 +750,7 @@ public class FPSInputController : MonoBehaviour {
 			if (power == PowerupType.TELEPORT && player.GetButton(5)){
 				// Matches the speed drop of in-air teleports, 1 / (n * 0.5 + 1). After two
 				// teleports in the air the preview is half length.
-				trailLineEnd *= 1f/(((float)motor.teleportsUsedInAir * 0.5f) + 1);
+				trailLineEnd *= 1f/((motor.teleportsUsedInAir * 0.5f) + 1);
 				// With three in-air teleports used, no further teleport shot is allowed, so the
 				// preview is hidden.
 				if(motor.teleportsUsedInAir >= 3){

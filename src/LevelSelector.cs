@@ -1898,7 +1898,7 @@ public class LevelSelector : MonoBehaviour {
 				hdlclevel = Accounts.current.levels[88].tauntFound && Accounts.current.levels[45].tauntFound && Accounts.current.levels[92].tauntFound && Accounts.current.levels[166].tauntFound && Accounts.current.levels[84].tauntFound && Accounts.current.levels[134].tauntFound && Accounts.current.levels[28].tauntFound && Accounts.current.levels[168].tauntFound && Accounts.current.levels[86].tauntFound && Accounts.current.levels[89].tauntFound && Accounts.current.levels[82].tauntFound && Accounts.current.levels[123].tauntFound && Accounts.current.levels[87].tauntFound && Accounts.current.levels[193].tauntFound && Accounts.current.levels[85].tauntFound && Accounts.current.levels[190].tauntFound && Accounts.current.levels[175].tauntFound && Accounts.current.levels[109].tauntFound && Accounts.current.levels[191].tauntFound && Accounts.current.levels[40].tauntFound && Accounts.current.levels[157].tauntFound && Accounts.current.levels[83].tauntFound && Accounts.current.levels[81].tauntFound && Accounts.current.levels[161].tauntFound && Accounts.current.levels[101].tauntFound && Accounts.current.levels[70].tauntFound && Accounts.current.levels[196].tauntFound && Accounts.current.levels[195].tauntFound && Accounts.current.levels[34].tauntFound;
 
 				// Only Season7
-				if (GUI.Button(new Rect((float)(this.menuLeftRect + this.menuWidthRect + 470), (float)30, (float)100, (float)30), LevelSelector.string7))
+				if (GUI.Button(new Rect(this.menuLeftRect + this.menuWidthRect + 470, 30, 100, 30), LevelSelector.string7))
 				{
 					// Season buttons act as a radio group: toggling one clears the others.
 					LevelSelector.season7 = !LevelSelector.season7;
@@ -1913,7 +1913,7 @@ public class LevelSelector : MonoBehaviour {
 
 				}
 				// Only Season8
-				if (GUI.Button(new Rect((float)(this.menuLeftRect + this.menuWidthRect + 580), (float)30, (float)100, (float)30), LevelSelector.string8))
+				if (GUI.Button(new Rect(this.menuLeftRect + this.menuWidthRect + 580, 30, 100, 30), LevelSelector.string8))
 				{
 					LevelSelector.season8 = !LevelSelector.season8;
 					LevelSelector.TAS = false;
