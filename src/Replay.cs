@@ -96,7 +96,7 @@ public class Replay
 
 	private static bool countFits(BinaryReader reader, int count, int recordSize)
 	{
-		return count >= 0 && (long)count * (long)recordSize <= reader.BaseStream.Length - reader.BaseStream.Position;
+		return count >= 0 && (long)count * recordSize <= reader.BaseStream.Length - reader.BaseStream.Position;
 	}
 
 	public static ReplaySession unpackReplay(byte[] data)
@@ -105,10 +105,10 @@ public class Replay
 		{
 			ReplaySession replaySession = new ReplaySession();
 			BinaryReader binaryReader = new BinaryReader(new MemoryStream(data));
-			int num = binaryReader.ReadInt32();
-			if (num != 2)
+			int version = binaryReader.ReadInt32();
+			if (version != 2)
 			{
-				Debug.Log("Unknown version of replay: " + num);
+				Debug.Log("Unknown version of replay: " + version);
 				return null;
 			}
 			Debug.Log("Unpacking replay");
@@ -121,13 +121,13 @@ public class Replay
 			}
 			if (replaySession.frameCount % 60 != 0.0)
 			{
-				int num2 = (int)Mathf.Ceil((float)replaySession.frameCount / 60f);
+				int frameBlockCount = (int)Mathf.Ceil((float)replaySession.frameCount / 60f);
 				replaySession.frames = new List<ReplayFullFrame[]>();
-				for (int i = 0; i < num2; i++)
+				for (int i = 0; i < frameBlockCount; i++)
 				{
 					replaySession.frames.Add(new ReplayFullFrame[60]);
-					int num3 = ((i != num2 - 1) ? 60 : (replaySession.frameCount % 60));
-					for (int j = 0; j < num3; j++)
+					int framesInBlock = ((i != frameBlockCount - 1) ? 60 : (replaySession.frameCount % 60));
+					for (int j = 0; j < framesInBlock; j++)
 					{
 						replaySession.frames[i][j].position = readVector3(binaryReader);
 						replaySession.frames[i][j].rotationX = binaryReader.ReadSingle();
@@ -138,13 +138,13 @@ public class Replay
 			}
 			else
 			{
-				int num4 = replaySession.frameCount / 60 + 1;
+				int frameBlockCount = replaySession.frameCount / 60 + 1;
 				replaySession.frames = new List<ReplayFullFrame[]>();
-				for (int k = 0; k < num4; k++)
+				for (int k = 0; k < frameBlockCount; k++)
 				{
 					replaySession.frames.Add(new ReplayFullFrame[60]);
-					int num5 = ((k != num4 - 1) ? 60 : (replaySession.frameCount % 60));
-					for (int l = 0; l < num5; l++)
+					int framesInBlock = ((k != frameBlockCount - 1) ? 60 : (replaySession.frameCount % 60));
+					for (int l = 0; l < framesInBlock; l++)
 					{
 						replaySession.frames[k][l].position = readVector3(binaryReader);
 						replaySession.frames[k][l].rotationX = binaryReader.ReadSingle();
@@ -159,13 +159,13 @@ public class Replay
 				Debug.Log("Invalid event count in replay: " + replaySession.eventCount);
 				return null;
 			}
-			int num6 = (int)Mathf.Ceil((float)replaySession.eventCount / 100f);
+			int eventBlockCount = (int)Mathf.Ceil((float)replaySession.eventCount / 100f);
 			replaySession.events = new List<ReplayEventRecord[]>();
-			for (int m = 0; m < num6; m++)
+			for (int m = 0; m < eventBlockCount; m++)
 			{
 				replaySession.events.Add(new ReplayEventRecord[100]);
-				int num7 = ((m != num6 - 1) ? 100 : (replaySession.eventCount - m * 100));
-				for (int n = 0; n < num7; n++)
+				int eventsInBlock = ((m != eventBlockCount - 1) ? 100 : (replaySession.eventCount - m * 100));
+				for (int n = 0; n < eventsInBlock; n++)
 				{
 					replaySession.events[m][n].type = binaryReader.ReadInt32();
 					replaySession.events[m][n].data = binaryReader.ReadInt32();
@@ -178,15 +178,15 @@ public class Replay
 				Debug.Log("Invalid projectile data count in replay: " + replaySession.projectileDataCount);
 				return null;
 			}
-			int num8 = (int)Mathf.Ceil((float)replaySession.projectileDataCount / 20f);
+			int projectileDataBlockCount = (int)Mathf.Ceil((float)replaySession.projectileDataCount / 20f);
 			replaySession.projectileData = new List<Vector3[]>();
-			for (int num9 = 0; num9 < num8; num9++)
+			for (int block = 0; block < projectileDataBlockCount; block++)
 			{
 				replaySession.projectileData.Add(new Vector3[20]);
-				int num10 = ((num9 != num8 - 1) ? 20 : (replaySession.projectileDataCount - num9 * 20));
-				for (int num11 = 0; num11 < num10; num11++)
+				int projectileDataInBlock = ((block != projectileDataBlockCount - 1) ? 20 : (replaySession.projectileDataCount - block * 20));
+				for (int slot = 0; slot < projectileDataInBlock; slot++)
 				{
-					replaySession.projectileData[num9][num11] = readVector3(binaryReader);
+					replaySession.projectileData[block][slot] = readVector3(binaryReader);
 				}
 			}
 			binaryReader.Close();
