@@ -232,12 +232,12 @@ public class Replay
 
 	public static int safeId(GameObject gameObject)
 	{
-		LevelObjectId component = gameObject.GetComponent<LevelObjectId>();
-		if (component == null)
+		LevelObjectId levelObjectId = gameObject.GetComponent<LevelObjectId>();
+		if (levelObjectId == null)
 		{
 			return -1;
 		}
-		return component.id;
+		return levelObjectId.id;
 	}
 
 	public static void reportEvent(ReplayEvent type, int data = 0)
@@ -247,21 +247,21 @@ public class Replay
 			checked
 			{
 				int eventCount = replay.eventCount;
-				int num = eventCount / 100;
-				ReplayEventRecord[] array;
-				if (num < replay.events.Count)
+				int block = eventCount / 100;
+				ReplayEventRecord[] records;
+				if (block < replay.events.Count)
 				{
-					array = replay.events[num];
+					records = replay.events[block];
 				}
 				else
 				{
-					array = new ReplayEventRecord[100];
-					replay.events.Add(array);
+					records = new ReplayEventRecord[100];
+					replay.events.Add(records);
 				}
-				int num2 = eventCount % 100;
-				array[num2].type = (int)type;
-				array[num2].data = data;
-				array[num2].timestamp = Time.time - Game.restartTimestamp;
+				int slot = eventCount % 100;
+				records[slot].type = (int)type;
+				records[slot].data = data;
+				records[slot].timestamp = Time.time - Game.restartTimestamp;
 				replay.eventCount++;
 			}
 		}
@@ -273,22 +273,22 @@ public class Replay
 		{
 			checked
 			{
-				int num = replay.eventCount - 1;
-				replay.events[num / 100][num % 100].data = replay.projectileDataCount;
+				int lastEvent = replay.eventCount - 1;
+				replay.events[lastEvent / 100][lastEvent % 100].data = replay.projectileDataCount;
 				int projectileDataCount = replay.projectileDataCount;
-				int num2 = projectileDataCount / 20;
-				Vector3[] array;
-				if (num2 < replay.projectileData.Count)
+				int block = projectileDataCount / 20;
+				Vector3[] points;
+				if (block < replay.projectileData.Count)
 				{
-					array = replay.projectileData[num2];
+					points = replay.projectileData[block];
 				}
 				else
 				{
-					array = new Vector3[20];
-					replay.projectileData.Add(array);
+					points = new Vector3[20];
+					replay.projectileData.Add(points);
 				}
-				int num3 = projectileDataCount % 20;
-				array[num3] = data;
+				int slot = projectileDataCount % 20;
+				points[slot] = data;
 				replay.projectileDataCount++;
 			}
 		}
