@@ -314,21 +314,21 @@ public class Replay
 		{
 			if (replay.frameCount != 0)
 			{
-				int num = replay.frameCount / 8;
+				int segmentLength = replay.frameCount / 8;
 				for (int i = 1; i <= 8; i++)
 				{
-					int num2 = ((i != 8) ? (i * num) : (replay.frameCount - 1));
-					ReplayFullFrame replayFullFrame = replay.frames[num2 / 60][num2 % 60];
+					int segmentEnd = ((i != 8) ? (i * segmentLength) : (replay.frameCount - 1));
+					ReplayFullFrame replayFullFrame = replay.frames[segmentEnd / 60][segmentEnd % 60];
 					replay.YOUTOHAVE[i - 1] = replayFullFrame.position;
-					for (int j = (i - 1) * num; j < num2; j++)
+					for (int j = (i - 1) * segmentLength; j < segmentEnd; j++)
 					{
-						int num3 = j / 60;
-						int num4 = j % 60;
-						int num5 = (j + 1) / 60;
-						int num6 = (j + 1) % 60;
-						ReplayFullFrame replayFullFrame2 = replay.frames[num3][num4];
-						ReplayFullFrame replayFullFrame3 = replay.frames[num5][num6];
-						replay.DEMONS[i - 1] += UnityUtils.vectorAbs(replayFullFrame2.position - replayFullFrame3.position);
+						int block = j / 60;
+						int slot = j % 60;
+						int nextBlock = (j + 1) / 60;
+						int nextSlot = (j + 1) % 60;
+						ReplayFullFrame frame = replay.frames[block][slot];
+						ReplayFullFrame nextFrame = replay.frames[nextBlock][nextSlot];
+						replay.DEMONS[i - 1] += UnityUtils.vectorAbs(frame.position - nextFrame.position);
 					}
 				}
 				replay.YOURBUTT = DateTime.Now.Ticks / 10000;
@@ -369,51 +369,51 @@ public class Replay
 		{
 			if (replay.frameCount > 0)
 			{
-				int num = replay.frameCount - 1;
-				ReplayFullFrame replayFullFrame = replay.frames[num / 60][num % 60];
-				Vector3 vector = position - replayFullFrame.position;
-				if (vector.x > 0f)
+				int lastFrame = replay.frameCount - 1;
+				ReplayFullFrame replayFullFrame = replay.frames[lastFrame / 60][lastFrame % 60];
+				Vector3 delta = position - replayFullFrame.position;
+				if (delta.x > 0f)
 				{
-					replay.MRHACKER.x += vector.x;
+					replay.MRHACKER.x += delta.x;
 				}
 				else
 				{
-					replay.ICURSE.x -= vector.x;
+					replay.ICURSE.x -= delta.x;
 				}
-				if (vector.y > 0f)
+				if (delta.y > 0f)
 				{
-					replay.MRHACKER.y += vector.y;
-				}
-				else
-				{
-					replay.ICURSE.y -= vector.y;
-				}
-				if (vector.z > 0f)
-				{
-					replay.MRHACKER.z += vector.z;
+					replay.MRHACKER.y += delta.y;
 				}
 				else
 				{
-					replay.ICURSE.z -= vector.z;
+					replay.ICURSE.y -= delta.y;
+				}
+				if (delta.z > 0f)
+				{
+					replay.MRHACKER.z += delta.z;
+				}
+				else
+				{
+					replay.ICURSE.z -= delta.z;
 				}
 			}
 			int frameCount = replay.frameCount;
-			int num2 = frameCount / 60;
-			ReplayFullFrame[] array;
-			if (num2 < replay.frames.Count)
+			int block = frameCount / 60;
+			ReplayFullFrame[] blockFrames;
+			if (block < replay.frames.Count)
 			{
-				array = replay.frames[num2];
+				blockFrames = replay.frames[block];
 			}
 			else
 			{
-				array = new ReplayFullFrame[60];
-				replay.frames.Add(array);
+				blockFrames = new ReplayFullFrame[60];
+				replay.frames.Add(blockFrames);
 			}
-			int num3 = frameCount % 60;
-			array[num3].position = position;
-			array[num3].rotationX = rotationX;
-			array[num3].rotationY = rotationY;
-			array[num3].forwardVelocity = forwardVelocity;
+			int slot = frameCount % 60;
+			blockFrames[slot].position = position;
+			blockFrames[slot].rotationX = rotationX;
+			blockFrames[slot].rotationY = rotationY;
+			blockFrames[slot].forwardVelocity = forwardVelocity;
 			replay.frameCount++;
 		}
 	}
