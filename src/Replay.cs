@@ -448,32 +448,32 @@ public class Replay
 	{
 		checked
 		{
-			float num = replayPlaybackTime;
-			replayPlaybackTime = Mathf.Repeat(replayPlaybackTime + deltaTime, (float)replay.frameCount * Time.fixedDeltaTime);
-			if (replayPlaybackTime - num < 0f)
+			float previousTime = replayPlaybackTime;
+			replayPlaybackTime = Mathf.Repeat(replayPlaybackTime + deltaTime, replay.frameCount * Time.fixedDeltaTime);
+			if (replayPlaybackTime - previousTime < 0f)
 			{
-				num = 0f;
+				previousTime = 0f;
 			}
-			if (num == 0f)
+			if (previousTime == 0f)
 			{
 				Game.restartLevel(0f - replay.waitTime);
 				replayPlaybackEvent = 0;
 				replayPlaybackGrounded = false;
 			}
-			int num2 = (int)(replayPlaybackTime / Time.fixedDeltaTime);
-			int num3 = num2 % replay.frameCount;
-			ReplayFullFrame[] array = replay.frames[num3 / 60];
-			int num4 = num3 % 60;
-			float t = (replayPlaybackTime - (float)num2 * Time.fixedDeltaTime) / Time.fixedDeltaTime;
-			int num5 = Mathf.Min(num3 + 1, replay.frameCount - 1);
-			ReplayFullFrame[] array2 = replay.frames[num5 / 60];
-			int num6 = num5 % 60;
-			ReplayFullFrame replayFullFrame = array[num4];
-			ReplayFullFrame replayFullFrame2 = array2[num6];
-			controller.transform.position = Vector3.Lerp(replayFullFrame.position, replayFullFrame2.position, t);
-			controller.transform.rotation = Quaternion.Slerp(Quaternion.Euler(0f, replayFullFrame.rotationX, 0f), Quaternion.Euler(0f, replayFullFrame2.rotationX, 0f), t);
-			controller.cameraRoot.transform.localRotation = Quaternion.Slerp(Quaternion.Euler(0f - replayFullFrame.rotationY, 0f, 0f), Quaternion.Euler(0f - replayFullFrame2.rotationY, 0f, 0f), t);
-			controller.rotationY = Mathf.LerpAngle(replayFullFrame.rotationY, replayFullFrame2.rotationY, t);
+			int step = (int)(replayPlaybackTime / Time.fixedDeltaTime);
+			int frame = step % replay.frameCount;
+			ReplayFullFrame[] frameBlock = replay.frames[frame / 60];
+			int frameSlot = frame % 60;
+			float t = (replayPlaybackTime - step * Time.fixedDeltaTime) / Time.fixedDeltaTime;
+			int nextFrame = Mathf.Min(frame + 1, replay.frameCount - 1);
+			ReplayFullFrame[] nextFrameBlock = replay.frames[nextFrame / 60];
+			int nextFrameSlot = nextFrame % 60;
+			ReplayFullFrame replayFullFrame = frameBlock[frameSlot];
+			ReplayFullFrame nextFullFrame = nextFrameBlock[nextFrameSlot];
+			controller.transform.position = Vector3.Lerp(replayFullFrame.position, nextFullFrame.position, t);
+			controller.transform.rotation = Quaternion.Slerp(Quaternion.Euler(0f, replayFullFrame.rotationX, 0f), Quaternion.Euler(0f, nextFullFrame.rotationX, 0f), t);
+			controller.cameraRoot.transform.localRotation = Quaternion.Slerp(Quaternion.Euler(0f - replayFullFrame.rotationY, 0f, 0f), Quaternion.Euler(0f - nextFullFrame.rotationY, 0f, 0f), t);
+			controller.rotationY = Mathf.LerpAngle(replayFullFrame.rotationY, nextFullFrame.rotationY, t);
 			if (replayPlaybackGrounded)
 			{
 				controller.handMovementCounter += replayFullFrame.forwardVelocity * deltaTime;
@@ -483,7 +483,7 @@ public class Replay
 			while (replayPlaybackEvent < replay.eventCount)
 			{
 				ReplayEventRecord replayEventRecord = replay.events[replayPlaybackEvent / 100][replayPlaybackEvent % 100];
-				if (!(replayEventRecord.timestamp - replay.waitTime > num) || !(replayEventRecord.timestamp - replay.waitTime <= replayPlaybackTime))
+				if (!(replayEventRecord.timestamp - replay.waitTime > previousTime) || !(replayEventRecord.timestamp - replay.waitTime <= replayPlaybackTime))
 				{
 					break;
 				}
