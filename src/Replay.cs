@@ -489,52 +489,52 @@ public class Replay
 				}
 				switch (replayEventRecord.type)
 				{
-				case 0:
+				case (int)ReplayEvent.FIRE1:
 					replayPlaybackProjectileDataId = replayEventRecord.data;
 					controller.shootFireball();
 					break;
-				case 1:
+				case (int)ReplayEvent.FIRE2:
 					replayPlaybackProjectileDataId = replayEventRecord.data;
 					controller.doFire2();
 					break;
-				case 2:
+				case (int)ReplayEvent.GRAVITY_POWER:
 					controller.gravityPower(replayEventRecord.data == 1);
 					break;
-				case 5:
+				case (int)ReplayEvent.TRIGGER:
 					Game.levelObjects[replayEventRecord.data].GetComponentInChildren<TriggerObject>().activate();
 					break;
-				case 6:
+				case (int)ReplayEvent.RING_TRIGGER:
 					Game.levelObjects[replayEventRecord.data].GetComponent<RingTrigger>().passThrough(controller);
 					break;
-				case 3:
+				case (int)ReplayEvent.PICKUP:
 					controller.pickupPowerup(Game.levelObjects[replayEventRecord.data].GetComponent<Powerup>(), false);
 					break;
-				case 4:
+				case (int)ReplayEvent.PICKUP_PROJECTILE:
 					controller.pickupPowerup(Game.levelObjects[replayEventRecord.data].GetComponent<Powerup>(), true);
 					break;
-				case 7:
+				case (int)ReplayEvent.GHOST_PLATFORM_DESTROY:
 					Game.levelObjects[replayEventRecord.data].GetComponent<GhostPlatform>().forceDestroy();
 					break;
-				case 9:
+				case (int)ReplayEvent.CRACKED_DESTROY:
 					Game.levelObjects[replayEventRecord.data].GetComponent<CrackedPlatform>().destroy();
 					break;
-				case 8:
+				case (int)ReplayEvent.SPAWNED_PLATFORM_DESTROY:
 					Game.levelObjects[replayEventRecord.data].GetComponent<SpawnedPlatform>().forceDestroy();
 					break;
-				case 10:
+				case (int)ReplayEvent.ON_LAND:
 					controller.performLand(replayEventRecord.data == 1);
 					replayPlaybackGrounded = true;
 					break;
-				case 11:
+				case (int)ReplayEvent.UNGROUND:
 					replayPlaybackGrounded = false;
 					break;
-				case 12:
+				case (int)ReplayEvent.FLIP:
 					controller.shadowWorldPower(replayEventRecord.data == 1);
 					break;
-				case 13:
+				case (int)ReplayEvent.ROAR:
 					controller.roarPower((RoarEvent)replayEventRecord.data);
 					break;
-				case 14:
+				case (int)ReplayEvent.ROCKET:
 					controller.rocketPower();
 					break;
 				}
