@@ -23,11 +23,11 @@ public class Replay
 
 		public Vector3 MRHACKER;
 
-		public Vector3[] YOUTOHAVE = new Vector3[8];
+		public Vector3[] YOUTOHAVE = new Vector3[SNAPSHOT_SIZE];
 
 		public Vector3 ICURSE;
 
-		public Vector3[] DEMONS = new Vector3[8];
+		public Vector3[] DEMONS = new Vector3[SNAPSHOT_SIZE];
 
 		public long PLAYWITH;
 
@@ -119,14 +119,14 @@ public class Replay
 				Debug.Log("Invalid frame count in replay: " + replaySession.frameCount);
 				return null;
 			}
-			if (replaySession.frameCount % 60 != 0.0)
+			if (replaySession.frameCount % REPLAY_FULL_FRAMES_PACKET != 0.0)
 			{
-				int frameBlockCount = (int)Mathf.Ceil((float)replaySession.frameCount / 60f);
+				int frameBlockCount = (int)Mathf.Ceil((float)replaySession.frameCount / REPLAY_FULL_FRAMES_PACKET);
 				replaySession.frames = new List<ReplayFullFrame[]>();
 				for (int i = 0; i < frameBlockCount; i++)
 				{
-					replaySession.frames.Add(new ReplayFullFrame[60]);
-					int framesInBlock = ((i != frameBlockCount - 1) ? 60 : (replaySession.frameCount % 60));
+					replaySession.frames.Add(new ReplayFullFrame[REPLAY_FULL_FRAMES_PACKET]);
+					int framesInBlock = ((i != frameBlockCount - 1) ? REPLAY_FULL_FRAMES_PACKET : (replaySession.frameCount % REPLAY_FULL_FRAMES_PACKET));
 					for (int j = 0; j < framesInBlock; j++)
 					{
 						replaySession.frames[i][j].position = readVector3(binaryReader);
@@ -138,12 +138,12 @@ public class Replay
 			}
 			else
 			{
-				int frameBlockCount = replaySession.frameCount / 60 + 1;
+				int frameBlockCount = replaySession.frameCount / REPLAY_FULL_FRAMES_PACKET + 1;
 				replaySession.frames = new List<ReplayFullFrame[]>();
 				for (int k = 0; k < frameBlockCount; k++)
 				{
-					replaySession.frames.Add(new ReplayFullFrame[60]);
-					int framesInBlock = ((k != frameBlockCount - 1) ? 60 : (replaySession.frameCount % 60));
+					replaySession.frames.Add(new ReplayFullFrame[REPLAY_FULL_FRAMES_PACKET]);
+					int framesInBlock = ((k != frameBlockCount - 1) ? REPLAY_FULL_FRAMES_PACKET : (replaySession.frameCount % REPLAY_FULL_FRAMES_PACKET));
 					for (int l = 0; l < framesInBlock; l++)
 					{
 						replaySession.frames[k][l].position = readVector3(binaryReader);
@@ -159,12 +159,12 @@ public class Replay
 				Debug.Log("Invalid event count in replay: " + replaySession.eventCount);
 				return null;
 			}
-			int eventBlockCount = (int)Mathf.Ceil((float)replaySession.eventCount / 100f);
+			int eventBlockCount = (int)Mathf.Ceil((float)replaySession.eventCount / REPLAY_EVENT_PACKET);
 			replaySession.events = new List<ReplayEventRecord[]>();
 			for (int m = 0; m < eventBlockCount; m++)
 			{
-				replaySession.events.Add(new ReplayEventRecord[100]);
-				int eventsInBlock = ((m != eventBlockCount - 1) ? 100 : (replaySession.eventCount - m * 100));
+				replaySession.events.Add(new ReplayEventRecord[REPLAY_EVENT_PACKET]);
+				int eventsInBlock = ((m != eventBlockCount - 1) ? REPLAY_EVENT_PACKET : (replaySession.eventCount - m * REPLAY_EVENT_PACKET));
 				for (int n = 0; n < eventsInBlock; n++)
 				{
 					replaySession.events[m][n].type = binaryReader.ReadInt32();
@@ -178,12 +178,12 @@ public class Replay
 				Debug.Log("Invalid projectile data count in replay: " + replaySession.projectileDataCount);
 				return null;
 			}
-			int projectileDataBlockCount = (int)Mathf.Ceil((float)replaySession.projectileDataCount / 20f);
+			int projectileDataBlockCount = (int)Mathf.Ceil((float)replaySession.projectileDataCount / REPLAY_PROJECTILE_DATA_PACKET);
 			replaySession.projectileData = new List<Vector3[]>();
 			for (int block = 0; block < projectileDataBlockCount; block++)
 			{
-				replaySession.projectileData.Add(new Vector3[20]);
-				int projectileDataInBlock = ((block != projectileDataBlockCount - 1) ? 20 : (replaySession.projectileDataCount - block * 20));
+				replaySession.projectileData.Add(new Vector3[REPLAY_PROJECTILE_DATA_PACKET]);
+				int projectileDataInBlock = ((block != projectileDataBlockCount - 1) ? REPLAY_PROJECTILE_DATA_PACKET : (replaySession.projectileDataCount - block * REPLAY_PROJECTILE_DATA_PACKET));
 				for (int slot = 0; slot < projectileDataInBlock; slot++)
 				{
 					replaySession.projectileData[block][slot] = readVector3(binaryReader);
@@ -206,7 +206,7 @@ public class Replay
 			binaryWriter.Write(replay.frameCount);
 			for (int i = 0; i < replay.frameCount; i++)
 			{
-				ReplayFullFrame replayFullFrame = replay.frames[i / 60][i % 60];
+				ReplayFullFrame replayFullFrame = replay.frames[i / REPLAY_FULL_FRAMES_PACKET][i % REPLAY_FULL_FRAMES_PACKET];
 				writeVector3(binaryWriter, replayFullFrame.position);
 				binaryWriter.Write(replayFullFrame.rotationX);
 				binaryWriter.Write(replayFullFrame.rotationY);
@@ -215,7 +215,7 @@ public class Replay
 			binaryWriter.Write(replay.eventCount);
 			for (int j = 0; j < replay.eventCount; j++)
 			{
-				ReplayEventRecord replayEventRecord = replay.events[j / 100][j % 100];
+				ReplayEventRecord replayEventRecord = replay.events[j / REPLAY_EVENT_PACKET][j % REPLAY_EVENT_PACKET];
 				binaryWriter.Write(replayEventRecord.type);
 				binaryWriter.Write(replayEventRecord.data);
 				binaryWriter.Write(replayEventRecord.timestamp);
@@ -223,7 +223,7 @@ public class Replay
 			binaryWriter.Write(replay.projectileDataCount);
 			for (int k = 0; k < replay.projectileDataCount; k++)
 			{
-				writeVector3(binaryWriter, replay.projectileData[k / 20][k % 20]);
+				writeVector3(binaryWriter, replay.projectileData[k / REPLAY_PROJECTILE_DATA_PACKET][k % REPLAY_PROJECTILE_DATA_PACKET]);
 			}
 			binaryWriter.Close();
 			return memoryStream.GetBuffer();
@@ -247,7 +247,7 @@ public class Replay
 			checked
 			{
 				int eventCount = replay.eventCount;
-				int block = eventCount / 100;
+				int block = eventCount / REPLAY_EVENT_PACKET;
 				ReplayEventRecord[] records;
 				if (block < replay.events.Count)
 				{
@@ -255,10 +255,10 @@ public class Replay
 				}
 				else
 				{
-					records = new ReplayEventRecord[100];
+					records = new ReplayEventRecord[REPLAY_EVENT_PACKET];
 					replay.events.Add(records);
 				}
-				int slot = eventCount % 100;
+				int slot = eventCount % REPLAY_EVENT_PACKET;
 				records[slot].type = (int)type;
 				records[slot].data = data;
 				records[slot].timestamp = Time.time - Game.restartTimestamp;
@@ -274,9 +274,9 @@ public class Replay
 			checked
 			{
 				int lastEvent = replay.eventCount - 1;
-				replay.events[lastEvent / 100][lastEvent % 100].data = replay.projectileDataCount;
+				replay.events[lastEvent / REPLAY_EVENT_PACKET][lastEvent % REPLAY_EVENT_PACKET].data = replay.projectileDataCount;
 				int projectileDataCount = replay.projectileDataCount;
-				int block = projectileDataCount / 20;
+				int block = projectileDataCount / REPLAY_PROJECTILE_DATA_PACKET;
 				Vector3[] points;
 				if (block < replay.projectileData.Count)
 				{
@@ -284,10 +284,10 @@ public class Replay
 				}
 				else
 				{
-					points = new Vector3[20];
+					points = new Vector3[REPLAY_PROJECTILE_DATA_PACKET];
 					replay.projectileData.Add(points);
 				}
-				int slot = projectileDataCount % 20;
+				int slot = projectileDataCount % REPLAY_PROJECTILE_DATA_PACKET;
 				points[slot] = data;
 				replay.projectileDataCount++;
 			}
@@ -314,18 +314,18 @@ public class Replay
 		{
 			if (replay.frameCount != 0)
 			{
-				int segmentLength = replay.frameCount / 8;
-				for (int i = 1; i <= 8; i++)
+				int segmentLength = replay.frameCount / SNAPSHOT_SIZE;
+				for (int i = 1; i <= SNAPSHOT_SIZE; i++)
 				{
-					int segmentEnd = ((i != 8) ? (i * segmentLength) : (replay.frameCount - 1));
-					ReplayFullFrame replayFullFrame = replay.frames[segmentEnd / 60][segmentEnd % 60];
+					int segmentEnd = ((i != SNAPSHOT_SIZE) ? (i * segmentLength) : (replay.frameCount - 1));
+					ReplayFullFrame replayFullFrame = replay.frames[segmentEnd / REPLAY_FULL_FRAMES_PACKET][segmentEnd % REPLAY_FULL_FRAMES_PACKET];
 					replay.YOUTOHAVE[i - 1] = replayFullFrame.position;
 					for (int j = (i - 1) * segmentLength; j < segmentEnd; j++)
 					{
-						int block = j / 60;
-						int slot = j % 60;
-						int nextBlock = (j + 1) / 60;
-						int nextSlot = (j + 1) % 60;
+						int block = j / REPLAY_FULL_FRAMES_PACKET;
+						int slot = j % REPLAY_FULL_FRAMES_PACKET;
+						int nextBlock = (j + 1) / REPLAY_FULL_FRAMES_PACKET;
+						int nextSlot = (j + 1) % REPLAY_FULL_FRAMES_PACKET;
 						ReplayFullFrame frame = replay.frames[block][slot];
 						ReplayFullFrame nextFrame = replay.frames[nextBlock][nextSlot];
 						replay.DEMONS[i - 1] += UnityUtils.vectorAbs(frame.position - nextFrame.position);
@@ -348,7 +348,7 @@ public class Replay
 		binaryWriter.Write(replay.waitTime);
 		writeVector3(binaryWriter, replay.MRHACKER);
 		writeVector3(binaryWriter, replay.ICURSE);
-		for (int i = 0; i < 8; i = checked(i + 1))
+		for (int i = 0; i < SNAPSHOT_SIZE; i = checked(i + 1))
 		{
 			writeVector3(binaryWriter, replay.YOUTOHAVE[i]);
 			writeVector3(binaryWriter, replay.DEMONS[i]);
@@ -370,7 +370,7 @@ public class Replay
 			if (replay.frameCount > 0)
 			{
 				int lastFrame = replay.frameCount - 1;
-				ReplayFullFrame replayFullFrame = replay.frames[lastFrame / 60][lastFrame % 60];
+				ReplayFullFrame replayFullFrame = replay.frames[lastFrame / REPLAY_FULL_FRAMES_PACKET][lastFrame % REPLAY_FULL_FRAMES_PACKET];
 				Vector3 delta = position - replayFullFrame.position;
 				if (delta.x > 0f)
 				{
@@ -398,7 +398,7 @@ public class Replay
 				}
 			}
 			int frameCount = replay.frameCount;
-			int block = frameCount / 60;
+			int block = frameCount / REPLAY_FULL_FRAMES_PACKET;
 			ReplayFullFrame[] blockFrames;
 			if (block < replay.frames.Count)
 			{
@@ -406,10 +406,10 @@ public class Replay
 			}
 			else
 			{
-				blockFrames = new ReplayFullFrame[60];
+				blockFrames = new ReplayFullFrame[REPLAY_FULL_FRAMES_PACKET];
 				replay.frames.Add(blockFrames);
 			}
-			int slot = frameCount % 60;
+			int slot = frameCount % REPLAY_FULL_FRAMES_PACKET;
 			blockFrames[slot].position = position;
 			blockFrames[slot].rotationX = rotationX;
 			blockFrames[slot].rotationY = rotationY;
@@ -440,7 +440,7 @@ public class Replay
 	{
 		checked
 		{
-			return replay.projectileData[id / 20][id % 20];
+			return replay.projectileData[id / REPLAY_PROJECTILE_DATA_PACKET][id % REPLAY_PROJECTILE_DATA_PACKET];
 		}
 	}
 
@@ -462,12 +462,12 @@ public class Replay
 			}
 			int step = (int)(replayPlaybackTime / Time.fixedDeltaTime);
 			int frame = step % replay.frameCount;
-			ReplayFullFrame[] frameBlock = replay.frames[frame / 60];
-			int frameSlot = frame % 60;
+			ReplayFullFrame[] frameBlock = replay.frames[frame / REPLAY_FULL_FRAMES_PACKET];
+			int frameSlot = frame % REPLAY_FULL_FRAMES_PACKET;
 			float t = (replayPlaybackTime - step * Time.fixedDeltaTime) / Time.fixedDeltaTime;
 			int nextFrame = Mathf.Min(frame + 1, replay.frameCount - 1);
-			ReplayFullFrame[] nextFrameBlock = replay.frames[nextFrame / 60];
-			int nextFrameSlot = nextFrame % 60;
+			ReplayFullFrame[] nextFrameBlock = replay.frames[nextFrame / REPLAY_FULL_FRAMES_PACKET];
+			int nextFrameSlot = nextFrame % REPLAY_FULL_FRAMES_PACKET;
 			ReplayFullFrame replayFullFrame = frameBlock[frameSlot];
 			ReplayFullFrame nextFullFrame = nextFrameBlock[nextFrameSlot];
 			controller.transform.position = Vector3.Lerp(replayFullFrame.position, nextFullFrame.position, t);
@@ -482,7 +482,7 @@ public class Replay
 			dispatchingEventsSignal = true;
 			while (replayPlaybackEvent < replay.eventCount)
 			{
-				ReplayEventRecord replayEventRecord = replay.events[replayPlaybackEvent / 100][replayPlaybackEvent % 100];
+				ReplayEventRecord replayEventRecord = replay.events[replayPlaybackEvent / REPLAY_EVENT_PACKET][replayPlaybackEvent % REPLAY_EVENT_PACKET];
 				if (!(replayEventRecord.timestamp - replay.waitTime > previousTime) || !(replayEventRecord.timestamp - replay.waitTime <= replayPlaybackTime))
 				{
 					break;
