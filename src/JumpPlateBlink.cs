@@ -12,15 +12,14 @@ public class JumpPlateBlink : MonoBehaviour
 	{
 		// Either a MeshRenderer or a SkinnedMeshRenderer must be present; with neither, material
 		// stays null and Update throws.
-		MeshRenderer component = GetComponent<MeshRenderer>();
-		if ((bool)component)
+		MeshRenderer meshRenderer = GetComponent<MeshRenderer>();
+		if (meshRenderer)
 		{
-			material = component.material;
+			material = meshRenderer.material;
 		}
 		else
 		{
-			SkinnedMeshRenderer component2 = GetComponent<SkinnedMeshRenderer>();
-			material = component2.material;
+			material = GetComponent<SkinnedMeshRenderer>().material;
 		}
 		speaker = GetComponent<Speaker>();
 	}
@@ -32,22 +31,21 @@ public class JumpPlateBlink : MonoBehaviour
 
 	private void Update()
 	{
-		float num = Time.time - startTimestamp;
+		float elapsed = Time.time - startTimestamp;
 		// The flash lasts 0.25 s: the sine goes 0 to 1 to 0, so the tint peaks at 2.5x white
 		// halfway through, at 0.125 s.
-		if (num < 0.25f)
+		if (elapsed < 0.25f)
 		{
-			float num2 = Mathf.Sin(num / 0.25f * Mathf.PI);
-			Color value = Color.white * (1f + num2 * 1.5f);
-			material.SetColor("_TintColor", value);
-			if ((bool)speaker)
+			float blink = Mathf.Sin(elapsed / 0.25f * Mathf.PI);
+			material.SetColor("_TintColor", Color.white * (1f + blink * 1.5f));
+			if (speaker)
 			{
-				speaker.blinkValue = num2;
+				speaker.blinkValue = blink;
 			}
 		}
 		else
 		{
-			if ((bool)speaker)
+			if (speaker)
 			{
 				speaker.blinkValue = 0f;
 			}
