@@ -23,25 +23,25 @@ public class RealTimeRotation : Platform
 
 	private void syncRotation()
 	{
-		float num = 0f;
+		float turnFraction = 0f;
 		if (unit == "h")
 		{
-			num = Mathf.Repeat((float)DateTime.Now.TimeOfDay.TotalHours, 12f) / 12f;
+			turnFraction = Mathf.Repeat((float)DateTime.Now.TimeOfDay.TotalHours, 12f) / 12f;
 		}
 		else if (unit == "m")
 		{
-			num = Mathf.Repeat((float)DateTime.Now.TimeOfDay.TotalMinutes, 60f) / 60f;
+			turnFraction = Mathf.Repeat((float)DateTime.Now.TimeOfDay.TotalMinutes, 60f) / 60f;
 		}
 		else if (unit == "s")
 		{
-			num = Mathf.Repeat((float)DateTime.Now.TimeOfDay.TotalSeconds, 60f) / 60f;
+			turnFraction = Mathf.Repeat((float)DateTime.Now.TimeOfDay.TotalSeconds, 60f) / 60f;
 		}
 		if (unit == "s")
 		{
-			int num2 = (int)(num * 60f);
-			if (num2 != previousSecond)
+			int second = (int)(turnFraction * 60f);
+			if (second != previousSecond)
 			{
-				previousSecond = num2;
+				previousSecond = second;
 				AudioManager.play2DSound(AudioManager.sounds2D.secondTick[secondTickIndex++]);
 				if (secondTickIndex > 1)
 				{
@@ -50,7 +50,7 @@ public class RealTimeRotation : Platform
 			}
 		}
 		previousLocalToWorldMatrix = base.transform.localToWorldMatrix;
-		base.transform.rotation = originalRotation * Quaternion.Euler(0f, 0f, num * 360f);
+		base.transform.rotation = originalRotation * Quaternion.Euler(0f, 0f, turnFraction * 360f);
 	}
 
 	private void FixedUpdate()
