@@ -23,8 +23,8 @@ public class PulseAnimation : MonoBehaviour
 
 	private void Update()
 	{
-		float num = Mathf.Sin(Time.time * speed + random * Random.value) * 0.5f + 0.5f;
-		Color color = intensityA * colorA * num + intensityB * colorB * (1f - num);
+		float blend = Mathf.Sin(Time.time * speed + random * Random.value) * 0.5f + 0.5f;
+		Color color = intensityA * colorA * blend + intensityB * colorB * (1f - blend);
 		lightComponent.intensity = 1f;
 		lightComponent.color = color;
 	}
