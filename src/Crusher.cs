@@ -50,7 +50,7 @@ public class Crusher : MonoBehaviour
         if (isPlayerRunning) {
             // The crusher speeds up the further behind it falls. For example, base 4 at distance
             // 20 moves 4 + 10 = 14 units per second.
-            Vector3 vector = new Vector3(0f, 0f, Time.deltaTime * (speedFromDistance + distanceFromCharacter/2f));
+            Vector3 advance = new Vector3(0f, 0f, Time.deltaTime * (speedFromDistance + distanceFromCharacter/2f));
 
             // When the crusher is more than 7000 units away, it snaps to 200 units behind the
             // player instead of crawling to catch up.
@@ -61,7 +61,7 @@ public class Crusher : MonoBehaviour
             }
 
             // Moves in local space, so the advance direction follows the parent's z axis.
-            transform.localPosition += vector;
+            transform.localPosition += advance;
         }
 
         // The outer barrels turn one way and the middle one the other, at 500 degrees per second.
