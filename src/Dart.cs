@@ -22,13 +22,13 @@ public class Dart : MonoBehaviour
     {
         // The step is doubled, so the dart covers 2 × velocity per second. At the gun's speed of
         // 15 that is 30 units per second.
-        float num = Time.deltaTime * 2f;
-        Vector3 vector = (velocity * num);
+        float step = Time.deltaTime * 2f;
+        Vector3 movement = (velocity * step);
 
-        transform.position += vector;
+        transform.position += movement;
         // The sweep starts from the position after the move and looks one more step ahead. A zero
         // velocity gives a zero-length sweep.
-        foreach (RaycastHit hit in Physics.SphereCastAll(transform.position, GetComponent<SphereCollider>().radius, vector.normalized, vector.magnitude))
+        foreach (RaycastHit hit in Physics.SphereCastAll(transform.position, GetComponent<SphereCollider>().radius, movement.normalized, movement.magnitude))
         {
             // Skips the dart's own collider, which the sweep also finds.
             if (hit.collider.gameObject != gameObject)
