@@ -42,7 +42,7 @@ public class Dart : MonoBehaviour
 
         // The trail is spawned once, on the first step, and then follows the dart.
         if(trailParticlesPrefab && !initialTrailParticleSpawned) {
-            trailParticles = Instantiate(trailParticlesPrefab, transform.position, Quaternion.identity) as GameObject;
+            trailParticles = Instantiate(trailParticlesPrefab, transform.position, Quaternion.identity);
             trailParticles.transform.parent = Game.transientLevelContainer.transform;
             initialTrailParticleSpawned = true;
         }
