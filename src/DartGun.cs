@@ -47,7 +47,7 @@ public class DartGun : MonoBehaviour
     {
         UnityEngine.Vector3 dartVelocity;
         UnityEngine.Vector3 spawnPosition;
-        Dart component;
+        Dart dart;
 
         if(active) {
             // Outside play states the timer keeps getting pushed forward, so the first shot comes
@@ -67,9 +67,9 @@ public class DartGun : MonoBehaviour
                 UnityEngine.GameObject gameObj = UnityEngine.Object.Instantiate<UnityEngine.GameObject>(this.dartObject, spawnPosition, UnityEngine.Quaternion.identity);
                 gameObj.transform.parent = Game.transientLevelContainer.transform;
 
-                component = gameObj.GetComponent<Dart>();
+                dart = gameObj.GetComponent<Dart>();
                 dartVelocity = base.transform.forward * 15f;
-                component.velocity = dartVelocity;
+                dart.velocity = dartVelocity;
 
                 AudioManager.play3DSound(dartGunFireballAS, AudioManager.sounds3D.dartFireball, true);
                 AudioManager.play3DSound(dartGunSpikesAS, AudioManager.sounds3D.dartGunSpikes, true);
