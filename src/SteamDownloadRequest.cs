@@ -86,7 +86,7 @@ public class SteamDownloadRequest
 		this.leaderboardPrefix = leaderboardPrefix;
 		this.type = type;
 		// Fifteen slots match the fifteen-entry range requested and the cap applied on download.
-		downloadedScores = new SteamScore[15];
+		downloadedScores = new SteamScore[Leaderboard.MAX_SCORES];
 		scoreCount = 0;
 		finished = false;
 	}
@@ -97,7 +97,7 @@ public class SteamDownloadRequest
 		this.leaderboardRev = leaderboardRev;
 		this.leaderboardPrefix = leaderboardPrefix;
 		this.type = type;
-		downloadedScores = new SteamScore[15];
+		downloadedScores = new SteamScore[Leaderboard.MAX_SCORES];
 		scoreCount = 0;
 		finished = false;
 	}
@@ -153,8 +153,7 @@ public class SteamDownloadRequest
 		}
 		else
 		{
-			SteamLeaderboard_t hSteamLeaderboard = callback.m_hSteamLeaderboard;
-			downloadLeaderboardEntries(hSteamLeaderboard);
+			downloadLeaderboardEntries(callback.m_hSteamLeaderboard);
 		}
 	}
 
@@ -164,7 +163,7 @@ public class SteamDownloadRequest
 		int rangeStart = NumberStartS;
 		// Global requests fetch ranks NumberStartS through NumberStartS+15, e.g. 0 gives 0..15.
 		int end = 15 + NumberStartS;
-		if (type == 1)
+		if (type == LeaderboardsBackend.LEADERBOARDS_TYPE_GLOBAL_AROUND)
 		{
 			// Around-user mode takes offsets relative to the player, so -3..0 is the three entries
 			// above the player plus the player.
@@ -172,7 +171,7 @@ public class SteamDownloadRequest
 			end = 0;
 			leaderboardDataRequest = ELeaderboardDataRequest.k_ELeaderboardDataRequestGlobalAroundUser;
 		}
-		else if (type == 2)
+		else if (type == LeaderboardsBackend.LEADERBOARDS_TYPE_FRIENDS)
 		{
 			leaderboardDataRequest = ELeaderboardDataRequest.k_ELeaderboardDataRequestFriends;
 		}
@@ -190,12 +189,12 @@ public class SteamDownloadRequest
 		else
 		{
 			// Clamped so a larger reply can't run past the fifteen-slot array.
-			scoreCount = Mathf.Min(callback.m_cEntryCount, 15);
+			scoreCount = Mathf.Min(callback.m_cEntryCount, Leaderboard.MAX_SCORES);
 			SteamLeaderboardEntries_t hSteamLeaderboardEntries = callback.m_hSteamLeaderboardEntries;
 			for (int i = 0; i < scoreCount; i++)
 			{
 				LeaderboardEntry_t pLeaderboardEntry = default(LeaderboardEntry_t);
-				SteamUserStats.GetDownloadedLeaderboardEntry(hSteamLeaderboardEntries, i, ref pLeaderboardEntry, detailsContainer, 1000);
+				SteamUserStats.GetDownloadedLeaderboardEntry(hSteamLeaderboardEntries, i, ref pLeaderboardEntry, detailsContainer, DETAILS_MAX);
 				downloadedScores[i] = default(SteamScore);
 				downloadedScores[i].id = pLeaderboardEntry.m_steamIDUser;
 				downloadedScores[i].time = pLeaderboardEntry.m_nScore;
@@ -212,6 +211,6 @@ public class SteamDownloadRequest
 
 	static SteamDownloadRequest()
 	{
-		detailsContainer = new int[1000];
+		detailsContainer = new int[DETAILS_MAX];
 	}
 }
