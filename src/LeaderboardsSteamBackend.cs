@@ -39,12 +39,9 @@ public class LeaderboardsSteamBackend : LeaderboardsBackend
                 // handle so the new score appears.
                 if (uploadRequest.leaderboard.m_SteamLeaderboard != 0)
                 {
-                    SteamDownloadRequest item = new SteamDownloadRequest(uploadRequest.uploadData.leaderboardId, uploadRequest.uploadData.leaderboardPrefix, 0, uploadRequest.leaderboard);
-                    downloadRequests.Add(item);
-                    SteamDownloadRequest item2 = new SteamDownloadRequest(uploadRequest.uploadData.leaderboardId, uploadRequest.uploadData.leaderboardPrefix, 1, uploadRequest.leaderboard);
-                    downloadRequests.Add(item2);
-                    SteamDownloadRequest item3 = new SteamDownloadRequest(uploadRequest.uploadData.leaderboardId, uploadRequest.uploadData.leaderboardPrefix, 2, uploadRequest.leaderboard);
-                    downloadRequests.Add(item3);
+                    downloadRequests.Add(new SteamDownloadRequest(uploadRequest.uploadData.leaderboardId, uploadRequest.uploadData.leaderboardPrefix, 0, uploadRequest.leaderboard));
+                    downloadRequests.Add(new SteamDownloadRequest(uploadRequest.uploadData.leaderboardId, uploadRequest.uploadData.leaderboardPrefix, 1, uploadRequest.leaderboard));
+                    downloadRequests.Add(new SteamDownloadRequest(uploadRequest.uploadData.leaderboardId, uploadRequest.uploadData.leaderboardPrefix, 2, uploadRequest.leaderboard));
                 }
 
                 uploadRequests.RemoveAt(i);
@@ -149,7 +146,7 @@ public class LeaderboardsSteamBackend : LeaderboardsBackend
 
     public static bool isScoreCurrentUser(Score score)
     {
-        return SteamManager.Initialized && ((ulong)score.id == SteamUser.GetSteamID().m_SteamID);
+        return SteamManager.Initialized && (score.id == SteamUser.GetSteamID().m_SteamID);
     }
 
     public static bool areScoresFromSamePlayer(Score scoreA, Score scoreB)
@@ -159,22 +156,16 @@ public class LeaderboardsSteamBackend : LeaderboardsBackend
 
     public static void downloadScore(ulong leaderboardId, string leaderboardPrefix)
     {
-        SteamDownloadRequest item = new SteamDownloadRequest(leaderboardId, leaderboardPrefix, 0);
-        downloadRequests.Add(item);
-        SteamDownloadRequest item2 = new SteamDownloadRequest(leaderboardId, leaderboardPrefix, 1);
-        downloadRequests.Add(item2);
-        SteamDownloadRequest item3 = new SteamDownloadRequest(leaderboardId, leaderboardPrefix, 2);
-        downloadRequests.Add(item3);
+        downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardPrefix, 0));
+        downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardPrefix, 1));
+        downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardPrefix, 2));
     }
 
     public static void downloadScoreWorkshop(ulong leaderboardId, ulong leaderboardRev, string leaderboardPrefix)
     {
-        SteamDownloadRequest item = new SteamDownloadRequest(leaderboardId, leaderboardRev, leaderboardPrefix, 0);
-        downloadRequests.Add(item);
-        SteamDownloadRequest item2 = new SteamDownloadRequest(leaderboardId, leaderboardRev, leaderboardPrefix, 1);
-        downloadRequests.Add(item2);
-        SteamDownloadRequest item3 = new SteamDownloadRequest(leaderboardId, leaderboardRev, leaderboardPrefix, 2);
-        downloadRequests.Add(item3);
+        downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardRev, leaderboardPrefix, 0));
+        downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardRev, leaderboardPrefix, 1));
+        downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardRev, leaderboardPrefix, 2));
     }
 
     public static void uploadScore(ulong leaderboardId, string leaderboardPrefix, int scoreMilliseconds, byte[] data, byte[] replay)
@@ -189,15 +180,13 @@ public class LeaderboardsSteamBackend : LeaderboardsBackend
             }
         }
         UploadRequestData uploadData = new UploadRequestData(leaderboardId, leaderboardPrefix, scoreMilliseconds, data, replay);
-        SteamUploadRequest item = new SteamUploadRequest(uploadData);
-        uploadRequests.Add(item);
+        uploadRequests.Add(new SteamUploadRequest(uploadData));
     }
 
     public static void uploadScoreWorkshop(ulong leaderboardId, ulong leaderboardRev, string leaderboardPrefix, int scoreMilliseconds, byte[] data, byte[] replay)
     {
         UploadRequestData uploadData = new UploadRequestData(leaderboardId, leaderboardRev, leaderboardPrefix, scoreMilliseconds, data, replay);
-        SteamUploadRequest item = new SteamUploadRequest(uploadData);
-        uploadRequests.Add(item);
+        uploadRequests.Add(new SteamUploadRequest(uploadData));
     }
 
     public static void downloadScoreReplay(Score score, int retries = 0)
@@ -263,9 +252,9 @@ public class DownloadReplayRequest
             if (callback.m_eResult == EResult.k_EResultOK)
             {
                 // The buffer size comes from the callback, and the whole file is read in one call.
-                byte[] array = new byte[callback.m_nSizeInBytes];
-                SteamRemoteStorage.UGCRead(callback.m_hFile, array, (int)callback.m_nSizeInBytes, 0u, EUGCReadAction.k_EUGCRead_ContinueReadingUntilFinished);
-                this.score.replaySession = Replay.unpackReplay(array);
+                byte[] replayData = new byte[callback.m_nSizeInBytes];
+                SteamRemoteStorage.UGCRead(callback.m_hFile, replayData, callback.m_nSizeInBytes, 0u, EUGCReadAction.k_EUGCRead_ContinueReadingUntilFinished);
+                this.score.replaySession = Replay.unpackReplay(replayData);
                 this.score.replaySessionUGC = this.score.replayUGC;
             }
             else
@@ -380,7 +369,7 @@ public class SteamUploadRequest
     {
         // The length is rounded up to a multiple of 4 and zero-padded, for example 10 bytes become
         // 12 bytes, which make 3 ints.
-        int len = (int)(float)Mathf.Ceil((float)data.Length / 4f) * 4;
+        int len = (int)Mathf.Ceil(data.Length / 4f) * 4;
         byte[] res = new byte[len];
         for (int i2 = 0; i2 < data.Length; i2++)
         {
@@ -398,11 +387,11 @@ public class SteamUploadRequest
 
     private static int[] convertBytesToSteamFormatNoEncoding(byte[] data)
     {
-        int len = (int)(float)Mathf.Ceil((float)data.Length / 4f) * 4;
+        int len = (int)Mathf.Ceil(data.Length / 4f) * 4;
         byte[] res = new byte[len];
         for (int i2 = 0; i2 < data.Length; i2++)
         {
-            res[i2] = (byte)data[i2];
+            res[i2] = data[i2];
         }
         int[] conv = new int[len / 4];
         for (int i3 = 0; i3 < conv.Length; i3++)
