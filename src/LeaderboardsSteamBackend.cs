@@ -33,20 +33,20 @@ public class LeaderboardsSteamBackend : LeaderboardsBackend
         for (int i = 0; i < uploadRequests.Count;)
         {
             SteamUploadRequest uploadRequest = uploadRequests[i];
-            if (uploadRequest.finishedState == 1)
+            if (uploadRequest.finishedState == SteamUploadRequest.SUCCESS)
             {
                 // After a successful upload, all three views are fetched again from the same board
                 // handle so the new score appears.
                 if (uploadRequest.leaderboard.m_SteamLeaderboard != 0)
                 {
-                    downloadRequests.Add(new SteamDownloadRequest(uploadRequest.uploadData.leaderboardId, uploadRequest.uploadData.leaderboardPrefix, 0, uploadRequest.leaderboard));
-                    downloadRequests.Add(new SteamDownloadRequest(uploadRequest.uploadData.leaderboardId, uploadRequest.uploadData.leaderboardPrefix, 1, uploadRequest.leaderboard));
-                    downloadRequests.Add(new SteamDownloadRequest(uploadRequest.uploadData.leaderboardId, uploadRequest.uploadData.leaderboardPrefix, 2, uploadRequest.leaderboard));
+                    downloadRequests.Add(new SteamDownloadRequest(uploadRequest.uploadData.leaderboardId, uploadRequest.uploadData.leaderboardPrefix, LEADERBOARDS_TYPE_GLOBAL, uploadRequest.leaderboard));
+                    downloadRequests.Add(new SteamDownloadRequest(uploadRequest.uploadData.leaderboardId, uploadRequest.uploadData.leaderboardPrefix, LEADERBOARDS_TYPE_GLOBAL_AROUND, uploadRequest.leaderboard));
+                    downloadRequests.Add(new SteamDownloadRequest(uploadRequest.uploadData.leaderboardId, uploadRequest.uploadData.leaderboardPrefix, LEADERBOARDS_TYPE_FRIENDS, uploadRequest.leaderboard));
                 }
 
                 uploadRequests.RemoveAt(i);
             }
-            else if (uploadRequest.finishedState == 2)
+            else if (uploadRequest.finishedState == SteamUploadRequest.FAIL)
             {
                 // Failed uploads are retried at most once every 0.5 s across all requests, and
                 // dropped after 120 retries; a retry goes to the end of the queue.
@@ -156,16 +156,16 @@ public class LeaderboardsSteamBackend : LeaderboardsBackend
 
     public static void downloadScore(ulong leaderboardId, string leaderboardPrefix)
     {
-        downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardPrefix, 0));
-        downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardPrefix, 1));
-        downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardPrefix, 2));
+        downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardPrefix, LEADERBOARDS_TYPE_GLOBAL));
+        downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardPrefix, LEADERBOARDS_TYPE_GLOBAL_AROUND));
+        downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardPrefix, LEADERBOARDS_TYPE_FRIENDS));
     }
 
     public static void downloadScoreWorkshop(ulong leaderboardId, ulong leaderboardRev, string leaderboardPrefix)
     {
-        downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardRev, leaderboardPrefix, 0));
-        downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardRev, leaderboardPrefix, 1));
-        downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardRev, leaderboardPrefix, 2));
+        downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardRev, leaderboardPrefix, LEADERBOARDS_TYPE_GLOBAL));
+        downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardRev, leaderboardPrefix, LEADERBOARDS_TYPE_GLOBAL_AROUND));
+        downloadRequests.Add(new SteamDownloadRequest(leaderboardId, leaderboardRev, leaderboardPrefix, LEADERBOARDS_TYPE_FRIENDS));
     }
 
     public static void uploadScore(ulong leaderboardId, string leaderboardPrefix, int scoreMilliseconds, byte[] data, byte[] replay)
@@ -202,7 +202,7 @@ public class LeaderboardsSteamBackend : LeaderboardsBackend
         Debug.Log("Score Request");
         // A download is started only when no replay has been unpacked yet, or when the unpacked
         // one belongs to another handle.
-        if (score.replaySessionUGC == 0xFFFFFFFFFFFFFFFF || score.replaySessionUGC != score.replayUGC)
+        if (score.replaySessionUGC == Score.invalidReplayUGC || score.replaySessionUGC != score.replayUGC)
         {
             downloadReplayRequests.Add(new DownloadReplayRequest(score, retries));
         }
@@ -260,7 +260,7 @@ public class DownloadReplayRequest
             else
             {
                 // On a bad result the marker is cleared, so a later request will try again.
-                this.score.replaySessionUGC = 0xFFFFFFFFFFFFFFFF;
+                this.score.replaySessionUGC = Score.invalidReplayUGC;
             }
         }
         this.finished = true;
@@ -406,7 +406,7 @@ public class SteamUploadRequest
         if (!(callback.m_bLeaderboardFound != 0) || failure)
         {
             Debug.Log("There was an error retrieving the leaderboard for " + this.leaderboardName());
-            this.finishedState = 2;
+            this.finishedState = FAIL;
             return;
         }
         Debug.Log("DEL. leaderboardFoundOrCreated");
@@ -439,14 +439,14 @@ public class SteamUploadRequest
         if (!(callback.m_bSuccess == 1) | failure)
         {
             Debug.Log("There was an error uploading the player " + SeumSteam.playerName + "'s score for " + this.leaderboardName());
-            this.finishedState = 2;
+            this.finishedState = FAIL;
             return;
         }
         Debug.Log("DEL. leaderboardScoreUploaded " + callback.m_bScoreChanged);
         this.leaderboard = callback.m_hSteamLeaderboard;
         // Success is set first. It is reset to 0 only if a replay file is written, so the update
         // loop waits for the share and attach steps to finish.
-        this.finishedState = 1;
+        this.finishedState = SUCCESS;
         if (callback.m_bScoreChanged == 1 && uploadData.replay != null)
         {
             Debug.Log("DEL. callback.m_bScoreChanged == 1");
@@ -456,7 +456,7 @@ public class SteamUploadRequest
             Debug.Log("Trying to write: " + filename + uploadData.replay.Length);
             if (SteamRemoteStorage.FileWrite(filename, uploadData.replay, uploadData.replay.Length))
             {
-                finishedState = 0;
+                finishedState = NOT_FINISHED;
                 Debug.Log("DEL. " + filename);
                 SteamAPICall_t hSteamAPICall = SteamRemoteStorage.FileShare(filename);
                 Debug.Log((hSteamAPICall == SteamAPICall_t.Invalid) ? "Invalid" : "Valid");
@@ -477,7 +477,7 @@ public class SteamUploadRequest
             if (this.scoreShareRetryCounter++ > 5)
             {
                 Debug.Log("Failed uploading UGC for leaderboards");
-                this.finishedState = 1;
+                this.finishedState = SUCCESS;
                 return;
             }
             string filename = this.leaderboardName() + ".rep";
@@ -501,7 +501,7 @@ public class SteamUploadRequest
             if (this.attachRetryCounter++ > 5)
             {
                 Debug.Log("Failed attaching UGC to leaderboards.");
-                this.finishedState = 1;
+                this.finishedState = SUCCESS;
                 return;
             }
             SteamAPICall_t hSteamAPICall = SteamUserStats.AttachLeaderboardUGC(this.leaderboard, ugcHandle);
@@ -510,6 +510,6 @@ public class SteamUploadRequest
             return;
         }
         Debug.Log("DEL. leaderboardsUGCAttached");
-        this.finishedState = 1;
+        this.finishedState = SUCCESS;
     }
 }
