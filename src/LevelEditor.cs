@@ -633,8 +633,8 @@ public partial class LevelEditor : MonoBehaviour
         {
             PositionGizmo.EffectiveGridSize = 1f;
         }
-        int num2 = indexOfFloat(gridSizes, PositionGizmo.EffectiveGridSize);
-        grid.GetComponent<Renderer>().material.mainTextureScale = new Vector2(gridScales[num2], gridScales[num2]);
+        int gridSizeIndex = indexOfFloat(gridSizes, PositionGizmo.EffectiveGridSize);
+        grid.GetComponent<Renderer>().material.mainTextureScale = new Vector2(gridScales[gridSizeIndex], gridScales[gridSizeIndex]);
         if (gridPosition != Vector3.zero)
         {
             grid.transform.position = gridPosition;
@@ -657,266 +657,266 @@ public partial class LevelEditor : MonoBehaviour
             edObjectIcons = new Texture2D[edObjectNames.Length][];
             for (int j = 0; j < edObjectNames.Length; j++)
             {
-                string[] array2 = edObjectNames[j];
-                edObjectIcons[j] = new Texture2D[array2.Length];
-                for (int k = 0; k < array2.Length; k++)
+                string[] groupEdObjectNames = edObjectNames[j];
+                edObjectIcons[j] = new Texture2D[groupEdObjectNames.Length];
+                for (int k = 0; k < groupEdObjectNames.Length; k++)
                 {
-                    string text2 = array2[k];
-                    if (text2 == "tauntblend")
+                    string edObjectName = groupEdObjectNames[k];
+                    if (edObjectName == "tauntblend")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("resourcespsd/tauntsmall");
                     }
-                    else if (text2 == "axeblend")
+                    else if (edObjectName == "axeblend")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("leveleditor/icons/ed_axe");
                     }
-                    else if (text2 == "crusher")
+                    else if (edObjectName == "crusher")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("timerneopsd/bladeleft");
                     }
-                    else if (text2 == "chainblend")
+                    else if (edObjectName == "chainblend")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/chainpart");
                     }
-                    else if (text2 == "chainlongblend")
+                    else if (edObjectName == "chainlongblend")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("levels/materials/chainpartN");
                     }
-                    else if (text2 == "sign")
+                    else if (edObjectName == "sign")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/signboard");
                     }
-                    else if (text2 == "sign1")
+                    else if (edObjectName == "sign1")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/signboard1");
                     }
-                    else if (text2 == "sign2")
+                    else if (edObjectName == "sign2")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/signboard2");
                     }
-                    else if (text2 == "sign3")
+                    else if (edObjectName == "sign3")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/signboard3");
                     }
-                    else if (text2 == "vodka")
+                    else if (edObjectName == "vodka")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("stripsprites/intropage3/panel1booze");
                     }
-                    else if (text2 == "vodkamesh")
+                    else if (edObjectName == "vodkamesh")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("stripsprites/intropage3/panel1booze");
                     }
-                    else if (text2 == "ghostplatformmesh")
+                    else if (edObjectName == "ghostplatformmesh")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("leveleditor/icons/ed_ghostplatform");
                     }
-                    else if (text2 == "spawningplatformmesh")
+                    else if (edObjectName == "spawningplatformmesh")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("leveleditor/icons/ed_ghostplatform");
                     }
-                    else if (text2 == "seumgift")
+                    else if (edObjectName == "seumgift")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("resourcespsd/presentSmall");
                     }
-                    else if (text2 == "PowerupRocketBlend")
+                    else if (edObjectName == "PowerupRocketBlend")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("character/materials/handflireball");
                     }
-                    else if (text2 == "PowerupTeleportBlend")
+                    else if (edObjectName == "PowerupTeleportBlend")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("decals/fireballdecalstain");
                     }
-                    else if (text2 == "sawbigblend")
+                    else if (edObjectName == "sawbigblend")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("stripsprites/outro1page1/heavenlight");
                     }
-                    else if (text2 == "sawblend")
+                    else if (edObjectName == "sawblend")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("stripsprites/outro1page1/heavenlight");
                     }
-                    else if (text2 == "seumgiftmesh")
+                    else if (edObjectName == "seumgiftmesh")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("resourcespsd/presentanimation");
                     }
-                    else if (text2 == "smallrock")
+                    else if (edObjectName == "smallrock")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/ringmain");
                     }
-                    else if (text2 == "pokeball")
+                    else if (edObjectName == "pokeball")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/redcircle");
                     }
-                    else if (text2 == "pokeballmesh")
+                    else if (edObjectName == "pokeballmesh")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/bubblehalo");
                     }
-                    else if (text2 == "projectilerocket")
+                    else if (edObjectName == "projectilerocket")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/poweruprocket");
                     }
-                    else if (text2 == "supportarchblend")
+                    else if (edObjectName == "supportarchblend")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("leveleditor/icons/supportarch");
                     }
-                    else if (text2 == "OldBeer2")
+                    else if (edObjectName == "OldBeer2")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("stripsprites/intropage2/2-background");
                     }
-                    else if (text2 == "oldBeer1")
+                    else if (edObjectName == "oldBeer1")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("stripsprites/intropage2/2-background");
                     }
-                    else if (text2 == "gib7")
+                    else if (edObjectName == "gib7")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/gibbone");
                     }
-                    else if (text2 == "gib6")
+                    else if (edObjectName == "gib6")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/gibbone");
                     }
-                    else if (text2 == "gib5")
+                    else if (edObjectName == "gib5")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/gibbrain");
                     }
-                    else if (text2 == "gib4")
+                    else if (edObjectName == "gib4")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/gibbrain");
                     }
-                    else if (text2 == "gib3")
+                    else if (edObjectName == "gib3")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/gibribs");
                     }
-                    else if (text2 == "gib2")
+                    else if (edObjectName == "gib2")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/gibribs");
                     }
-                    else if (text2 == "gib1")
+                    else if (edObjectName == "gib1")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/gibribs");
                     }
-                    else if (text2 == "BaconStripmesh")
+                    else if (edObjectName == "BaconStripmesh")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("resourcespsd/baconSmall");
                     }
-                    else if (text2 == "BaconStrip")
+                    else if (edObjectName == "BaconStrip")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("resourcespsd/baconsmallhighlight");
                     }
-                    else if (text2 == "WallSign")
+                    else if (edObjectName == "WallSign")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/signboard");
                     }
-                    else if (text2 == "projectileplatform")
+                    else if (edObjectName == "projectileplatform")
                     {
-                        edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/" + text2);
+                        edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/" + edObjectName);
                     }
-                    else if (text2 == "projectileteleport")
+                    else if (edObjectName == "projectileteleport")
                     {
-                        edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/" + text2);
+                        edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/" + edObjectName);
                     }
-                    else if (text2 == "tombsignlevel1")
+                    else if (edObjectName == "tombsignlevel1")
                     {
-                        edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/" + text2);
+                        edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/" + edObjectName);
                     }
-                    else if (text2 == "wallStoneCube1")
+                    else if (edObjectName == "wallStoneCube1")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("leveleditorpsd/edobjects_panel");
                     }
-                    else if (text2 == "wallStoneCube2")
+                    else if (edObjectName == "wallStoneCube2")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("levels/textures/platformtopcorners");
                     }
-                    else if (text2 == "tombsignlevel2")
+                    else if (edObjectName == "tombsignlevel2")
                     {
-                        edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/" + text2);
+                        edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/" + edObjectName);
                     }
-                    else if (text2 == "tombsignlevel3")
+                    else if (edObjectName == "tombsignlevel3")
                     {
-                        edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/" + text2);
+                        edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/" + edObjectName);
                     }
-                    else if (text2 == "tombsignlevel4")
+                    else if (edObjectName == "tombsignlevel4")
                     {
-                        edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/" + text2);
+                        edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/" + edObjectName);
                     }
-                    else if (text2 == "tombsignlevel5")
+                    else if (edObjectName == "tombsignlevel5")
                     {
-                        edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/" + text2);
+                        edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/" + edObjectName);
                     }
-                    else if (text2 == "tombsignlevel6")
+                    else if (edObjectName == "tombsignlevel6")
                     {
-                        edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/" + text2);
+                        edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/" + edObjectName);
                     }
-                    else if (text2 == "tombsignlevel7")
+                    else if (edObjectName == "tombsignlevel7")
                     {
-                        edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/" + text2);
+                        edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/" + edObjectName);
                     }
-                    else if (text2 == "tombsignlevel8")
+                    else if (edObjectName == "tombsignlevel8")
                     {
-                        edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/" + text2);
+                        edObjectIcons[j][k] = Resources.Load<Texture2D>("props/textures/" + edObjectName);
                     }
-                    else if (text2 == "WallSpikes")
+                    else if (edObjectName == "WallSpikes")
                     {
-                        edObjectIcons[j][k] = Resources.Load<Texture2D>("props/materials/" + text2);
+                        edObjectIcons[j][k] = Resources.Load<Texture2D>("props/materials/" + edObjectName);
                     }
-                    else if (text2 == "WallSpikes2x2")
+                    else if (edObjectName == "WallSpikes2x2")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("props/materials/WallSpikes");
                     }
-                    else if (text2 == "removepowerupplane")
+                    else if (edObjectName == "removepowerupplane")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("hudpsd/portaloverlay");
                     }
-                    else if (text2 == "seumpeak")
+                    else if (edObjectName == "seumpeak")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("environment/materials/h4flag");
                     }
-                    else if (text2 == "WallSpikes4x4")
+                    else if (edObjectName == "WallSpikes4x4")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("props/materials/WallSpikes");
                     }
-                    else if (text2 == "MovingPlatformOneEdge")
+                    else if (edObjectName == "MovingPlatformOneEdge")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("levels/textures/platformgroundspecial");
                     }
-                    else if (text2 == "MovingPlatformTwoEdgesCorner")
+                    else if (edObjectName == "MovingPlatformTwoEdgesCorner")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("levels/textures/platformgroundspecial");
                     }
-                    else if (text2 == "MovingPlatformTwoEdges")
+                    else if (edObjectName == "MovingPlatformTwoEdges")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("levels/textures/platformgroundspecial");
                     }
-                    else if (text2 == "MovingPlatformThreeEdges")
+                    else if (edObjectName == "MovingPlatformThreeEdges")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("levels/textures/platformgroundspecial");
                     }
-                    else if (text2 == "MovingPlatformNoEdges")
+                    else if (edObjectName == "MovingPlatformNoEdges")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("levels/textures/platformgroundspecial");
                     }
-                    else if (text2 == "PlatformOneEdge")
+                    else if (edObjectName == "PlatformOneEdge")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("levels/textures/PlatformGround");
                     }
-                    else if (text2 == "PlatformTwoEdgesCorner")
+                    else if (edObjectName == "PlatformTwoEdgesCorner")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("levels/textures/PlatformGround");
                     }
-                    else if (text2 == "PlatformTwoEdges")
+                    else if (edObjectName == "PlatformTwoEdges")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("levels/textures/PlatformGround");
                     }
-                    else if (text2 == "PlatformThreeEdges")
+                    else if (edObjectName == "PlatformThreeEdges")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("levels/textures/PlatformGround");
                     }
-                    else if (text2 == "PlatformNoEdges")
+                    else if (edObjectName == "PlatformNoEdges")
                     {
                         edObjectIcons[j][k] = Resources.Load<Texture2D>("levels/textures/PlatformGround");
                     }
                     else
                     {
-                        edObjectIcons[j][k] = Resources.Load<Texture2D>("leveleditor/icons/" + text2);
+                        edObjectIcons[j][k] = Resources.Load<Texture2D>("leveleditor/icons/" + edObjectName);
                     }
                     if (k % iconPerRow == 0)
                     {
