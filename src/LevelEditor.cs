@@ -1005,13 +1005,13 @@ public partial class LevelEditor : MonoBehaviour
         if (movingCameraTowardsTarget)
         {
             cameraRoot.transform.position = Vector3.MoveTowards(cameraRoot.transform.position, cameraMovePosition, cameraMoveSpeed * Time.deltaTime);
-            if ((double)Vector3.Distance(cameraRoot.transform.position, cameraMovePosition) < 0.1)
+            if (Vector3.Distance(cameraRoot.transform.position, cameraMovePosition) < 0.1)
             {
                 cameraRoot.transform.position = cameraMovePosition;
-                Vector3 position = new Vector3(cameraLookPosition.x, cameraRoot.transform.position.y, cameraLookPosition.z);
-                cameraRoot.transform.LookAt(position);
-                Vector3 position2 = new Vector3(cameraRoot.transform.position.x, cameraLookPosition.y, cameraLookPosition.z);
-                cameraRoot.transform.GetChild(0).LookAt(position2);
+                Vector3 horizontalLookTarget = new Vector3(cameraLookPosition.x, cameraRoot.transform.position.y, cameraLookPosition.z);
+                cameraRoot.transform.LookAt(horizontalLookTarget);
+                Vector3 verticalLookTarget = new Vector3(cameraRoot.transform.position.x, cameraLookPosition.y, cameraLookPosition.z);
+                cameraRoot.transform.GetChild(0).LookAt(verticalLookTarget);
                 Vector3 localEulerAngles = cameraRoot.transform.GetChild(0).localEulerAngles;
                 localEulerAngles.y = 0f;
                 cameraRoot.transform.GetChild(0).localEulerAngles = localEulerAngles;
@@ -1095,8 +1095,8 @@ public partial class LevelEditor : MonoBehaviour
                     else if (hitEdObjectHighlight.name != hitEdObject.name + "-highlight")
                     {
                         UnityEngine.Object.DestroyImmediate(hitEdObjectHighlight);
-                        string materialName2 = ((!isEdObjectValidTarget(hitEdObject)) ? "HitEdObjectInvalid" : "HitEdObjectValid");
-                        hitEdObjectHighlight = createEdObjectHighlight(hitEdObject, materialName2);
+                        string materialName = ((!isEdObjectValidTarget(hitEdObject)) ? "HitEdObjectInvalid" : "HitEdObjectValid");
+                        hitEdObjectHighlight = createEdObjectHighlight(hitEdObject, materialName);
                     }
                 }
                 if (Input.GetMouseButtonDown(1))
@@ -1104,7 +1104,7 @@ public partial class LevelEditor : MonoBehaviour
                     cursorPositionOnRightClick = GameCursor.positionDeviceYRev();
                     cursorRightClickLocked = false;
                 }
-                if (Input.GetMouseButton(1) && Vector3.Distance(cursorPositionOnRightClick, (Vector3)GameCursor.positionDeviceYRev()) > 6f)
+                if (Input.GetMouseButton(1) && Vector3.Distance(cursorPositionOnRightClick, GameCursor.positionDeviceYRev()) > 6f)
                 {
                     cursorRightClickLocked = true;
                 }
@@ -1162,19 +1162,19 @@ public partial class LevelEditor : MonoBehaviour
                     }
                     else if ((bool)edObjectToPaint && Time.frameCount > edObjectToPaintFrame)
                     {
-                        GameObject gameObject = createNewEdObject(edObjectToPaint);
-                        if (gameObject.name.StartsWith("RoofArch") || gameObject.name.StartsWith("WallColumn"))
+                        GameObject placedEdObject = createNewEdObject(edObjectToPaint);
+                        if (placedEdObject.name.StartsWith("RoofArch") || placedEdObject.name.StartsWith("WallColumn"))
                         {
-                            gameObject.transform.Find("RoofArch").gameObject.layer = LayerMask.NameToLayer("LevelEditorObject");
+                            placedEdObject.transform.Find("RoofArch").gameObject.layer = LayerMask.NameToLayer("LevelEditorObject");
                         }
-                        NeighborPlatforms neighborPlatforms = getNeighborPlatforms(gameObject);
+                        NeighborPlatforms neighborPlatforms = getNeighborPlatforms(placedEdObject);
                         validateNeighborPlatforms(neighborPlatforms);
-                        validateEdObject(gameObject);
+                        validateEdObject(placedEdObject);
                         if (isEdObjectCharacter(edObjectToPaint) || isEdObjectBeer(edObjectToPaint) || isEdObjectPortal(edObjectToPaint))
                         {
                             UnityEngine.Object.Destroy(edObjectToPaint);
                             edObjectToPaint = null;
-                            selectEdObject(gameObject);
+                            selectEdObject(placedEdObject);
                         }
                         Game.scanAndReplaceMaterials(level.transform, levelData.environment);
                         addLevelStateToStack();
@@ -1183,22 +1183,22 @@ public partial class LevelEditor : MonoBehaviour
                     {
                         if (hitEdObject.transform.parent == level.transform)
                         {
-                            bool flag = Input.GetKey(KeyCode.LeftControl) || Input.GetKey(KeyCode.LeftCommand);
+                            bool controlHeld = Input.GetKey(KeyCode.LeftControl) || Input.GetKey(KeyCode.LeftCommand);
                             if (Input.GetKey(KeyCode.LeftShift))
                             {
-                                bool flag2 = false;
+                                bool hitAlreadySelected = false;
                                 if (selectedEdObjects.Count > 1)
                                 {
                                     foreach (GameObject selectedEdObject in selectedEdObjects)
                                     {
                                         if (selectedEdObject.name == hitEdObject.name)
                                         {
-                                            flag2 = true;
+                                            hitAlreadySelected = true;
                                             break;
                                         }
                                     }
                                 }
-                                if (!flag2)
+                                if (!hitAlreadySelected)
                                 {
                                     EdObjectData edObjectData = dataForEdObject(hitEdObject);
                                     string startsWith;
@@ -1211,12 +1211,12 @@ public partial class LevelEditor : MonoBehaviour
                                         startsWith = edObjectData.prefab;
                                     }
                                     int dim = ((!(edObjectData.prefab == "ED_Wall") && !(edObjectData.prefab == "ED_WallCracked")) ? 2 : 3);
-                                    List<GameObject> list = new List<GameObject>();
-                                    findConnectedEdObjects(hitEdObject, list, startsWith, dim);
-                                    selectMultipleEdObjects(list);
+                                    List<GameObject> connectedEdObjects = new List<GameObject>();
+                                    findConnectedEdObjects(hitEdObject, connectedEdObjects, startsWith, dim);
+                                    selectMultipleEdObjects(connectedEdObjects);
                                 }
                             }
-                            else if (flag)
+                            else if (controlHeld)
                             {
                                 toggleToSelectedObjects(hitEdObject);
                             }
@@ -1233,11 +1233,11 @@ public partial class LevelEditor : MonoBehaviour
                 }
                 if (edObjectIndexToPlace != -1)
                 {
-                    string text = edObjectNames[edObjectGroupToPlace][edObjectIndexToPlace];
-                    string propDirectory = getPropDirectory(text);
-                    edObjectToPaint = (GameObject)global::UnityEngine.Object.Instantiate(Resources.Load(propDirectory + text));
+                    string prefabName = edObjectNames[edObjectGroupToPlace][edObjectIndexToPlace];
+                    string propDirectory = getPropDirectory(prefabName);
+                    edObjectToPaint = (GameObject)global::UnityEngine.Object.Instantiate(Resources.Load(propDirectory + prefabName));
                     applyLayerToChildren(edObjectToPaint.transform, LayerMask.NameToLayer("Ignore Raycast"));
-                    edObjectToPaint.name = text;
+                    edObjectToPaint.name = prefabName;
                     parentObjectKeepScale(edObjectToPaint, level);
                     Game.scanAndReplaceMaterialsSingle(edObjectToPaint.transform, levelData.environment);
                     addColliderIfNonExistent(edObjectToPaint);
@@ -1254,15 +1254,15 @@ public partial class LevelEditor : MonoBehaviour
                         if (Input.GetKeyDown(KeyCode.D) && areEdObjectsValidToDuplicate(selectedEdObjects))
                         {
                             Bounds bounds = new Bounds(selectedEdObjects[0].transform.position, Vector3.zero);
-                            List<GameObject> list2 = new List<GameObject>();
-                            foreach (GameObject selectedEdObject2 in selectedEdObjects)
+                            List<GameObject> duplicates = new List<GameObject>();
+                            foreach (GameObject selectedEdObject in selectedEdObjects)
                             {
-                                GameObject gameObject2 = createNewEdObject(selectedEdObject2, true);
-                                list2.Add(gameObject2);
-                                Collider edObjectCollider2 = getEdObjectCollider(gameObject2);
-                                bounds.Encapsulate(edObjectCollider2.bounds);
+                                GameObject duplicate = createNewEdObject(selectedEdObject, true);
+                                duplicates.Add(duplicate);
+                                Collider duplicateCollider = getEdObjectCollider(duplicate);
+                                bounds.Encapsulate(duplicateCollider.bounds);
                             }
-                            selectMultipleEdObjects(list2);
+                            selectMultipleEdObjects(duplicates);
                             addLevelStateToStack();
                         }
                     }
@@ -1270,29 +1270,29 @@ public partial class LevelEditor : MonoBehaviour
                     {
                         if (selectedEdObjects.Count > 1)
                         {
-                            bool flag3 = false;
+                            bool removedPlatform = false;
                             for (int l = 0; l < selectedEdObjects.Count; l++)
                             {
-                                GameObject gameObject3 = selectedEdObjects[l];
-                                if (!flag3 && isEdObjectPlatform(gameObject3))
+                                GameObject edObjectToRemove = selectedEdObjects[l];
+                                if (!removedPlatform && isEdObjectPlatform(edObjectToRemove))
                                 {
-                                    flag3 = true;
+                                    removedPlatform = true;
                                 }
-                                removeEdObject(gameObject3);
+                                removeEdObject(edObjectToRemove);
                             }
                             deselectEdObjects();
-                            if (flag3)
+                            if (removedPlatform)
                             {
                                 validateAllEdObjects();
                             }
                         }
                         else
                         {
-                            GameObject gameObject4 = selectedEdObjects[0];
-                            NeighborPlatforms neighborPlatforms2 = getNeighborPlatforms(gameObject4);
-                            removeEdObject(gameObject4);
+                            GameObject edObjectToRemove = selectedEdObjects[0];
+                            NeighborPlatforms neighborPlatforms = getNeighborPlatforms(edObjectToRemove);
+                            removeEdObject(edObjectToRemove);
                             deselectEdObjects();
-                            validateNeighborPlatforms(neighborPlatforms2);
+                            validateNeighborPlatforms(neighborPlatforms);
                         }
                         Game.scanAndReplaceMaterials(level.transform, levelData.environment);
                         addLevelStateToStack();
@@ -1388,9 +1388,9 @@ public partial class LevelEditor : MonoBehaviour
                     }
                     if (moveSelectedDirection != Vector3.zero && Time.time - movedSelectedTime >= moveSelectedTimeInterval)
                     {
-                        bool flag4 = moveSelectedEdObjects(moveSelectedDirection * PositionGizmo.EffectiveGridSize);
+                        bool moved = moveSelectedEdObjects(moveSelectedDirection * PositionGizmo.EffectiveGridSize);
                         PositionGizmo.position = calculateMedian(selectedEdObjects);
-                        if (flag4)
+                        if (moved)
                         {
                             addLevelStateToStack();
                         }
@@ -1410,13 +1410,13 @@ public partial class LevelEditor : MonoBehaviour
                 }
                 if (edObjectRotateCount == 0 && Input.GetKeyDown(KeyCode.R))
                 {
-                    bool key = Input.GetKey(KeyCode.LeftShift);
-                    bool key2 = Input.GetKey(KeyCode.LeftAlt);
-                    if (key)
+                    bool shiftHeld = Input.GetKey(KeyCode.LeftShift);
+                    bool altHeld = Input.GetKey(KeyCode.LeftAlt);
+                    if (shiftHeld)
                     {
                         rotateEdObject(1);
                     }
-                    else if (key2)
+                    else if (altHeld)
                     {
                         rotateEdObject(2);
                     }
@@ -1433,59 +1433,58 @@ public partial class LevelEditor : MonoBehaviour
                         if (redoStack.count > 0)
                         {
                             cancelCurrentAction();
-                            LevelData item3 = popFromStack(redoStack);
-                            pushToStack(undoStack, item3);
+                            LevelData redoneState = popFromStack(redoStack);
+                            pushToStack(undoStack, redoneState);
                         }
                     }
                     else if (undoStack.count > 1)
                     {
                         cancelCurrentAction();
-                        LevelData item4 = popFromStack(undoStack);
-                        pushToStack(redoStack, item4);
+                        LevelData undoneState = popFromStack(undoStack);
+                        pushToStack(redoStack, undoneState);
                     }
                     LevelData toData = copyLevelData(peekFromStack(undoStack));
                     createLevelFromData(toData);
                     Game.scanAndReplaceMaterials(level.transform, levelData.environment);
                 }
-                int num = -5;
+                int layerMask = -5;
                 if (Input.GetKey(KeyCode.LeftShift) && edObjectToPaint != null)
                 {
-                    int value = LayerMask.NameToLayer("LevelEditorObject");
-                    num = ~((1 << value) | 4);
+                    int levelEditorObjectLayer = LayerMask.NameToLayer("LevelEditorObject");
+                    layerMask = ~((1 << levelEditorObjectLayer) | 4);
                 }
-                raycastLayerMask = num;
+                raycastLayerMask = layerMask;
                 updateCamera();
-                float axis = Input.GetAxis("MouseAxis3");
-                if (!mouseOverEdObjectsPanel() && axis != 0f)
+                float scrollAxis = Input.GetAxis("MouseAxis3");
+                if (!mouseOverEdObjectsPanel() && scrollAxis != 0f)
                 {
                     if (Input.GetKey(KeyCode.LeftControl) || Input.GetKey(KeyCode.LeftCommand))
                     {
-                        int num2 = indexOfFloat(gridSizes, PositionGizmo.EffectiveGridSize);
-                        num2 = ((!(axis < 0f)) ? (num2 + 1) : (num2 - 1));
-                        if (num2 < 0)
+                        int gridSizeIndex = indexOfFloat(gridSizes, PositionGizmo.EffectiveGridSize);
+                        gridSizeIndex = ((!(scrollAxis < 0f)) ? (gridSizeIndex + 1) : (gridSizeIndex - 1));
+                        if (gridSizeIndex < 0)
                         {
-                            num2 = 0;
+                            gridSizeIndex = 0;
                         }
-                        else if (num2 >= gridSizes.Length)
+                        else if (gridSizeIndex >= gridSizes.Length)
                         {
-                            num2 = gridSizes.Length - 1;
+                            gridSizeIndex = gridSizes.Length - 1;
                         }
-                        PositionGizmo.EffectiveGridSize = gridSizes[num2];
-                        grid.GetComponent<Renderer>().material.mainTextureScale = new Vector2(gridScales[num2], gridScales[num2]);
+                        PositionGizmo.EffectiveGridSize = gridSizes[gridSizeIndex];
+                        grid.GetComponent<Renderer>().material.mainTextureScale = new Vector2(gridScales[gridSizeIndex], gridScales[gridSizeIndex]);
                     }
                     else
                     {
-                        float effectiveGridSize = PositionGizmo.EffectiveGridSize;
-                        gridPosition += new Vector3(0f, (0f - axis) * effectiveGridSize, 0f);
-                        float num4 = -1000f;
-                        float num5 = 1000f;
-                        if (gridPosition.y < num4)
+                        gridPosition += new Vector3(0f, (0f - scrollAxis) * PositionGizmo.EffectiveGridSize, 0f);
+                        float minGridHeight = -1000f;
+                        float maxGridHeight = 1000f;
+                        if (gridPosition.y < minGridHeight)
                         {
-                            gridPosition.y = num4;
+                            gridPosition.y = minGridHeight;
                         }
-                        else if (gridPosition.y > num5)
+                        else if (gridPosition.y > maxGridHeight)
                         {
-                            gridPosition.y = num5;
+                            gridPosition.y = maxGridHeight;
                         }
                         grid.transform.position = gridPosition;
                     }
