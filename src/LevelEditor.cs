@@ -1517,56 +1517,56 @@ public partial class LevelEditor : MonoBehaviour
         {
             UnityEngine.Object.DestroyImmediate(environmentContainer);
         }
-        string text = levelData.environment;
-        Game.scanAndReplaceMaterials(level.transform, text);
-        GameObject gameObject = global::UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Environment/" + text));
-        RenderSettings.skybox = Resources.Load<Material>("Environment/Materials/Skybox" + text);
-        GameObject gameObject2 = Resources.Load<GameObject>("Environment/Effects" + text);
-        GameObject gameObject3 = ((!gameObject2) ? null : global::UnityEngine.Object.Instantiate(gameObject2));
+        string environment = levelData.environment;
+        Game.scanAndReplaceMaterials(level.transform, environment);
+        GameObject environmentObject = global::UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Environment/" + environment));
+        RenderSettings.skybox = Resources.Load<Material>("Environment/Materials/Skybox" + environment);
+        GameObject effectsPrefab = Resources.Load<GameObject>("Environment/Effects" + environment);
+        GameObject effects = ((!effectsPrefab) ? null : global::UnityEngine.Object.Instantiate(effectsPrefab));
         environmentContainer = new GameObject();
         environmentContainer.name = "EnvironmentContainer";
-        gameObject.transform.parent = environmentContainer.transform;
-        if ((bool)gameObject3)
+        environmentObject.transform.parent = environmentContainer.transform;
+        if ((bool)effects)
         {
-            gameObject3.transform.parent = environmentContainer.transform;
+            effects.transform.parent = environmentContainer.transform;
         }
         environmentContainer.SetActive(environmentVisible);
     }
 
     private void updateCamera(bool ignoreCursorLock = false)
     {
-        float num = 50f;
-        float num2 = 0f;
+        float moveSpeed = 50f;
+        float sideways = 0f;
         if (Input.GetKey(KeyCode.A))
         {
-            num2 += 1f;
+            sideways += 1f;
         }
         if (!Input.GetKey(KeyCode.LeftControl) && !Input.GetKey(KeyCode.LeftCommand) && Input.GetKey(KeyCode.D))
         {
-            num2 -= 1f;
+            sideways -= 1f;
         }
-        float num3 = 0f;
+        float forwards = 0f;
         if (Input.GetKey(KeyCode.W))
         {
-            num3 += 1f;
+            forwards += 1f;
         }
         if (Input.GetKey(KeyCode.S))
         {
-            num3 -= 1f;
+            forwards -= 1f;
         }
-        cameraRoot.transform.Translate(Vector3.left * num2 * num * Time.deltaTime);
-        cameraRoot.transform.Translate(Vector3.forward * num3 * num * Time.deltaTime);
-        float num4 = 50f;
-        float num5 = 0f;
+        cameraRoot.transform.Translate(Vector3.left * sideways * moveSpeed * Time.deltaTime);
+        cameraRoot.transform.Translate(Vector3.forward * forwards * moveSpeed * Time.deltaTime);
+        float verticalSpeed = 50f;
+        float upwards = 0f;
         if (Input.GetKey(KeyCode.Q))
         {
-            num5 -= 1f;
+            upwards -= 1f;
         }
         if (Input.GetKey(KeyCode.E))
         {
-            num5 += 1f;
+            upwards += 1f;
         }
-        cameraRoot.transform.position += new Vector3(0f, num5 * num4 * Time.deltaTime, 0f);
+        cameraRoot.transform.position += new Vector3(0f, upwards * verticalSpeed * Time.deltaTime, 0f);
         cameraPosition = cameraRoot.transform.position;
         if (Input.GetMouseButton(1))
         {
@@ -1574,12 +1574,12 @@ public partial class LevelEditor : MonoBehaviour
             {
                 return;
             }
-            float axis = Input.GetAxis("SeumMouseAxis1");
-            float axis2 = Input.GetAxis("SeumMouseAxis2");
-            float num6 = GameSettings.settings.mouseSensitivity * 1.5f;
-            float num7 = GameSettings.settings.mouseSensitivity * 1.5f;
-            rotationX = axis * num6;
-            rotationY += axis2 * num7 * GameSettings.settings.mouseLookModifierY;
+            float mouseX = Input.GetAxis("SeumMouseAxis1");
+            float mouseY = Input.GetAxis("SeumMouseAxis2");
+            float sensitivityX = GameSettings.settings.mouseSensitivity * 1.5f;
+            float sensitivityY = GameSettings.settings.mouseSensitivity * 1.5f;
+            rotationX = mouseX * sensitivityX;
+            rotationY += mouseY * sensitivityY * GameSettings.settings.mouseLookModifierY;
             rotationY = Mathf.Clamp(rotationY, -89f, 89f);
             cameraRoot.transform.Rotate(0f, rotationX, 0f);
             cameraRoot.transform.GetChild(0).localEulerAngles = new Vector3(0f - rotationY, 0f, 0f);
@@ -1600,16 +1600,16 @@ public partial class LevelEditor : MonoBehaviour
     private Vector3 calculateEdObjectMoveOffsetRightOfCamera(Bounds bounds)
     {
         Vector3 forward = cameraRoot.transform.forward;
-        Vector3 zero = Vector3.zero;
+        Vector3 direction = Vector3.zero;
         if (Mathf.Abs(forward.x) > Mathf.Abs(forward.z))
         {
-            zero.z = ((forward.x >= 0f) ? (-1) : 1);
+            direction.z = ((forward.x >= 0f) ? (-1) : 1);
         }
         else
         {
-            zero.x = ((forward.z >= 0f) ? 1 : (-1));
+            direction.x = ((forward.z >= 0f) ? 1 : (-1));
         }
-        return new Vector3(bounds.size.x * zero.x + zero.x * 1f, bounds.size.y * zero.y + zero.y * 1f, bounds.size.z * zero.z + zero.z * 1f);
+        return new Vector3(bounds.size.x * direction.x + direction.x * 1f, bounds.size.y * direction.y + direction.y * 1f, bounds.size.z * direction.z + direction.z * 1f);
     }
 
     private void applyLayerToChildren(Transform root, int layer)
