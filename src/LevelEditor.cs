@@ -1628,24 +1628,24 @@ public partial class LevelEditor : MonoBehaviour
             if (connected.IndexOf(current) == -1)
             {
                 connected.Add(current);
-                float x = getEdObjectCollider(current).bounds.size.x;
+                float width = getEdObjectCollider(current).bounds.size.x;
                 Vector3 position = current.transform.position;
-                List<Vector3> list = new List<Vector3>
+                List<Vector3> neighborPositions = new List<Vector3>
                 {
-                    new Vector3(position.x, position.y, position.z - x),
-                    new Vector3(position.x, position.y, position.z + x),
-                    new Vector3(position.x - x, position.y, position.z),
-                    new Vector3(position.x + x, position.y, position.z)
+                    new Vector3(position.x, position.y, position.z - width),
+                    new Vector3(position.x, position.y, position.z + width),
+                    new Vector3(position.x - width, position.y, position.z),
+                    new Vector3(position.x + width, position.y, position.z)
                 };
                 if (dim == 3)
                 {
-                    list.Add(new Vector3(position.x, position.y - x, position.z));
-                    list.Add(new Vector3(position.x, position.y + x, position.z));
+                    neighborPositions.Add(new Vector3(position.x, position.y - width, position.z));
+                    neighborPositions.Add(new Vector3(position.x, position.y + width, position.z));
                 }
                 {
-                    foreach (GameObject item in findEdObjectsInPositions(list))
+                    foreach (GameObject neighbor in findEdObjectsInPositions(neighborPositions))
                     {
-                        findConnectedEdObjects(item, connected, startsWith, dim);
+                        findConnectedEdObjects(neighbor, connected, startsWith, dim);
                     }
                     return;
                 }
@@ -1655,17 +1655,16 @@ public partial class LevelEditor : MonoBehaviour
 
     private List<GameObject> findEdObjectsInPositions(List<Vector3> positions)
     {
-        List<GameObject> list = new List<GameObject>();
+        List<GameObject> foundEdObjects = new List<GameObject>();
         for (int i = 0; i < level.transform.childCount; i++)
         {
-            GameObject gameObject = level.transform.GetChild(i).gameObject;
+            GameObject edObject = level.transform.GetChild(i).gameObject;
             for (int j = 0; j < positions.Count; j++)
             {
-                Vector3 pos = positions[j];
-                if (vec3Compare(gameObject.transform.position, pos))
+                if (vec3Compare(edObject.transform.position, positions[j]))
                 {
                     positions.RemoveAt(j);
-                    list.Add(gameObject);
+                    foundEdObjects.Add(edObject);
                     break;
                 }
             }
@@ -1674,7 +1673,7 @@ public partial class LevelEditor : MonoBehaviour
                 break;
             }
         }
-        return list;
+        return foundEdObjects;
     }
 
     private bool vec3Compare(Vector3 first, Vector3 second)
@@ -1752,19 +1751,19 @@ public partial class LevelEditor : MonoBehaviour
         {
             return false;
         }
-        bool flag = false;
+        bool movedPlatform = false;
         for (int i = 0; i < selectedEdObjects.Count; i++)
         {
-            GameObject gameObject = selectedEdObjects[i];
+            GameObject edObject = selectedEdObjects[i];
             GameObject edObjectHighlight = selectedEdObjectsHighlights[i];
-            Vector3 newPosition = gameObject.transform.position + offset;
-            moveEdObject(gameObject, edObjectHighlight, newPosition);
-            if (!flag && isEdObjectPlatform(gameObject))
+            Vector3 newPosition = edObject.transform.position + offset;
+            moveEdObject(edObject, edObjectHighlight, newPosition);
+            if (!movedPlatform && isEdObjectPlatform(edObject))
             {
-                flag = true;
+                movedPlatform = true;
             }
         }
-        if (flag)
+        if (movedPlatform)
         {
             validateAllEdObjects();
         }
@@ -1775,16 +1774,15 @@ public partial class LevelEditor : MonoBehaviour
     private void moveEdObject(GameObject edObject, GameObject edObjectHighlight, Vector3 newPosition)
     {
         EdObjectData edObjectData = dataForEdObject(edObject);
-        bool num = isEdObjectWaypoint(edObject);
-        Transform transform = edObject.transform;
+        bool isWaypoint = isEdObjectWaypoint(edObject);
         edObjectData.position = newPosition;
         edObjectHighlight.transform.position = newPosition;
-        transform.position = newPosition;
+        edObject.transform.position = newPosition;
         if (edObjectData.waypoints.Count > 0)
         {
             edObject.GetComponent<LineRenderer>().SetPosition(0, edObject.transform.position);
         }
-        if (num)
+        if (isWaypoint)
         {
             GameObject waypointBaseEdObject = getWaypointBaseEdObject(edObject);
             int index = dataForEdObject(waypointBaseEdObject).waypoints.IndexOf(edObjectData.name);
@@ -1794,17 +1792,17 @@ public partial class LevelEditor : MonoBehaviour
 
     private GameObject createNewEdObject(GameObject sourceEdObject, bool duplicate = false)
     {
-        GameObject gameObject = global::UnityEngine.Object.Instantiate(sourceEdObject, sourceEdObject.transform.position, sourceEdObject.transform.rotation);
+        GameObject newEdObject = global::UnityEngine.Object.Instantiate(sourceEdObject, sourceEdObject.transform.position, sourceEdObject.transform.rotation);
         EdObjectData edObjectData = new EdObjectData();
-        edObjectData.position = gameObject.transform.position;
-        edObjectData.rotation = gameObject.transform.rotation;
-        gameObject.AddComponent<EditorObjectId>().dataRef = edObjectData;
+        edObjectData.position = newEdObject.transform.position;
+        edObjectData.rotation = newEdObject.transform.rotation;
+        newEdObject.AddComponent<EditorObjectId>().dataRef = edObjectData;
         if (duplicate)
         {
-            EdObjectData edObjectData2 = dataForEdObject(sourceEdObject);
-            edObjectData.prefab = edObjectData2.prefab;
-            copyPropertiesFromOtherData(edObjectData2, edObjectData);
-            UnityEngine.Object.DestroyImmediate(gameObject.GetComponent<LineRenderer>());
+            EdObjectData sourceData = dataForEdObject(sourceEdObject);
+            edObjectData.prefab = sourceData.prefab;
+            copyPropertiesFromOtherData(sourceData, edObjectData);
+            UnityEngine.Object.DestroyImmediate(newEdObject.GetComponent<LineRenderer>());
         }
         else
         {
@@ -1817,7 +1815,7 @@ public partial class LevelEditor : MonoBehaviour
         }
         string nextEdObjectNumberSuffix = getNextEdObjectNumberSuffix();
         edObjectData.name = edObjectData.prefab + nextEdObjectNumberSuffix;
-        if ((double)UnityEngine.Random.Range(0f, 1f) < 0.3 && (edObjectData.prefab == "ED_PlatformAllEdges" || edObjectData.prefab == "ED_MovingPlatformAllEdges") && nextEdObjectNumberSuffix == "0")
+        if (UnityEngine.Random.Range(0f, 1f) < 0.3 && (edObjectData.prefab == "ED_PlatformAllEdges" || edObjectData.prefab == "ED_MovingPlatformAllEdges") && nextEdObjectNumberSuffix == "0")
         {
             OneLiners.speakRandom(OneLiners.marty.placePlatformLevelDone);
         }
@@ -1827,10 +1825,10 @@ public partial class LevelEditor : MonoBehaviour
             value = 0
         });
         levelData.edObjectsData.Add(edObjectData);
-        gameObject.name = edObjectData.name;
-        gameObject.layer = LayerMask.NameToLayer("LevelEditorObject");
-        parentObjectKeepScale(gameObject, level);
-        return gameObject;
+        newEdObject.name = edObjectData.name;
+        newEdObject.layer = LayerMask.NameToLayer("LevelEditorObject");
+        parentObjectKeepScale(newEdObject, level);
+        return newEdObject;
     }
 
     private bool isEdObjectValidTarget(GameObject edObject, bool addIfValid = false)
@@ -1847,19 +1845,19 @@ public partial class LevelEditor : MonoBehaviour
         {
             return false;
         }
-        EdObjectData edObjectData = dataForEdObject(edObject);
-        EdObjectData edObjectData2 = dataForEdObject(edObjectLookingForTarget);
-        foreach (string activateTarget in edObjectData2.activateTargets)
+        EdObjectData targetData = dataForEdObject(edObject);
+        EdObjectData lookingForTargetData = dataForEdObject(edObjectLookingForTarget);
+        foreach (string activateTarget in lookingForTargetData.activateTargets)
         {
-            if (activateTarget == edObjectData.name)
+            if (activateTarget == targetData.name)
             {
                 return false;
             }
         }
         if (addIfValid)
         {
-            edObjectData2.activateTargets.Add(edObjectData.name);
-            foreach (IntProperty intProperty in edObjectData.intProperties)
+            lookingForTargetData.activateTargets.Add(targetData.name);
+            foreach (IntProperty intProperty in targetData.intProperties)
             {
                 if (intProperty.name == "triggersRequired")
                 {
@@ -1867,7 +1865,7 @@ public partial class LevelEditor : MonoBehaviour
                     break;
                 }
             }
-            foreach (BoolProperty boolProperty in edObjectData.boolProperties)
+            foreach (BoolProperty boolProperty in targetData.boolProperties)
             {
                 if (boolProperty.name == "startActive" || boolProperty.name == "activeOnStartup")
                 {
