@@ -1915,92 +1915,92 @@ public partial class LevelEditor : MonoBehaviour
         {
             return;
         }
-        string text = "ED_Platform";
+        string platformPrefix = "ED_Platform";
         NeighborPlatforms neighborPlatforms = getNeighborPlatforms(edObject);
         EdObjectData edObjectData = dataForEdObject(edObject);
-        string text2 = edObjectData.prefab;
-        float num = 0f;
+        string newPrefab = edObjectData.prefab;
+        float yAngle = 0f;
         if (neighborPlatforms.left != null && neighborPlatforms.right != null && neighborPlatforms.top != null && neighborPlatforms.bottom != null)
         {
-            text2 = text + "NoEdges";
+            newPrefab = platformPrefix + "NoEdges";
         }
         else if (neighborPlatforms.left != null && neighborPlatforms.right != null && neighborPlatforms.top != null)
         {
-            text2 = text + "OneEdge";
-            num = 180f;
+            newPrefab = platformPrefix + "OneEdge";
+            yAngle = 180f;
         }
         else if (neighborPlatforms.left != null && neighborPlatforms.right != null && neighborPlatforms.bottom != null)
         {
-            text2 = text + "OneEdge";
+            newPrefab = platformPrefix + "OneEdge";
         }
         else if (neighborPlatforms.left != null && neighborPlatforms.top != null && neighborPlatforms.bottom != null)
         {
-            text2 = text + "OneEdge";
-            num = 90f;
+            newPrefab = platformPrefix + "OneEdge";
+            yAngle = 90f;
         }
         else if (neighborPlatforms.right != null && neighborPlatforms.top != null && neighborPlatforms.bottom != null)
         {
-            text2 = text + "OneEdge";
-            num = 270f;
+            newPrefab = platformPrefix + "OneEdge";
+            yAngle = 270f;
         }
         else if (neighborPlatforms.left != null && neighborPlatforms.right != null)
         {
-            text2 = text + "TwoEdges";
+            newPrefab = platformPrefix + "TwoEdges";
         }
         else if (neighborPlatforms.top != null && neighborPlatforms.bottom != null)
         {
-            text2 = text + "TwoEdges";
-            num = 90f;
+            newPrefab = platformPrefix + "TwoEdges";
+            yAngle = 90f;
         }
         else if (neighborPlatforms.left != null && neighborPlatforms.top != null)
         {
-            text2 = text + "TwoEdgesCorner";
-            num = 180f;
+            newPrefab = platformPrefix + "TwoEdgesCorner";
+            yAngle = 180f;
         }
         else if (neighborPlatforms.left != null && neighborPlatforms.bottom != null)
         {
-            text2 = text + "TwoEdgesCorner";
-            num = 90f;
+            newPrefab = platformPrefix + "TwoEdgesCorner";
+            yAngle = 90f;
         }
         else if (neighborPlatforms.right != null && neighborPlatforms.top != null)
         {
-            text2 = text + "TwoEdgesCorner";
-            num = 270f;
+            newPrefab = platformPrefix + "TwoEdgesCorner";
+            yAngle = 270f;
         }
         else if (neighborPlatforms.right != null && neighborPlatforms.bottom != null)
         {
-            text2 = text + "TwoEdgesCorner";
+            newPrefab = platformPrefix + "TwoEdgesCorner";
         }
         else if (neighborPlatforms.left != null)
         {
-            text2 = text + "ThreeEdges";
-            num = 180f;
+            newPrefab = platformPrefix + "ThreeEdges";
+            yAngle = 180f;
         }
         else if (neighborPlatforms.right != null)
         {
-            text2 = text + "ThreeEdges";
+            newPrefab = platformPrefix + "ThreeEdges";
         }
         else if (neighborPlatforms.top != null)
         {
-            text2 = text + "ThreeEdges";
-            num = 270f;
+            newPrefab = platformPrefix + "ThreeEdges";
+            yAngle = 270f;
         }
         else if (neighborPlatforms.bottom != null)
         {
-            text2 = text + "ThreeEdges";
-            num = 90f;
+            newPrefab = platformPrefix + "ThreeEdges";
+            yAngle = 90f;
         }
         else
         {
-            text2 = text + "AllEdges";
+            newPrefab = platformPrefix + "AllEdges";
         }
-        if (text2 != edObjectData.prefab)
+        if (newPrefab != edObjectData.prefab)
         {
             Vector3 position = edObject.transform.position;
             Vector3 localEulerAngles = edObject.transform.localEulerAngles;
-            localEulerAngles.y = num;
-            string s = getNumberAtTheEnd(edObjectData.name).ToString();
-            int num2 = -1;
+            localEulerAngles.y = yAngle;
+            string numberSuffix = getNumberAtTheEnd(edObjectData.name).ToString();
+            int selectedIndex = -1;
             for (int i = 0; i < selectedEdObjects.Count; i++)
             {
                 if (selectedEdObjects[i].name == edObject.name)
@@ -2008,41 +2008,41 @@ public partial class LevelEditor : MonoBehaviour
                     selectedEdObjects.RemoveAt(i);
                     UnityEngine.Object.Destroy(selectedEdObjectsHighlights[i]);
                     selectedEdObjectsHighlights.RemoveAt(i);
-                    num2 = i;
+                    selectedIndex = i;
                     break;
                 }
             }
             UnityEngine.Object.DestroyImmediate(edObject);
-            GameObject gameObject = (GameObject)global::UnityEngine.Object.Instantiate(Resources.Load("LevelEditor/Props/" + text2));
-            gameObject.transform.position = position;
-            gameObject.transform.localEulerAngles = localEulerAngles;
-            EdObjectData edObjectData2 = new EdObjectData();
-            gameObject.AddComponent<EditorObjectId>().dataRef = edObjectData2;
-            edObjectData2.name = text2 + s;
-            edObjectData2.prefab = text2;
-            gameObject.name = edObjectData2.name;
-            edObjectData2.position = gameObject.transform.position;
-            edObjectData2.rotation = gameObject.transform.rotation;
-            EdObjectMetadata edObjectMetadata = metadataForPrefab(edObjectsMetadata, text2);
+            GameObject newEdObject = (GameObject)global::UnityEngine.Object.Instantiate(Resources.Load("LevelEditor/Props/" + newPrefab));
+            newEdObject.transform.position = position;
+            newEdObject.transform.localEulerAngles = localEulerAngles;
+            EdObjectData newData = new EdObjectData();
+            newEdObject.AddComponent<EditorObjectId>().dataRef = newData;
+            newData.name = newPrefab + numberSuffix;
+            newData.prefab = newPrefab;
+            newEdObject.name = newData.name;
+            newData.position = newEdObject.transform.position;
+            newData.rotation = newEdObject.transform.rotation;
+            EdObjectMetadata edObjectMetadata = metadataForPrefab(edObjectsMetadata, newPrefab);
             if (edObjectMetadata != null)
             {
-                copyInitialPropertiesFromMetadata(edObjectMetadata, edObjectData2);
+                copyInitialPropertiesFromMetadata(edObjectMetadata, newData);
             }
             int index = levelData.edObjectsData.IndexOf(edObjectData);
-            levelData.edObjectsData[index] = edObjectData2;
-            gameObject.layer = LayerMask.NameToLayer("LevelEditorObject");
-            parentObjectKeepScale(gameObject, level);
-            if (num2 != -1)
+            levelData.edObjectsData[index] = newData;
+            newEdObject.layer = LayerMask.NameToLayer("LevelEditorObject");
+            parentObjectKeepScale(newEdObject, level);
+            if (selectedIndex != -1)
             {
-                selectedEdObjects.Insert(num2, gameObject);
-                selectedEdObjectsHighlights.Insert(num2, createEdObjectHighlight(gameObject, "SelectedEdObject"));
+                selectedEdObjects.Insert(selectedIndex, newEdObject);
+                selectedEdObjectsHighlights.Insert(selectedIndex, createEdObjectHighlight(newEdObject, "SelectedEdObject"));
             }
         }
         else
         {
-            Vector3 localEulerAngles2 = edObject.transform.localEulerAngles;
-            localEulerAngles2.y = num;
-            edObject.transform.localEulerAngles = localEulerAngles2;
+            Vector3 localEulerAngles = edObject.transform.localEulerAngles;
+            localEulerAngles.y = yAngle;
+            edObject.transform.localEulerAngles = localEulerAngles;
             edObjectData.rotation = edObject.transform.rotation;
         }
     }
@@ -2050,35 +2050,35 @@ public partial class LevelEditor : MonoBehaviour
     private NeighborPlatforms getNeighborPlatforms(GameObject platform)
     {
         NeighborPlatforms result = default(NeighborPlatforms);
-        bool flag = isEdObjectPlatform(platform);
-        if (flag)
+        bool isPlatform = isEdObjectPlatform(platform);
+        if (isPlatform)
         {
-            float x = platform.GetComponent<Collider>().bounds.size.x;
+            float width = platform.GetComponent<Collider>().bounds.size.x;
             for (int i = 0; i < level.transform.childCount; i++)
             {
-                GameObject gameObject = level.transform.GetChild(i).gameObject;
-                if ((!flag || isEdObjectPlatform(gameObject)) && !isEdObjectWaypoint(gameObject) && floatCompare(gameObject.transform.position.y, platform.transform.position.y))
+                GameObject candidate = level.transform.GetChild(i).gameObject;
+                if ((!isPlatform || isEdObjectPlatform(candidate)) && !isEdObjectWaypoint(candidate) && floatCompare(candidate.transform.position.y, platform.transform.position.y))
                 {
-                    if (floatCompare(gameObject.transform.position.x, platform.transform.position.x))
+                    if (floatCompare(candidate.transform.position.x, platform.transform.position.x))
                     {
-                        if (floatCompare(gameObject.transform.position.z, platform.transform.position.z - x))
+                        if (floatCompare(candidate.transform.position.z, platform.transform.position.z - width))
                         {
-                            result.bottom = gameObject;
+                            result.bottom = candidate;
                         }
-                        if (floatCompare(gameObject.transform.position.z, platform.transform.position.z + x))
+                        if (floatCompare(candidate.transform.position.z, platform.transform.position.z + width))
                         {
-                            result.top = gameObject;
+                            result.top = candidate;
                         }
                     }
-                    if (floatCompare(gameObject.transform.position.z, platform.transform.position.z))
+                    if (floatCompare(candidate.transform.position.z, platform.transform.position.z))
                     {
-                        if (floatCompare(gameObject.transform.position.x, platform.transform.position.x - x))
+                        if (floatCompare(candidate.transform.position.x, platform.transform.position.x - width))
                         {
-                            result.left = gameObject;
+                            result.left = candidate;
                         }
-                        if (floatCompare(gameObject.transform.position.x, platform.transform.position.x + x))
+                        if (floatCompare(candidate.transform.position.x, platform.transform.position.x + width))
                         {
-                            result.right = gameObject;
+                            result.right = candidate;
                         }
                     }
                 }
@@ -2087,11 +2087,11 @@ public partial class LevelEditor : MonoBehaviour
         return result;
     }
 
-    private int indexOfFloat(float[] array, float f)
+    private int indexOfFloat(float[] values, float value)
     {
-        for (int i = 0; i < array.Length; i++)
+        for (int i = 0; i < values.Length; i++)
         {
-            if (floatCompare(f, array[i]))
+            if (floatCompare(value, values[i]))
             {
                 return i;
             }
