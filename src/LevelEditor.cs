@@ -2125,13 +2125,13 @@ public partial class LevelEditor : MonoBehaviour
 
     private Vector3 calculateMedian(List<GameObject> edObjects)
     {
-        Vector3 zero = Vector3.zero;
+        Vector3 median = Vector3.zero;
         foreach (GameObject edObject in edObjects)
         {
-            zero += edObject.transform.position;
+            median += edObject.transform.position;
         }
-        zero /= (float)edObjects.Count;
-        return zero;
+        median /= edObjects.Count;
+        return median;
     }
 
     private void moveCameraTo(List<GameObject> targets)
@@ -2149,10 +2149,10 @@ public partial class LevelEditor : MonoBehaviour
     {
         cameraLookPosition = position;
         cameraMovePosition = position + new Vector3(0f, 15f, 0f);
-        float num = Vector3.Distance(position, cameraRoot.transform.position);
-        cameraMoveSpeed = num * 5f;
-        Vector3 normalized = Vector3.Normalize(position - cameraRoot.transform.position);
-        cameraMovePosition -= normalized * 10f;
+        float distance = Vector3.Distance(position, cameraRoot.transform.position);
+        cameraMoveSpeed = distance * 5f;
+        Vector3 direction = Vector3.Normalize(position - cameraRoot.transform.position);
+        cameraMovePosition -= direction * 10f;
         movingCameraTowardsTarget = true;
     }
 
@@ -2205,7 +2205,7 @@ public partial class LevelEditor : MonoBehaviour
 
     private void toggleToSelectedObjects(GameObject edObject)
     {
-        bool flag = false;
+        bool wasSelected = false;
         for (int i = 0; i < selectedEdObjects.Count; i++)
         {
             if (selectedEdObjects[i].name == edObject.name)
@@ -2213,11 +2213,11 @@ public partial class LevelEditor : MonoBehaviour
                 selectedEdObjects.RemoveAt(i);
                 UnityEngine.Object.Destroy(selectedEdObjectsHighlights[i]);
                 selectedEdObjectsHighlights.RemoveAt(i);
-                flag = true;
+                wasSelected = true;
                 break;
             }
         }
-        if (!flag)
+        if (!wasSelected)
         {
             selectedEdObjects.Add(edObject);
             selectedEdObjectsHighlights.Add(createEdObjectHighlight(edObject, "SelectedEdObject"));
@@ -2228,13 +2228,13 @@ public partial class LevelEditor : MonoBehaviour
     {
         GameObject edObject = GameObject.Find(targetName);
         EdObjectData edObjectData = dataForEdObject(edObject);
-        bool flag = true;
+        bool shouldStartActive = true;
         foreach (IntProperty intProperty in edObjectData.intProperties)
         {
             if (intProperty.name == "triggersRequired")
             {
-                int num = (intProperty.value = intProperty.value - 1);
-                flag = num == 0;
+                int triggersLeft = (intProperty.value = intProperty.value - 1);
+                shouldStartActive = triggersLeft == 0;
                 break;
             }
         }
@@ -2242,7 +2242,7 @@ public partial class LevelEditor : MonoBehaviour
         {
             if (boolProperty.name == "startActive" || boolProperty.name == "activeOnStartup")
             {
-                boolProperty.value = flag;
+                boolProperty.value = shouldStartActive;
                 break;
             }
         }
@@ -2254,11 +2254,11 @@ public partial class LevelEditor : MonoBehaviour
         if (isEdObjectWaypoint(edObject))
         {
             GameObject waypointBaseEdObject = getWaypointBaseEdObject(edObject);
-            EdObjectData edObjectData2 = dataForEdObject(waypointBaseEdObject);
-            edObjectData2.waypoints.Remove(edObjectData.name);
-            if (edObjectData2.waypoints.Count > 0)
+            EdObjectData waypointBaseData = dataForEdObject(waypointBaseEdObject);
+            waypointBaseData.waypoints.Remove(edObjectData.name);
+            if (waypointBaseData.waypoints.Count > 0)
             {
-                refreshLineRendererPositions(waypointBaseEdObject, edObjectData2);
+                refreshLineRendererPositions(waypointBaseEdObject, waypointBaseData);
             }
             else
             {
@@ -2269,10 +2269,10 @@ public partial class LevelEditor : MonoBehaviour
         {
             foreach (string waypoint in edObjectData.waypoints)
             {
-                GameObject gameObject = GameObject.Find(waypoint);
-                EdObjectData edObjectData3 = dataForEdObject(gameObject);
-                levelData.edObjectsData.Remove(edObjectData3);
-                UnityEngine.Object.DestroyImmediate(gameObject);
+                GameObject waypointEdObject = GameObject.Find(waypoint);
+                EdObjectData waypointData = dataForEdObject(waypointEdObject);
+                levelData.edObjectsData.Remove(waypointData);
+                UnityEngine.Object.DestroyImmediate(waypointEdObject);
             }
         }
         foreach (EdObjectData edObjectsDatum in levelData.edObjectsData)
@@ -2292,25 +2292,25 @@ public partial class LevelEditor : MonoBehaviour
 
     private GameObject createEdObjectHighlight(GameObject edObject, string materialName)
     {
-        GameObject gameObject = global::UnityEngine.Object.Instantiate(edObject, edObject.transform.position, edObject.transform.rotation);
-        Collider edObjectCollider = getEdObjectCollider(gameObject);
+        GameObject highlight = global::UnityEngine.Object.Instantiate(edObject, edObject.transform.position, edObject.transform.rotation);
+        Collider edObjectCollider = getEdObjectCollider(highlight);
         edObjectCollider.enabled = false;
-        gameObject.name = edObject.name + "-highlight";
-        LineRenderer component = gameObject.GetComponent<LineRenderer>();
-        if (component != null)
+        highlight.name = edObject.name + "-highlight";
+        LineRenderer lineRenderer = highlight.GetComponent<LineRenderer>();
+        if (lineRenderer != null)
         {
-            UnityEngine.Object.DestroyImmediate(component);
+            UnityEngine.Object.DestroyImmediate(lineRenderer);
         }
-        parentObjectKeepScale(gameObject, selectionContainer);
-        changeMaterialsForEdObject(gameObject, materialName);
-        return gameObject;
+        parentObjectKeepScale(highlight, selectionContainer);
+        changeMaterialsForEdObject(highlight, materialName);
+        return highlight;
     }
 
     private static void changeMaterialsForEdObject(GameObject edObject, string materialName)
     {
         Material material = (Material)Resources.Load("LevelEditor/Materials/" + materialName, typeof(Material));
-        Renderer[] componentsInChildren = edObject.GetComponentsInChildren<Renderer>();
-        foreach (Renderer renderer in componentsInChildren)
+        Renderer[] renderers = edObject.GetComponentsInChildren<Renderer>();
+        foreach (Renderer renderer in renderers)
         {
             if (renderer is ParticleSystemRenderer)
             {
@@ -2342,72 +2342,72 @@ public partial class LevelEditor : MonoBehaviour
         {
             return;
         }
-        Vector3 zero = Vector3.zero;
+        Vector3 snappedNormal = Vector3.zero;
         if (Vector3.Dot(hitInfo.normal, Vector3.up) > 0.9f)
         {
-            zero = Vector3.up;
+            snappedNormal = Vector3.up;
         }
         if (Vector3.Dot(hitInfo.normal, -Vector3.up) > 0.9f)
         {
-            zero = -Vector3.up;
+            snappedNormal = -Vector3.up;
         }
         if (Vector3.Dot(hitInfo.normal, Vector3.right) > 0.9f)
         {
-            zero = Vector3.right;
+            snappedNormal = Vector3.right;
         }
         if (Vector3.Dot(hitInfo.normal, -Vector3.right) > 0.9f)
         {
-            zero = -Vector3.right;
+            snappedNormal = -Vector3.right;
         }
         if (Vector3.Dot(hitInfo.normal, Vector3.forward) > 0.9f)
         {
-            zero = Vector3.forward;
+            snappedNormal = Vector3.forward;
         }
         if (Vector3.Dot(hitInfo.normal, -Vector3.forward) > 0.9f)
         {
-            zero = -Vector3.forward;
+            snappedNormal = -Vector3.forward;
         }
-        Vector3 vector = getEdObjectCollider(edObjectToPaint).bounds.size;
-        Vector3 vector2 = Vector3.zero;
-        Offset value;
-        offsets.TryGetValue(edObjectToPaint.name, out value);
-        if (value != null)
+        Vector3 paintSize = getEdObjectCollider(edObjectToPaint).bounds.size;
+        Vector3 extraOffset = Vector3.zero;
+        Offset offset;
+        offsets.TryGetValue(edObjectToPaint.name, out offset);
+        if (offset != null)
         {
-            vector = Vector3.zero;
-            if (value.matchRotation)
+            paintSize = Vector3.zero;
+            if (offset.matchRotation)
             {
-                edObjectToPaint.transform.rotation = Quaternion.LookRotation(zero, Vector3.up) * value.rotation;
+                edObjectToPaint.transform.rotation = Quaternion.LookRotation(snappedNormal, Vector3.up) * offset.rotation;
             }
         }
         else if (edObjectToPaint.tag == "EditorDisableOffset")
         {
-            vector = Vector3.zero;
+            paintSize = Vector3.zero;
         }
         else if (edObjectToPaint.tag == "EditorAlign")
         {
-            vector = Vector3.zero;
-            edObjectToPaint.transform.rotation = Quaternion.LookRotation(zero, Vector3.up);
+            paintSize = Vector3.zero;
+            edObjectToPaint.transform.rotation = Quaternion.LookRotation(snappedNormal, Vector3.up);
         }
-        Vector3 position2 = Vector3.zero;
-        position2.x = PositionGizmo.roundToEffectiveGridSize(hitInfo.point.x) + vector2.x + zero.x * vector.x * 0.5f;
-        position2.z = PositionGizmo.roundToEffectiveGridSize(hitInfo.point.z) + vector2.z + zero.z * vector.z * 0.5f;
+        Vector3 newPosition = Vector3.zero;
+        newPosition.x = PositionGizmo.roundToEffectiveGridSize(hitInfo.point.x) + extraOffset.x + snappedNormal.x * paintSize.x * 0.5f;
+        newPosition.z = PositionGizmo.roundToEffectiveGridSize(hitInfo.point.z) + extraOffset.z + snappedNormal.z * paintSize.z * 0.5f;
         if (hitInfo.normal == Vector3.up)
         {
-            position2.y = hitInfo.point.y + vector.y * 0.5f;
+            newPosition.y = hitInfo.point.y + paintSize.y * 0.5f;
         }
         else if (hitInfo.normal == -Vector3.up)
         {
-            position2.y = hitInfo.point.y - vector.y * 0.5f;
+            newPosition.y = hitInfo.point.y - paintSize.y * 0.5f;
         }
         else
         {
-            position2.y = PositionGizmo.roundToEffectiveGridSize(hitInfo.point.y) + vector2.y;
+            newPosition.y = PositionGizmo.roundToEffectiveGridSize(hitInfo.point.y) + extraOffset.y;
         }
-        if (value != null)
+        if (offset != null)
         {
-            position2 += edObjectToPaint.transform.rotation * value.position;
+            newPosition += edObjectToPaint.transform.rotation * offset.position;
         }
-        edObjectToPaint.transform.position = position2;
+        edObjectToPaint.transform.position = newPosition;
     }
 
     private void LateUpdate()
