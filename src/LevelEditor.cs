@@ -2464,11 +2464,11 @@ public partial class LevelEditor : MonoBehaviour
 
     private void OnGUI()
     {
-        Matrix4x4 mZ = GUI.matrix;
+        Matrix4x4 matrixBeforeCounters = GUI.matrix;
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
         GUI.Label(new Rect(1000f, 1010f, 125f, 25f), "Entity counter: " + levelData.edObjectsData.Count);
         GUI.Label(new Rect(1001f, 1030f, 125f, 25f), "Selected counter: " + selectedEdObjects.Count);
-        GUI.matrix = mZ;
+        GUI.matrix = matrixBeforeCounters;
         SeumUI.recalculateMatrices();
         if (escapeMenuActive)
         {
@@ -2523,34 +2523,34 @@ public partial class LevelEditor : MonoBehaviour
             SeumUI.fullscreenQuad(SeumUI.transparentBlack);
             SeumUI.stashAndReplaceMatrix(SeumUI.responsiveMiddleCenter);
             LevelEditorPsd.draw_level_panel();
-            string text = SeumUI.textField(LevelEditorPsd.level_textLevelName_rect, levelData.levelName, Strings.UI.levelName);
-            if (text != levelData.levelName)
+            string levelName = SeumUI.textField(LevelEditorPsd.level_textLevelName_rect, levelData.levelName, Strings.UI.levelName);
+            if (levelName != levelData.levelName)
             {
-                levelData.levelName = text;
+                levelData.levelName = levelName;
                 addLevelStateToStack();
             }
-            string text2 = SeumUI.textArea(LevelEditorPsd.level_textLevelDescription_rect, levelData.levelDescription, Strings.UI.levelDescription);
-            if (text2 != levelData.levelDescription)
+            string levelDescription = SeumUI.textArea(LevelEditorPsd.level_textLevelDescription_rect, levelData.levelDescription, Strings.UI.levelDescription);
+            if (levelDescription != levelData.levelDescription)
             {
-                levelData.levelDescription = text2;
+                levelData.levelDescription = levelDescription;
                 addLevelStateToStack();
             }
-            bool flag = false;
-            string text3 = SeumUI.textField(LevelEditorPsd.level_textSkull_rect, levelData.skullTime.ToString(), Strings.UI.skullTime);
-            int num = intValueFromTextField(text3);
-            if (num != -1 && num != levelData.skullTime)
+            bool timeLimitsChanged = false;
+            string skullTimeText = SeumUI.textField(LevelEditorPsd.level_textSkull_rect, levelData.skullTime.ToString(), Strings.UI.skullTime);
+            int skullTime = intValueFromTextField(skullTimeText);
+            if (skullTime != -1 && skullTime != levelData.skullTime)
             {
-                levelData.skullTime = num;
-                flag = true;
+                levelData.skullTime = skullTime;
+                timeLimitsChanged = true;
             }
-            string text4 = SeumUI.textField(LevelEditorPsd.level_textSkullUber_rect, levelData.uberTime.ToString(), Strings.UI.uberTime);
-            int num2 = intValueFromTextField(text4);
-            if (num2 != -1 && num2 != levelData.uberTime)
+            string uberTimeText = SeumUI.textField(LevelEditorPsd.level_textSkullUber_rect, levelData.uberTime.ToString(), Strings.UI.uberTime);
+            int uberTime = intValueFromTextField(uberTimeText);
+            if (uberTime != -1 && uberTime != levelData.uberTime)
             {
-                levelData.uberTime = num2;
-                flag = true;
+                levelData.uberTime = uberTime;
+                timeLimitsChanged = true;
             }
-            if (flag)
+            if (timeLimitsChanged)
             {
                 if (levelData.uberTime >= levelData.skullTime)
                 {
@@ -2563,10 +2563,10 @@ public partial class LevelEditor : MonoBehaviour
             {
                 Array.Resize(ref array, array.Length - 1);
             }
-            int num3 = Array.IndexOf(array, levelData.environment);
-            if (SeumUI.list(LevelEditorPsd.level_environment_rect, ref num3, array))
+            int environmentIndex = Array.IndexOf(array, levelData.environment);
+            if (SeumUI.list(LevelEditorPsd.level_environment_rect, ref environmentIndex, array))
             {
-                levelData.environment = LevelMetadata.environments[num3];
+                levelData.environment = LevelMetadata.environments[environmentIndex];
                 updateEnvironment();
             }
             SeumUI.label(LevelEditorPsd.level_cameraLabel_area_rect, Strings.UI.cameraAngle, 24, TextAnchor.MiddleCenter, "#debd95");
@@ -2587,30 +2587,30 @@ public partial class LevelEditor : MonoBehaviour
         {
             SeumUI.fullscreenQuad(SeumUI.transparentBlackDarker);
             SeumUI.stashAndReplaceMatrix(SeumUI.responsiveMiddleCenter);
-            int num4 = 0;
-            drawShortcutHint(new string[1] { "lmb" }, Strings.UI.selectPutOnGrid, num4++);
-            drawShortcutHint(new string[2] { "lmb", "Ctrl" }, Strings.UI.selectMultipleObjects, num4++, "+");
-            drawShortcutHint(new string[2] { "lmb", "Shift" }, Strings.UI.selectBlockCommonObjects, num4++, "+");
-            drawShortcutHint(new string[1] { "rmb" }, Strings.UI.deselectObject, num4++);
-            drawShortcutHint(new string[1] { "rmb" }, Strings.UI.rotateCamera, num4++);
-            drawShortcutHint(new string[1] { "mouseWheel" }, Strings.UI.moveGrid, num4++);
-            drawShortcutHint(new string[2] { "mouseWheel", "Ctrl" }, Strings.UI.changeGridPrecision, num4++, "+");
-            drawShortcutHint(new string[1] { "Esc" }, Strings.UI.deselectOrEscapeMenu, num4++);
-            drawShortcutHint(new string[2] { "Del", "X" }, Strings.UI.deleteSelectedObject, num4++, "/");
-            drawShortcutHint(new string[2] { "Ctrl", "D" }, Strings.UI.duplicateSelectedObject, num4++, "+");
-            drawShortcutHint(new string[1] { "F" }, Strings.UI.zoomSelectedObject, num4++);
-            drawShortcutHint(new string[2] { "arrowLeft", "arrowRight" }, Strings.UI.moveSelectedObjectLeftRight, num4++, "/");
-            drawShortcutHint(new string[2] { "arrowUp", "arrowDown" }, Strings.UI.moveSelectedObjectUpDown, num4++, "/");
-            drawShortcutHint(new string[1] { "R" }, Strings.UI.rotateSelectedObjectY, num4++);
-            drawShortcutHint(new string[2] { "Shift", "R" }, Strings.UI.rotateSelectedObjectZ, num4++, "+");
-            drawShortcutHint(new string[2] { "Alt", "R" }, Strings.UI.rotateSelectedObjectX, num4++, "+");
-            drawShortcutHint(new string[1] { "Shift" }, Strings.UI.snapToGroundPlane, num4++);
-            drawShortcutHint(new string[2] { "W", "S" }, Strings.UI.moveCameraForwardBackward, num4++, "/");
-            drawShortcutHint(new string[2] { "A", "D" }, Strings.UI.moveCameraLeftRight, num4++, "/");
-            drawShortcutHint(new string[2] { "Q", "E" }, Strings.UI.moveCameraUpDown, num4++, "/");
-            drawShortcutHint(new string[2] { "Ctrl", "Z" }, Strings.UI.undo, num4++, "+");
-            drawShortcutHint(new string[3] { "Ctrl", "Alt", "Z" }, Strings.UI.redo, num4++, "+");
-            drawShortcutHint(new string[1] { "Tab" }, Strings.UI.toggleEnvironment, num4++);
+            int hintIndex = 0;
+            drawShortcutHint(new string[1] { "lmb" }, Strings.UI.selectPutOnGrid, hintIndex++);
+            drawShortcutHint(new string[2] { "lmb", "Ctrl" }, Strings.UI.selectMultipleObjects, hintIndex++, "+");
+            drawShortcutHint(new string[2] { "lmb", "Shift" }, Strings.UI.selectBlockCommonObjects, hintIndex++, "+");
+            drawShortcutHint(new string[1] { "rmb" }, Strings.UI.deselectObject, hintIndex++);
+            drawShortcutHint(new string[1] { "rmb" }, Strings.UI.rotateCamera, hintIndex++);
+            drawShortcutHint(new string[1] { "mouseWheel" }, Strings.UI.moveGrid, hintIndex++);
+            drawShortcutHint(new string[2] { "mouseWheel", "Ctrl" }, Strings.UI.changeGridPrecision, hintIndex++, "+");
+            drawShortcutHint(new string[1] { "Esc" }, Strings.UI.deselectOrEscapeMenu, hintIndex++);
+            drawShortcutHint(new string[2] { "Del", "X" }, Strings.UI.deleteSelectedObject, hintIndex++, "/");
+            drawShortcutHint(new string[2] { "Ctrl", "D" }, Strings.UI.duplicateSelectedObject, hintIndex++, "+");
+            drawShortcutHint(new string[1] { "F" }, Strings.UI.zoomSelectedObject, hintIndex++);
+            drawShortcutHint(new string[2] { "arrowLeft", "arrowRight" }, Strings.UI.moveSelectedObjectLeftRight, hintIndex++, "/");
+            drawShortcutHint(new string[2] { "arrowUp", "arrowDown" }, Strings.UI.moveSelectedObjectUpDown, hintIndex++, "/");
+            drawShortcutHint(new string[1] { "R" }, Strings.UI.rotateSelectedObjectY, hintIndex++);
+            drawShortcutHint(new string[2] { "Shift", "R" }, Strings.UI.rotateSelectedObjectZ, hintIndex++, "+");
+            drawShortcutHint(new string[2] { "Alt", "R" }, Strings.UI.rotateSelectedObjectX, hintIndex++, "+");
+            drawShortcutHint(new string[1] { "Shift" }, Strings.UI.snapToGroundPlane, hintIndex++);
+            drawShortcutHint(new string[2] { "W", "S" }, Strings.UI.moveCameraForwardBackward, hintIndex++, "/");
+            drawShortcutHint(new string[2] { "A", "D" }, Strings.UI.moveCameraLeftRight, hintIndex++, "/");
+            drawShortcutHint(new string[2] { "Q", "E" }, Strings.UI.moveCameraUpDown, hintIndex++, "/");
+            drawShortcutHint(new string[2] { "Ctrl", "Z" }, Strings.UI.undo, hintIndex++, "+");
+            drawShortcutHint(new string[3] { "Ctrl", "Alt", "Z" }, Strings.UI.redo, hintIndex++, "+");
+            drawShortcutHint(new string[1] { "Tab" }, Strings.UI.toggleEnvironment, hintIndex++);
             SeumUI.unstashMatrix();
         }
         else if (adjustingSSCamera)
@@ -2631,32 +2631,32 @@ public partial class LevelEditor : MonoBehaviour
         {
             SeumUI.stashAndReplaceMatrix(SeumUI.responsiveMiddleLeft);
             LevelEditorPsd.draw_edObjects_panel();
-            float num5 = 0f;
-            Rect position = LevelEditorPsd.edObjects_icon_area_rect;
-            Rect position2 = LevelEditorPsd.edObjects_scroller_area_rect;
-            Rect viewRect = new Rect(0f, 0f, LevelEditorPsd.edObjects_scroller_area_width, (float)edObjectIcons.Length * 40f + (float)iconRows * (position.height + 9f));
-            SeumUI.scrollViewHackMouseDown = Event.current.type == EventType.MouseDown && Event.current.button == 0 && position2.Contains(GameCursor.position);
-            scrollPosition.y = Mathf.Clamp(scrollPosition.y, 0f, Mathf.Max(0f, viewRect.height - position2.height));
-            GUI.BeginScrollView(position2, scrollPosition, viewRect, false, false, GUIStyle.none, GUIStyle.none);
-            enableScroll = position2.Contains(GameCursor.position);
+            float iconY = 0f;
+            Rect iconRect = LevelEditorPsd.edObjects_icon_area_rect;
+            Rect scrollerRect = LevelEditorPsd.edObjects_scroller_area_rect;
+            Rect viewRect = new Rect(0f, 0f, LevelEditorPsd.edObjects_scroller_area_width, edObjectIcons.Length * 40f + iconRows * (iconRect.height + 9f));
+            SeumUI.scrollViewHackMouseDown = Event.current.type == EventType.MouseDown && Event.current.button == 0 && scrollerRect.Contains(GameCursor.position);
+            scrollPosition.y = Mathf.Clamp(scrollPosition.y, 0f, Mathf.Max(0f, viewRect.height - scrollerRect.height));
+            GUI.BeginScrollView(scrollerRect, scrollPosition, viewRect, false, false, GUIStyle.none, GUIStyle.none);
+            enableScroll = scrollerRect.Contains(GameCursor.position);
             for (int i = 0; i < edObjectIcons.Length; i++)
             {
-                Texture2D[] array2 = edObjectIcons[i];
-                SeumUI.label(UnityUtils.moveRect(new Rect(position.x, position.y + num5, 300f, 30f), 0f - position2.x, 0f - position2.y), Strings.UI.objectGroups[i] + ":", 24, TextAnchor.UpperLeft, "#debd95");
-                num5 += 40f;
-                for (int j = 0; j < array2.Length; j++)
+                Texture2D[] groupIcons = edObjectIcons[i];
+                SeumUI.label(UnityUtils.moveRect(new Rect(iconRect.x, iconRect.y + iconY, 300f, 30f), 0f - scrollerRect.x, 0f - scrollerRect.y), Strings.UI.objectGroups[i] + ":", 24, TextAnchor.UpperLeft, "#debd95");
+                iconY += 40f;
+                for (int j = 0; j < groupIcons.Length; j++)
                 {
-                    Texture2D texture2D = array2[j];
-                    float num6 = (float)(j % iconPerRow) * (position.width + 9f);
+                    Texture2D icon = groupIcons[j];
+                    float iconX = (j % iconPerRow) * (iconRect.width + 9f);
                     if (j % iconPerRow == 0 && j > 0)
                     {
-                        num5 += position.height + 9f;
+                        iconY += iconRect.height + 9f;
                     }
-                    GUI.DrawTexture(UnityUtils.moveRect(position, num6 - position2.x, num5 - position2.y), texture2D);
-                    if (SeumUI.area(UnityUtils.moveRect(position, num6, num5 - scrollPosition.y)))
+                    GUI.DrawTexture(UnityUtils.moveRect(iconRect, iconX - scrollerRect.x, iconY - scrollerRect.y), icon);
+                    if (SeumUI.area(UnityUtils.moveRect(iconRect, iconX, iconY - scrollPosition.y)))
                     {
-                        string text5 = edObjectNames[i][j];
-                        if (validationResult.hasCharacter && text5 == "ED_Character")
+                        string edObjectName = edObjectNames[i][j];
+                        if (validationResult.hasCharacter && edObjectName == "ED_Character")
                         {
                             postAnnouncement(Strings.UI.onePlayerAllowed);
                         }
@@ -2668,29 +2668,29 @@ public partial class LevelEditor : MonoBehaviour
                             deselectEdObjects();
                         }
                     }
-                    if (UnityUtils.moveRect(position, num6, num5 - scrollPosition.y).Contains(GameCursor.position))
+                    if (UnityUtils.moveRect(iconRect, iconX, iconY - scrollPosition.y).Contains(GameCursor.position))
                     {
-                        LevelEditorPsd.draw_edObjects_hover(num6 - position2.x, num5 - position2.y, 0.2f);
+                        LevelEditorPsd.draw_edObjects_hover(iconX - scrollerRect.x, iconY - scrollerRect.y, 0.2f);
                     }
-                    LevelEditorPsd.draw_edObjects_iconFrame(num6 - position2.x, num5 - position2.y);
+                    LevelEditorPsd.draw_edObjects_iconFrame(iconX - scrollerRect.x, iconY - scrollerRect.y);
                 }
-                num5 += position.height + 9f;
+                iconY += iconRect.height + 9f;
             }
             GUI.EndScrollView();
-            Matrix4x4 mZ2 = GUI.matrix;
+            Matrix4x4 matrixBeforeMenu = GUI.matrix;
             GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
-            scale.x = (float)Screen.width / orginalWidth;
-            scale.y = (float)Screen.height / orginalHeight;
+            scale.x = Screen.width / orginalWidth;
+            scale.y = Screen.height / orginalHeight;
             scale.z = 1f;
-            GUIStyle gUIStyle = new GUIStyle();
-            gUIStyle.fontSize = 13;
-            gUIStyle.normal.textColor = Color.white;
-            GUIStyle gUIStyle2 = new GUIStyle();
-            gUIStyle2.fontSize = 15;
-            gUIStyle2.normal.textColor = Color.white;
-            GUIStyle gUIStyle3 = new GUIStyle();
-            gUIStyle3.fontSize = 20;
-            gUIStyle3.normal.textColor = Color.white;
+            GUIStyle warningStyle = new GUIStyle();
+            warningStyle.fontSize = 13;
+            warningStyle.normal.textColor = Color.white;
+            GUIStyle textStyle = new GUIStyle();
+            textStyle.fontSize = 15;
+            textStyle.normal.textColor = Color.white;
+            GUIStyle titleStyle = new GUIStyle();
+            titleStyle.fontSize = 20;
+            titleStyle.normal.textColor = Color.white;
             GUI.contentColor = Color.white;
             if (GUI.Button(new Rect(420f, 180f, 140f, 25f), "Open/Close the LEE"))
             {
@@ -2700,7 +2700,7 @@ public partial class LevelEditor : MonoBehaviour
             if (Hide)
             {
                 GUI.DrawTexture(new Rect(400f, 200f, 300f, 490f), Resources.Load<Texture2D>("leveleditorpsd/start_menu_box"));
-                GUI.Box(new Rect(450f, 230f, 250f, 50f), "<color=#FFA500>LEVEL EDITOR ENHANCED</color>", gUIStyle3);
+                GUI.Box(new Rect(450f, 230f, 250f, 50f), "<color=#FFA500>LEVEL EDITOR ENHANCED</color>", titleStyle);
                 GUI.DrawTexture(new Rect(428f, 262f, 250f, -5f), Resources.Load<Texture2D>("timerneopsd/fulluber"));
                 GUI.DrawTexture(new Rect(428f, 292f, 250f, 5f), Resources.Load<Texture2D>("timerneopsd/fulluber"));
                 if (GUI.Button(new Rect(445f, 265f, 65f, 25f), StringMenu1 ?? ""))
@@ -2729,7 +2729,7 @@ public partial class LevelEditor : MonoBehaviour
                 {
                     StringMenu1 = "<color=orange>Main</color>";
                     GUI.contentColor = Color.white;
-                    GUI.Box(new Rect(430f, 300f, 250f, 50f), "<color=orange>Portals:</color>", gUIStyle2);
+                    GUI.Box(new Rect(430f, 300f, 250f, 50f), "<color=orange>Portals:</color>", textStyle);
                     if (GUI.Button(new Rect(430f, 320f, 60f, 25f), "Black"))
                     {
                         edObjectToPaint = (GameObject)global::UnityEngine.Object.Instantiate(Resources.Load("props/gateblack"));
@@ -2780,7 +2780,7 @@ public partial class LevelEditor : MonoBehaviour
                         addColliderIfNonExistent(edObjectToPaint);
                         edObjectToPaint.transform.position = cameraPosition;
                     }
-                    GUI.Box(new Rect(430f, 380f, 250f, 50f), "<color=orange>Blends:</color>", gUIStyle2);
+                    GUI.Box(new Rect(430f, 380f, 250f, 50f), "<color=orange>Blends:</color>", textStyle);
                     if (GUI.Button(new Rect(430f, 400f, 60f, 25f), "Rocket"))
                     {
                         edObjectToPaint = (GameObject)global::UnityEngine.Object.Instantiate(Resources.Load("props/projectilerocketblend"));
@@ -2801,7 +2801,7 @@ public partial class LevelEditor : MonoBehaviour
                         addColliderIfNonExistent(edObjectToPaint);
                         edObjectToPaint.transform.position = cameraPosition;
                     }
-                    GUI.Box(new Rect(430f, 430f, 250f, 50f), "<color=orange>Platforms:</color>", gUIStyle2);
+                    GUI.Box(new Rect(430f, 430f, 250f, 50f), "<color=orange>Platforms:</color>", textStyle);
                     if (GUI.Button(new Rect(430f, 450f, 160f, 25f), "Ghost spikes platforms"))
                     {
                         edObjectToPaint = (GameObject)global::UnityEngine.Object.Instantiate(Resources.Load("props/ghostplatformspikes"));
@@ -2812,7 +2812,7 @@ public partial class LevelEditor : MonoBehaviour
                         addColliderIfNonExistent(edObjectToPaint);
                         edObjectToPaint.transform.position = cameraPosition;
                     }
-                    GUI.Box(new Rect(430f, 480f, 250f, 50f), "<color=orange>Other:</color>", gUIStyle2);
+                    GUI.Box(new Rect(430f, 480f, 250f, 50f), "<color=orange>Other:</color>", textStyle);
                     if (GUI.Button(new Rect(430f, 500f, 60f, 25f), "Marker"))
                     {
                         edObjectToPaint = (GameObject)global::UnityEngine.Object.Instantiate(Resources.Load("props/splitlocationmarker"));
@@ -2853,7 +2853,7 @@ public partial class LevelEditor : MonoBehaviour
                         addColliderIfNonExistent(edObjectToPaint);
                         edObjectToPaint.transform.position = cameraPosition;
                     }
-                    GUI.Box(new Rect(430f, 530f, 250f, 50f), "<color=orange>Advanced custom:</color>", gUIStyle2);
+                    GUI.Box(new Rect(430f, 530f, 250f, 50f), "<color=orange>Advanced custom:</color>", textStyle);
                     GUI.contentColor = Color.white;
                     GUI.skin.label.alignment = TextAnchor.MiddleCenter;
                     StringItems = GUI.TextField(new Rect(430f, 550f, 130f, 25f), StringItems ?? "", 100);
@@ -2876,10 +2876,10 @@ public partial class LevelEditor : MonoBehaviour
                         addColliderIfNonExistent(edObjectToPaint);
                         edObjectToPaint.transform.position = cameraPosition;
                     }
-                    GUI.Box(new Rect(429f, 580f, 250f, 240f), "<color=red>Save your level before adding those items</color>", gUIStyle);
-                    GUI.Box(new Rect(429f, 600f, 250f, 240f), "<color=red>Add them at the end</color>", gUIStyle);
-                    GUI.Box(new Rect(429f, 620f, 250f, 240f), "<color=red>After you added them, your level editor will</color>", gUIStyle);
-                    GUI.Box(new Rect(429f, 640f, 250f, 240f), "<color=red>be buggy and some items will be invisible</color>", gUIStyle);
+                    GUI.Box(new Rect(429f, 580f, 250f, 240f), "<color=red>Save your level before adding those items</color>", warningStyle);
+                    GUI.Box(new Rect(429f, 600f, 250f, 240f), "<color=red>Add them at the end</color>", warningStyle);
+                    GUI.Box(new Rect(429f, 620f, 250f, 240f), "<color=red>After you added them, your level editor will</color>", warningStyle);
+                    GUI.Box(new Rect(429f, 640f, 250f, 240f), "<color=red>be buggy and some items will be invisible</color>", warningStyle);
 
                 }
                 else
@@ -2889,8 +2889,8 @@ public partial class LevelEditor : MonoBehaviour
                 if (Lee3)
                 {
                     StringMenu2 = "<color=orange>Location</color>";
-                    GUI.Box(new Rect(430f, 300f, 250f, 50f), "<color=orange>Camera:  </color>", gUIStyle2);
-                    GUI.Box(new Rect(430f, 320f, 250f, 50f), "Location :  " + cameraRoot.transform.position, gUIStyle2);
+                    GUI.Box(new Rect(430f, 300f, 250f, 50f), "<color=orange>Camera:  </color>", textStyle);
+                    GUI.Box(new Rect(430f, 320f, 250f, 50f), "Location :  " + cameraRoot.transform.position, textStyle);
                     if (GUI.Button(new Rect(430f, 340f, 60f, 25f), "Default"))
                     {
                         cameraRoot.transform.position = new Vector3(0f, 20f, 0f);
@@ -2945,7 +2945,7 @@ public partial class LevelEditor : MonoBehaviour
                     {
                         cameraRoot.transform.position += new Vector3(0f, 0f, -100f);
                     }
-                    GUI.Box(new Rect(430f, 460f, 250f, 50f), "Custom:", gUIStyle2);
+                    GUI.Box(new Rect(430f, 460f, 250f, 50f), "Custom:", textStyle);
                     StringTest1 = GUI.TextField(new Rect(430f, 480f, 50f, 25f), StringTest1 ?? "", 8);
                     StringTest2 = GUI.TextField(new Rect(490f, 480f, 50f, 25f), StringTest2 ?? "", 8);
                     StringTest3 = GUI.TextField(new Rect(550f, 480f, 50f, 25f), StringTest3 ?? "", 8);
@@ -2977,9 +2977,9 @@ public partial class LevelEditor : MonoBehaviour
                         }
                         cameraRoot.transform.position = new Vector3(FloatTest1, FloatTest2, FloatTest3);
                     }
-                    GUI.Box(new Rect(430f, 520f, 250f, 50f), "<color=orange>Grid:</color>  ", gUIStyle2);
+                    GUI.Box(new Rect(430f, 520f, 250f, 50f), "<color=orange>Grid:</color>  ", textStyle);
                     GUI.contentColor = Color.white;
-                    GUI.Box(new Rect(430f, 540f, 250f, 50f), "Location :  " + grid.transform.position, gUIStyle2);
+                    GUI.Box(new Rect(430f, 540f, 250f, 50f), "Location :  " + grid.transform.position, textStyle);
                     if (GUI.Button(new Rect(430f, 560f, 240f, 25f), "Spawn the grid on your location"))
                     {
                         grid.transform.position = cameraRoot.transform.position;
@@ -3001,19 +3001,19 @@ public partial class LevelEditor : MonoBehaviour
                 if (Lee2)
                 {
                     StringMenu3 = "<color=orange>Info</color>";
-                    GUI.Box(new Rect(430f, 300f, 250f, 50f), "<color=orange>Binds:</color>", gUIStyle2);
-                    GUI.Box(new Rect(430f, 320f, 250f, 50f), "Arrows = move your item by 0.1f", gUIStyle2);
-                    GUI.Box(new Rect(430f, 340f, 250f, 50f), "1 / 2 = move your item up and down by 0.1f", gUIStyle2);
-                    GUI.Box(new Rect(430f, 360f, 250f, 50f), "Rotate + P = rotate your item by 0.1f", gUIStyle2);
-                    GUI.Box(new Rect(430f, 390f, 250f, 50f), "<color=orange>Advanced custom exemple:</color>", gUIStyle2);
-                    GUI.Box(new Rect(430f, 410f, 250f, 50f), "PATH/ID: props/cannonmesh", gUIStyle2);
-                    GUI.Box(new Rect(430f, 430f, 250f, 50f), "ID: cannonmesh", gUIStyle2);
-                    GUI.Box(new Rect(430f, 450f, 250f, 50f), "If the ID is not in the string list and", gUIStyle2);
-                    GUI.Box(new Rect(430f, 470f, 250f, 50f), "you start the game,", gUIStyle2);
-                    GUI.Box(new Rect(430f, 490f, 250f, 50f), "it will freeze.", gUIStyle2);
-                    GUI.Box(new Rect(430f, 520f, 250f, 50f), "<color=orange>Tips:</color>", gUIStyle2);
-                    GUI.Box(new Rect(430f, 540f, 250f, 50f), "Restart your game if you made", gUIStyle2);
-                    GUI.Box(new Rect(430f, 560f, 250f, 50f), "a level with the LEE items", gUIStyle2);
+                    GUI.Box(new Rect(430f, 300f, 250f, 50f), "<color=orange>Binds:</color>", textStyle);
+                    GUI.Box(new Rect(430f, 320f, 250f, 50f), "Arrows = move your item by 0.1f", textStyle);
+                    GUI.Box(new Rect(430f, 340f, 250f, 50f), "1 / 2 = move your item up and down by 0.1f", textStyle);
+                    GUI.Box(new Rect(430f, 360f, 250f, 50f), "Rotate + P = rotate your item by 0.1f", textStyle);
+                    GUI.Box(new Rect(430f, 390f, 250f, 50f), "<color=orange>Advanced custom exemple:</color>", textStyle);
+                    GUI.Box(new Rect(430f, 410f, 250f, 50f), "PATH/ID: props/cannonmesh", textStyle);
+                    GUI.Box(new Rect(430f, 430f, 250f, 50f), "ID: cannonmesh", textStyle);
+                    GUI.Box(new Rect(430f, 450f, 250f, 50f), "If the ID is not in the string list and", textStyle);
+                    GUI.Box(new Rect(430f, 470f, 250f, 50f), "you start the game,", textStyle);
+                    GUI.Box(new Rect(430f, 490f, 250f, 50f), "it will freeze.", textStyle);
+                    GUI.Box(new Rect(430f, 520f, 250f, 50f), "<color=orange>Tips:</color>", textStyle);
+                    GUI.Box(new Rect(430f, 540f, 250f, 50f), "Restart your game if you made", textStyle);
+                    GUI.Box(new Rect(430f, 560f, 250f, 50f), "a level with the LEE items", textStyle);
 
                 }
                 else
@@ -3023,7 +3023,7 @@ public partial class LevelEditor : MonoBehaviour
             }
             GameCursor.draw();
             RenderSettings.skybox = Resources.Load<Material>("Environment/Materials/Skybox" + levelData.environment);
-            GUI.matrix = mZ2;
+            GUI.matrix = matrixBeforeMenu;
             if (SeumUI.iconButton(LevelEditorPsd.settings_area_rect, IconButtonType.Settings))
             {
                 displayLevelSettings = true;
@@ -3032,10 +3032,10 @@ public partial class LevelEditor : MonoBehaviour
             {
                 displayingHelp = Time.frameCount;
             }
-            bool flag2 = validationResult.hasCharacter && validationResult.hasGate && validationResult.hasTaunt && visibility == 0;
-            if (SeumUI.iconButton(LevelEditorPsd.play_area_rect, IconButtonType.Play, (flag2 ? ButtonType.Normal : ButtonType.Disabled)))
+            bool canPlay = validationResult.hasCharacter && validationResult.hasGate && validationResult.hasTaunt && visibility == 0;
+            if (SeumUI.iconButton(LevelEditorPsd.play_area_rect, IconButtonType.Play, (canPlay ? ButtonType.Normal : ButtonType.Disabled)))
             {
-                if (flag2)
+                if (canPlay)
                 {
                     string loadCustomLevelPath = saveLevelTemp();
                     Game.startedFrom = StartedFrom.LEVEL_EDITOR;
@@ -3098,106 +3098,106 @@ public partial class LevelEditor : MonoBehaviour
             {
                 SeumUI.stashAndReplaceMatrix(SeumUI.responsiveMiddleRight);
                 LevelEditorPsd.draw_selected_panel();
-                GameObject gameObject2 = selectedEdObjects[0];
-                EdObjectData edObjectData = dataForEdObject(gameObject2);
+                GameObject selectedEdObject = selectedEdObjects[0];
+                EdObjectData edObjectData = dataForEdObject(selectedEdObject);
                 int propertyCount = 0;
-                float num7;
-                if (!isEdObjectWaypoint(gameObject2))
+                float propertyY;
+                if (!isEdObjectWaypoint(selectedEdObject))
                 {
                     EdObjectMetadata metadata = metadataForPrefab(edObjectsMetadata, edObjectData.prefab);
                     propertyCount = displayEdObjectProperties(metadata, edObjectData, propertyCount);
                     if (edObjectData.waypoints.Count > 0)
                     {
-                        EdObjectMetadata metadata2 = metadataForPrefab(edObjectsMetadata, "ED_Path");
-                        propertyCount = displayEdObjectProperties(metadata2, edObjectData, propertyCount);
+                        EdObjectMetadata pathMetadata = metadataForPrefab(edObjectsMetadata, "ED_Path");
+                        propertyCount = displayEdObjectProperties(pathMetadata, edObjectData, propertyCount);
                     }
-                    num7 = (float)propertyCount * LevelEditorPsd.selected_property1_rect.height;
+                    propertyY = propertyCount * LevelEditorPsd.selected_property1_rect.height;
                     if (propertyCount > 0)
                     {
-                        num7 += LevelEditorPsd.selected_property1_rect.height * 0.5f;
+                        propertyY += LevelEditorPsd.selected_property1_rect.height * 0.5f;
                     }
-                    if (SeumUI.propertyIconButton(UnityUtils.moveRect(LevelEditorPsd.selected_property1_rect, 0f, num7), Strings.UI.addWaypoint, IconButtonType.AddWaypoint))
+                    if (SeumUI.propertyIconButton(UnityUtils.moveRect(LevelEditorPsd.selected_property1_rect, 0f, propertyY), Strings.UI.addWaypoint, IconButtonType.AddWaypoint))
                     {
                         if (edObjectData.waypoints.Count == 0)
                         {
                             edObjectData.waypoints = new List<string>();
-                            EdObjectMetadata metadata3 = metadataForPrefab(edObjectsMetadata, "ED_Path");
-                            copyInitialPropertiesFromMetadata(metadata3, edObjectData);
-                            LineRenderer lineRenderer = gameObject2.AddComponent<LineRenderer>();
+                            EdObjectMetadata pathMetadata = metadataForPrefab(edObjectsMetadata, "ED_Path");
+                            copyInitialPropertiesFromMetadata(pathMetadata, edObjectData);
+                            LineRenderer lineRenderer = selectedEdObject.AddComponent<LineRenderer>();
                             Material material = (Material)Resources.Load("LevelEditor/Materials/WaypointLine", typeof(Material));
                             lineRenderer.materials = new Material[1] { material };
                         }
-                        GameObject gameObject3 = createWaypoint(gameObject2, gameObject2.transform, edObjectData, 0);
-                        selectEdObject(gameObject3);
-                        Collider edObjectCollider = getEdObjectCollider(gameObject3);
+                        GameObject waypoint = createWaypoint(selectedEdObject, selectedEdObject.transform, edObjectData, 0);
+                        selectEdObject(waypoint);
+                        Collider edObjectCollider = getEdObjectCollider(waypoint);
                         Vector3 offset = calculateEdObjectMoveOffsetRightOfCamera(edObjectCollider.bounds);
                         moveSelectedEdObjects(offset);
                         addLevelStateToStack();
                     }
-                    num7 += LevelEditorPsd.selected_property1_rect.height;
-                    num7 += LevelEditorPsd.selected_property1_rect.height * 0.5f;
-                    int num8 = -1;
+                    propertyY += LevelEditorPsd.selected_property1_rect.height;
+                    propertyY += LevelEditorPsd.selected_property1_rect.height * 0.5f;
+                    int targetIndexToRemove = -1;
                     if (edObjectData.activateTargets.Count > 0)
                     {
-                        SeumUI.propertyLabel(UnityUtils.moveRect(LevelEditorPsd.selected_property1_rect, 0f, num7), Strings.UI.targets);
-                        num7 += LevelEditorPsd.selected_property1_rect.height;
+                        SeumUI.propertyLabel(UnityUtils.moveRect(LevelEditorPsd.selected_property1_rect, 0f, propertyY), Strings.UI.targets);
+                        propertyY += LevelEditorPsd.selected_property1_rect.height;
                     }
                     for (int i = 0; i < edObjectData.activateTargets.Count; i++)
                     {
                         string targetName = edObjectData.activateTargets[i];
-                        int num9 = SeumUI.propertyTwoIconButtons(UnityUtils.moveRect(LevelEditorPsd.selected_property1_rect, 0f, num7), i + 1 + ". " + Strings.UI.target, IconButtonType.Origin, IconButtonType.Remove);
-                        switch (num9)
+                        int clickedButton = SeumUI.propertyTwoIconButtons(UnityUtils.moveRect(LevelEditorPsd.selected_property1_rect, 0f, propertyY), i + 1 + ". " + Strings.UI.target, IconButtonType.Origin, IconButtonType.Remove);
+                        switch (clickedButton)
                         {
                             case 1:
                                 {
-                                    GameObject target2 = GameObject.Find(targetName);
-                                    selectEdObject(target2);
+                                    GameObject target = GameObject.Find(targetName);
+                                    selectEdObject(target);
                                     break;
                                 }
                             case 2:
-                                num8 = i;
+                                targetIndexToRemove = i;
                                 break;
                         }
-                        num7 += LevelEditorPsd.selected_property1_rect.height;
+                        propertyY += LevelEditorPsd.selected_property1_rect.height;
                     }
                     if (edObjectData.activateTargets.Count > 0)
                     {
-                        num7 += LevelEditorPsd.selected_property1_rect.height * 0.5f;
+                        propertyY += LevelEditorPsd.selected_property1_rect.height * 0.5f;
                     }
-                    if (num8 != -1)
+                    if (targetIndexToRemove != -1)
                     {
-                        string targetName2 = edObjectData.activateTargets[num8];
-                        edObjectData.activateTargets.RemoveAt(num8);
-                        decrementTriggersRequired(targetName2);
+                        string removedTargetName = edObjectData.activateTargets[targetIndexToRemove];
+                        edObjectData.activateTargets.RemoveAt(targetIndexToRemove);
+                        decrementTriggersRequired(removedTargetName);
                         addLevelStateToStack();
                     }
                     if (edObjectData.prefab == "ED_Trigger" || edObjectData.prefab == "ED_RingTrigger")
                     {
-                        if (SeumUI.propertyIconButton(UnityUtils.moveRect(LevelEditorPsd.selected_property1_rect, 0f, num7), Strings.UI.addTarget, IconButtonType.AddWaypoint))
+                        if (SeumUI.propertyIconButton(UnityUtils.moveRect(LevelEditorPsd.selected_property1_rect, 0f, propertyY), Strings.UI.addTarget, IconButtonType.AddWaypoint))
                         {
-                            edObjectLookingForTarget = gameObject2;
+                            edObjectLookingForTarget = selectedEdObject;
                             startLookingForTargetFrame = Time.frameCount;
                             deselectEdObjects();
                         }
-                        num7 += LevelEditorPsd.selected_property1_rect.height + 20f;
+                        propertyY += LevelEditorPsd.selected_property1_rect.height + 20f;
                     }
                 }
                 else
                 {
-                    EdObjectMetadata metadata4 = metadataForPrefab(edObjectsMetadata, "ED_Waypoint");
-                    propertyCount = displayEdObjectProperties(metadata4, edObjectData, propertyCount);
-                    num7 = (float)propertyCount * LevelEditorPsd.selected_property1_rect.height;
-                    num7 += LevelEditorPsd.selected_property1_rect.height;
-                    if (SeumUI.propertyIconButton(UnityUtils.moveRect(LevelEditorPsd.selected_property1_rect, 0f, num7), Strings.UI.addWaypoint, IconButtonType.AddWaypoint))
+                    EdObjectMetadata waypointMetadata = metadataForPrefab(edObjectsMetadata, "ED_Waypoint");
+                    propertyCount = displayEdObjectProperties(waypointMetadata, edObjectData, propertyCount);
+                    propertyY = propertyCount * LevelEditorPsd.selected_property1_rect.height;
+                    propertyY += LevelEditorPsd.selected_property1_rect.height;
+                    if (SeumUI.propertyIconButton(UnityUtils.moveRect(LevelEditorPsd.selected_property1_rect, 0f, propertyY), Strings.UI.addWaypoint, IconButtonType.AddWaypoint))
                     {
-                        GameObject waypointBaseEdObject = getWaypointBaseEdObject(gameObject2);
-                        EdObjectData edObjectData2 = dataForEdObject(waypointBaseEdObject);
-                        int num10 = edObjectData2.waypoints.IndexOf(edObjectData.name);
-                        GameObject gameObject4 = createWaypoint(waypointBaseEdObject, gameObject2.transform, edObjectData2, num10 + 1, edObjectData);
-                        selectEdObject(gameObject4);
+                        GameObject waypointBaseEdObject = getWaypointBaseEdObject(selectedEdObject);
+                        EdObjectData waypointBaseData = dataForEdObject(waypointBaseEdObject);
+                        int waypointIndex = waypointBaseData.waypoints.IndexOf(edObjectData.name);
+                        GameObject newWaypoint = createWaypoint(waypointBaseEdObject, selectedEdObject.transform, waypointBaseData, waypointIndex + 1, edObjectData);
+                        selectEdObject(newWaypoint);
                         addLevelStateToStack();
                     }
-                    num7 += LevelEditorPsd.selected_property1_rect.height;
+                    propertyY += LevelEditorPsd.selected_property1_rect.height;
                 }
                 SeumUI.unstashMatrix();
             }
@@ -3212,61 +3212,61 @@ public partial class LevelEditor : MonoBehaviour
 
     private void drawShortcutHint(string[] bindings, string text, int index, string bindingsDelimiter = "")
     {
-        int num = 18;
-        float num2 = LevelEditorHelpPsd.textSlot_rect.height * (float)(index % num) * 0.9f;
-        float num3 = (float)(index / num) * 1000f;
+        int hintsPerColumn = 18;
+        float hintY = LevelEditorHelpPsd.textSlot_rect.height * (index % hintsPerColumn) * 0.9f;
+        float columnX = (index / hintsPerColumn) * 1000f;
         for (int i = 0; i < bindings.Length; i++)
         {
-            string text2 = bindings[i];
-            int num4 = 6;
-            if (text2 == "lmb")
+            string binding = bindings[i];
+            int spacing = 6;
+            if (binding == "lmb")
             {
-                LevelEditorHelpPsd.draw_lmb(num3 + LevelEditorHelpPsd.lmb_rect.width * (float)i + (float)(i * num4), num2);
+                LevelEditorHelpPsd.draw_lmb(columnX + LevelEditorHelpPsd.lmb_rect.width * i + (i * spacing), hintY);
             }
-            else if (text2 == "rmb")
+            else if (binding == "rmb")
             {
-                LevelEditorHelpPsd.draw_rmb(num3 + LevelEditorHelpPsd.rmb_rect.width * (float)i + (float)(i * num4), num2);
+                LevelEditorHelpPsd.draw_rmb(columnX + LevelEditorHelpPsd.rmb_rect.width * i + (i * spacing), hintY);
             }
-            else if (text2 == "mouseWheel")
+            else if (binding == "mouseWheel")
             {
-                LevelEditorHelpPsd.draw_scrollWheel(num3 + LevelEditorHelpPsd.scrollWheel_rect.width * (float)i + (float)(i * num4), num2);
+                LevelEditorHelpPsd.draw_scrollWheel(columnX + LevelEditorHelpPsd.scrollWheel_rect.width * i + (i * spacing), hintY);
             }
             else
             {
-                float num5 = 0f;
+                float delimiterWidth = 0f;
                 if (i > 0 && bindingsDelimiter != string.Empty)
                 {
-                    num5 = LevelEditorHelpPsd.keycap_rect.width * 0.8f;
-                    SeumUI.label(UnityUtils.moveRect(LevelEditorHelpPsd.keycap_rect, num3 + num5 * (float)i + (float)(i * num4) + (float)(i - 1) * num5, num2), bindingsDelimiter, 30, TextAnchor.MiddleCenter, "#FFFFFF", "#000000");
+                    delimiterWidth = LevelEditorHelpPsd.keycap_rect.width * 0.8f;
+                    SeumUI.label(UnityUtils.moveRect(LevelEditorHelpPsd.keycap_rect, columnX + delimiterWidth * i + (i * spacing) + (i - 1) * delimiterWidth, hintY), bindingsDelimiter, 30, TextAnchor.MiddleCenter, "#FFFFFF", "#000000");
                 }
-                float num6 = num3 + LevelEditorHelpPsd.keycap_rect.width * 0.8f * (float)i + (float)(i * num4) + (float)i * num5;
-                LevelEditorHelpPsd.draw_keycap(num6, num2);
-                if (text2.StartsWith("arrow"))
+                float keycapX = columnX + LevelEditorHelpPsd.keycap_rect.width * 0.8f * i + (i * spacing) + i * delimiterWidth;
+                LevelEditorHelpPsd.draw_keycap(keycapX, hintY);
+                if (binding.StartsWith("arrow"))
                 {
-                    if (text2 == "arrowUp")
+                    if (binding == "arrowUp")
                     {
-                        LevelEditorHelpPsd.draw_arrowUp(num6, num2);
+                        LevelEditorHelpPsd.draw_arrowUp(keycapX, hintY);
                     }
-                    else if (text2 == "arrowDown")
+                    else if (binding == "arrowDown")
                     {
-                        LevelEditorHelpPsd.draw_arrowDown(num6, num2);
+                        LevelEditorHelpPsd.draw_arrowDown(keycapX, hintY);
                     }
-                    else if (text2 == "arrowLeft")
+                    else if (binding == "arrowLeft")
                     {
-                        LevelEditorHelpPsd.draw_arrowLeft(num6, num2);
+                        LevelEditorHelpPsd.draw_arrowLeft(keycapX, hintY);
                     }
-                    else if (text2 == "arrowRight")
+                    else if (binding == "arrowRight")
                     {
-                        LevelEditorHelpPsd.draw_arrowRight(num6, num2);
+                        LevelEditorHelpPsd.draw_arrowRight(keycapX, hintY);
                     }
                 }
                 else
                 {
-                    SeumUI.label(UnityUtils.moveRect(LevelEditorHelpPsd.keycap_rect, num6, num2), text2, 20, TextAnchor.MiddleCenter, "#FFFFFF", "#000000");
+                    SeumUI.label(UnityUtils.moveRect(LevelEditorHelpPsd.keycap_rect, keycapX, hintY), binding, 20, TextAnchor.MiddleCenter, "#FFFFFF", "#000000");
                 }
             }
         }
-        SeumUI.label(UnityUtils.moveRect(LevelEditorHelpPsd.textSlot_rect, num3, num2), "-  " + text, 30, TextAnchor.MiddleLeft, "#debd95");
+        SeumUI.label(UnityUtils.moveRect(LevelEditorHelpPsd.textSlot_rect, columnX, hintY), "-  " + text, 30, TextAnchor.MiddleLeft, "#debd95");
     }
 
     private bool isSelectedPanelVisible()
