@@ -3280,13 +3280,13 @@ public partial class LevelEditor : MonoBehaviour
 
     private GameObject createWaypoint(GameObject waypointBase, Transform initialTransform, EdObjectData waypointBaseData, int insertIndex, EdObjectData initialData = null)
     {
-        GameObject gameObject = (GameObject)global::UnityEngine.Object.Instantiate(waypointBase, initialTransform.position, initialTransform.rotation);
-        UnityEngine.Object.DestroyImmediate(gameObject.GetComponent<LineRenderer>());
+        GameObject waypoint = global::UnityEngine.Object.Instantiate(waypointBase, initialTransform.position, initialTransform.rotation);
+        UnityEngine.Object.DestroyImmediate(waypoint.GetComponent<LineRenderer>());
         EdObjectData edObjectData = new EdObjectData();
         edObjectData.name = waypointBaseData.name + "-waypoint" + getNextEdObjectNumberSuffix();
         edObjectData.prefab = waypointBaseData.prefab;
-        edObjectData.position = gameObject.transform.position;
-        edObjectData.rotation = gameObject.transform.rotation;
+        edObjectData.position = waypoint.transform.position;
+        edObjectData.rotation = waypoint.transform.rotation;
         if (initialData != null)
         {
             copyPropertiesFromOtherData(initialData, edObjectData);
@@ -3297,14 +3297,14 @@ public partial class LevelEditor : MonoBehaviour
             copyInitialPropertiesFromMetadata(edObjectMetadata, edObjectData);
         }
         levelData.edObjectsData.Add(edObjectData);
-        gameObject.AddComponent<EditorObjectId>().dataRef = edObjectData;
+        waypoint.AddComponent<EditorObjectId>().dataRef = edObjectData;
         waypointBaseData.waypoints.Insert(insertIndex, edObjectData.name);
-        gameObject.name = edObjectData.name;
-        gameObject.layer = LayerMask.NameToLayer("LevelEditorObject");
-        parentObjectKeepScale(gameObject, level);
-        changeMaterialsForEdObject(gameObject, "EdObjectWaypoint");
+        waypoint.name = edObjectData.name;
+        waypoint.layer = LayerMask.NameToLayer("LevelEditorObject");
+        parentObjectKeepScale(waypoint, level);
+        changeMaterialsForEdObject(waypoint, "EdObjectWaypoint");
         refreshLineRendererPositions(waypointBase, waypointBaseData);
-        return gameObject;
+        return waypoint;
     }
 
     private int displayEdObjectProperties(EdObjectMetadata metadata, EdObjectData data, int propertyCount)
@@ -3346,8 +3346,7 @@ public partial class LevelEditor : MonoBehaviour
         }
         if (metadata != null)
         {
-            StringPropertyMeta[] array = metadata.stringProperties;
-            foreach (StringPropertyMeta stringPropertyMeta in array)
+            foreach (StringPropertyMeta stringPropertyMeta in metadata.stringProperties)
             {
                 if (!stringPropertyMeta.showInInspector)
                 {
@@ -3357,46 +3356,44 @@ public partial class LevelEditor : MonoBehaviour
                 StringProperty stringProperty = getStringProperty(data, stringPropertyMeta.name);
                 if (stringPropertyMeta.name == "loop")
                 {
-                    bool on2 = stringProperty.value == stringPropertyMeta.allowedValues[0];
-                    SeumUI.propertyCheckbox(position, ref on2, true, Strings.UI.loop);
-                    if (on2)
+                    bool loops = stringProperty.value == stringPropertyMeta.allowedValues[0];
+                    SeumUI.propertyCheckbox(position, ref loops, true, Strings.UI.loop);
+                    if (loops)
                     {
                         stringProperty.value = stringPropertyMeta.allowedValues[0];
                         continue;
                     }
                     position = UnityUtils.moveRect(LevelEditorPsd.selected_property1_rect, 0f, propertyCount++ * LevelEditorPsd.selected_property1_rect.height);
-                    bool on3 = stringProperty.value == stringPropertyMeta.allowedValues[1];
-                    SeumUI.propertyCheckbox(position, ref on3, false, getTranslatedDescriptiveName(stringPropertyMeta.descriptiveName));
-                    stringProperty.value = (on3 ? stringPropertyMeta.allowedValues[1] : stringPropertyMeta.allowedValues[2]);
+                    bool travelsBack = stringProperty.value == stringPropertyMeta.allowedValues[1];
+                    SeumUI.propertyCheckbox(position, ref travelsBack, false, getTranslatedDescriptiveName(stringPropertyMeta.descriptiveName));
+                    stringProperty.value = (travelsBack ? stringPropertyMeta.allowedValues[1] : stringPropertyMeta.allowedValues[2]);
                 }
                 else
                 {
                     stringProperty.value = SeumUI.propertyTextField(position, stringProperty.value, getTranslatedDescriptiveName(stringPropertyMeta.descriptiveName));
                 }
             }
-            IntPropertyMeta[] array2 = metadata.intProperties;
-            foreach (IntPropertyMeta intPropertyMeta in array2)
+            foreach (IntPropertyMeta intPropertyMeta in metadata.intProperties)
             {
                 if (intPropertyMeta.showInInspector)
                 {
-                    Rect position2 = UnityUtils.moveRect(LevelEditorPsd.selected_property1_rect, 0f, propertyCount++ * LevelEditorPsd.selected_property1_rect.height);
-                    IntProperty intProperty3 = getIntProperty(data, intPropertyMeta.name);
-                    string newValue = SeumUI.propertyTextField(position2, intProperty3.value.ToString(), getTranslatedDescriptiveName(intPropertyMeta.descriptiveName));
-                    int num2 = intValueFromTextField(newValue);
-                    if (num2 != -1)
+                    Rect position = UnityUtils.moveRect(LevelEditorPsd.selected_property1_rect, 0f, propertyCount++ * LevelEditorPsd.selected_property1_rect.height);
+                    IntProperty intProperty = getIntProperty(data, intPropertyMeta.name);
+                    string newValue = SeumUI.propertyTextField(position, intProperty.value.ToString(), getTranslatedDescriptiveName(intPropertyMeta.descriptiveName));
+                    int intValue = intValueFromTextField(newValue);
+                    if (intValue != -1)
                     {
-                        intProperty3.value = num2;
+                        intProperty.value = intValue;
                     }
                 }
             }
-            BoolPropertyMeta[] array3 = metadata.boolProperties;
-            foreach (BoolPropertyMeta boolPropertyMeta in array3)
+            foreach (BoolPropertyMeta boolPropertyMeta in metadata.boolProperties)
             {
                 if (boolPropertyMeta.showInInspector)
                 {
-                    Rect position3 = UnityUtils.moveRect(LevelEditorPsd.selected_property1_rect, 0f, propertyCount++ * LevelEditorPsd.selected_property1_rect.height);
+                    Rect position = UnityUtils.moveRect(LevelEditorPsd.selected_property1_rect, 0f, propertyCount++ * LevelEditorPsd.selected_property1_rect.height);
                     BoolProperty boolProperty = getBoolProperty(data, boolPropertyMeta.name);
-                    SeumUI.propertyCheckbox(position3, ref boolProperty.value, false, getTranslatedDescriptiveName(boolPropertyMeta.descriptiveName));
+                    SeumUI.propertyCheckbox(position, ref boolProperty.value, false, getTranslatedDescriptiveName(boolPropertyMeta.descriptiveName));
                 }
             }
         }
@@ -3561,9 +3558,9 @@ public partial class LevelEditor : MonoBehaviour
             {
                 rotate(edObjectToPaint);
             }
-            int num = edObjectRotateCount - 1;
-            edObjectRotateCount = num;
-            if (num == 0)
+            int remainingRotateCount = edObjectRotateCount - 1;
+            edObjectRotateCount = remainingRotateCount;
+            if (remainingRotateCount == 0)
             {
                 addLevelStateToStack();
             }
@@ -3609,8 +3606,8 @@ public partial class LevelEditor : MonoBehaviour
             }
             if (isLevelEdObject)
             {
-                EdObjectData edObjectData2 = dataForEdObject(edObject);
-                edObjectData2.rotation = transform.rotation;
+                EdObjectData edObjectData = dataForEdObject(edObject);
+                edObjectData.rotation = transform.rotation;
             }
         }
     }
@@ -3648,10 +3645,10 @@ public partial class LevelEditor : MonoBehaviour
     private static SurrogateSelector surrogateForVectorsQuaternions()
     {
         SurrogateSelector surrogateSelector = new SurrogateSelector();
-        Vector3SerializationSurrogate selector = new Vector3SerializationSurrogate();
-        surrogateSelector.AddSurrogate(typeof(Vector3), new StreamingContext(StreamingContextStates.All), selector);
-        QuaternionSerializationSurrogate selector2 = new QuaternionSerializationSurrogate();
-        surrogateSelector.AddSurrogate(typeof(Quaternion), new StreamingContext(StreamingContextStates.All), selector2);
+        Vector3SerializationSurrogate vector3Surrogate = new Vector3SerializationSurrogate();
+        surrogateSelector.AddSurrogate(typeof(Vector3), new StreamingContext(StreamingContextStates.All), vector3Surrogate);
+        QuaternionSerializationSurrogate quaternionSurrogate = new QuaternionSerializationSurrogate();
+        surrogateSelector.AddSurrogate(typeof(Quaternion), new StreamingContext(StreamingContextStates.All), quaternionSurrogate);
         return surrogateSelector;
     }
 
