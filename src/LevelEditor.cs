@@ -3673,34 +3673,33 @@ public partial class LevelEditor : MonoBehaviour
     {
         if (string.IsNullOrEmpty(dirPath))
         {
-            string text = global::System.IO.Path.Combine(Application.persistentDataPath, "UGC");
-            string[] directories = Directory.GetDirectories(text);
-            int num = 0;
-            string[] array = directories;
-            foreach (string path in array)
+            string ugcDirPath = global::System.IO.Path.Combine(Application.persistentDataPath, "UGC");
+            string[] directories = Directory.GetDirectories(ugcDirPath);
+            int highestLevelNumber = 0;
+            foreach (string path in directories)
             {
                 string fileName = global::System.IO.Path.GetFileName(path);
-                int result;
-                if (fileName.StartsWith("Level_") && int.TryParse(fileName.Substring("Level_".Length), out result) && result > num)
+                int levelNumber;
+                if (fileName.StartsWith("Level_") && int.TryParse(fileName.Substring("Level_".Length), out levelNumber) && levelNumber > highestLevelNumber)
                 {
-                    num = result;
+                    highestLevelNumber = levelNumber;
                 }
             }
-            int num2 = num + 1;
-            string path2 = "Level_" + num2;
-            return System.IO.Path.Combine(text, path2);
+            int nextLevelNumber = highestLevelNumber + 1;
+            string levelDirName = "Level_" + nextLevelNumber;
+            return System.IO.Path.Combine(ugcDirPath, levelDirName);
         }
         return dirPath;
     }
 
     private string saveLevelTemp(bool binary = true)
     {
-        string text = System.IO.Path.Combine(Application.persistentDataPath, "Temp");
-        Directory.CreateDirectory(text);
-        string path = "Level" + (binary ? ".sap" : ".json");
-        string text2 = System.IO.Path.Combine(text, path);
-        saveLevelData(levelData, text2, binary);
-        return text2;
+        string tempDirPath = System.IO.Path.Combine(Application.persistentDataPath, "Temp");
+        Directory.CreateDirectory(tempDirPath);
+        string fileName = "Level" + (binary ? ".sap" : ".json");
+        string filePath = System.IO.Path.Combine(tempDirPath, fileName);
+        saveLevelData(levelData, filePath, binary);
+        return filePath;
     }
 
     private void saveLevel(bool binary = true)
@@ -3712,38 +3711,38 @@ public partial class LevelEditor : MonoBehaviour
         }
         levelData.objectSources = list.ToArray();
         levelDirPath = createLevelDirIfNotExists(levelDirPath);
-        string text = System.IO.Path.Combine(levelDirPath, "Content");
-        Directory.CreateDirectory(text);
-        string path = "Level" + (binary ? ".sap" : ".json");
-        string text2 = System.IO.Path.Combine(text, path);
-        saveLevelData(levelData, text2, binary);
+        string contentDirPath = System.IO.Path.Combine(levelDirPath, "Content");
+        Directory.CreateDirectory(contentDirPath);
+        string fileName = "Level" + (binary ? ".sap" : ".json");
+        string filePath = System.IO.Path.Combine(contentDirPath, fileName);
+        saveLevelData(levelData, filePath, binary);
         grid.SetActive(false);
         if (!environmentVisible)
         {
             toggleEnvironment(true);
         }
         toggleWaypointsVisibility(false);
-        Vector3 position = cameraRoot.transform.position;
-        Quaternion rotation = cameraRoot.transform.rotation;
-        Quaternion rotation2 = cameraRoot.transform.GetChild(0).rotation;
+        Vector3 savedPosition = cameraRoot.transform.position;
+        Quaternion savedRotation = cameraRoot.transform.rotation;
+        Quaternion savedChildRotation = cameraRoot.transform.GetChild(0).rotation;
         cameraRoot.transform.position = levelData.cameraSSPos;
         cameraRoot.transform.rotation = levelData.cameraSSRot;
         cameraRoot.transform.GetChild(0).rotation = levelData.cameraChildSSRot;
-        Camera component = cameraRoot.transform.GetChild(0).GetComponent<Camera>();
+        Camera previewCamera = cameraRoot.transform.GetChild(0).GetComponent<Camera>();
         RenderTexture renderTexture = new RenderTexture(1280, 720, 24);
-        component.targetTexture = renderTexture;
-        Texture2D texture2D = new Texture2D(1280, 720, TextureFormat.RGB24, false);
-        component.Render();
+        previewCamera.targetTexture = renderTexture;
+        Texture2D previewTexture = new Texture2D(1280, 720, TextureFormat.RGB24, false);
+        previewCamera.Render();
         RenderTexture.active = renderTexture;
-        texture2D.ReadPixels(new Rect(0f, 0f, 1280f, 720f), 0, 0);
-        component.targetTexture = null;
+        previewTexture.ReadPixels(new Rect(0f, 0f, 1280f, 720f), 0, 0);
+        previewCamera.targetTexture = null;
         RenderTexture.active = null;
         UnityEngine.Object.Destroy(renderTexture);
-        byte[] bytes = texture2D.EncodeToJPG();
+        byte[] bytes = previewTexture.EncodeToJPG();
         File.WriteAllBytes(levelDirPath + "/Preview.jpg", bytes);
-        cameraRoot.transform.position = position;
-        cameraRoot.transform.rotation = rotation;
-        cameraRoot.transform.GetChild(0).rotation = rotation2;
+        cameraRoot.transform.position = savedPosition;
+        cameraRoot.transform.rotation = savedRotation;
+        cameraRoot.transform.GetChild(0).rotation = savedChildRotation;
         grid.SetActive(true);
         if (!environmentVisible)
         {
@@ -3756,15 +3755,15 @@ public partial class LevelEditor : MonoBehaviour
     {
         for (int i = 0; i < level.transform.childCount; i++)
         {
-            GameObject gameObject = level.transform.GetChild(i).gameObject;
-            if (gameObject.name.Contains("waypoint"))
+            GameObject child = level.transform.GetChild(i).gameObject;
+            if (child.name.Contains("waypoint"))
             {
-                gameObject.SetActive(visible);
+                child.SetActive(visible);
             }
-            LineRenderer component = gameObject.GetComponent<LineRenderer>();
-            if (component != null)
+            LineRenderer lineRenderer = child.GetComponent<LineRenderer>();
+            if (lineRenderer != null)
             {
-                component.enabled = visible;
+                lineRenderer.enabled = visible;
             }
         }
     }
@@ -3806,17 +3805,17 @@ public partial class LevelEditor : MonoBehaviour
     {
         resetLevel();
         levelData = fromData;
-        List<GameObject> list = new List<GameObject>();
-        List<EdObjectData> list2 = new List<EdObjectData>();
+        List<GameObject> waypointBases = new List<GameObject>();
+        List<EdObjectData> waypointBasesData = new List<EdObjectData>();
         foreach (EdObjectData edObjectsDatum in levelData.edObjectsData)
         {
-            GameObject gameObject = edObjectFromEdData(edObjectsDatum);
-            parentObjectKeepScale(gameObject, level);
-            addColliderIfNonExistent(gameObject);
+            GameObject edObject = edObjectFromEdData(edObjectsDatum);
+            parentObjectKeepScale(edObject, level);
+            addColliderIfNonExistent(edObject);
             if (edObjectsDatum.waypoints.Count > 0)
             {
-                list.Add(gameObject);
-                list2.Add(edObjectsDatum);
+                waypointBases.Add(edObject);
+                waypointBasesData.Add(edObjectsDatum);
             }
             if (levelData.version == 0)
             {
@@ -3833,31 +3832,31 @@ public partial class LevelEditor : MonoBehaviour
                 else if (edObjectsDatum.prefab == "ED_SpikesAnimated")
                 {
                     IntPropertyMeta intPropertyMeta = metadataForPrefab(edObjectsMetadata, edObjectsDatum.prefab).intProperties[3];
-                    IntProperty intProperty2 = new IntProperty();
-                    intProperty2.name = intPropertyMeta.name;
-                    intProperty2.value = intPropertyMeta.initialValue;
-                    edObjectsDatum.intProperties.Add(intProperty2);
-                    foreach (EdObjectData edObjectsDatum2 in levelData.edObjectsData)
+                    IntProperty triggersRequired = new IntProperty();
+                    triggersRequired.name = intPropertyMeta.name;
+                    triggersRequired.value = intPropertyMeta.initialValue;
+                    edObjectsDatum.intProperties.Add(triggersRequired);
+                    foreach (EdObjectData otherData in levelData.edObjectsData)
                     {
-                        if (edObjectsDatum2.prefab == "ED_Trigger" || edObjectsDatum2.prefab == "ED_RingTrigger")
+                        if (otherData.prefab == "ED_Trigger" || otherData.prefab == "ED_RingTrigger")
                         {
-                            if (edObjectsDatum2.activateTargets.IndexOf(edObjectsDatum.name) != -1)
+                            if (otherData.activateTargets.IndexOf(edObjectsDatum.name) != -1)
                             {
-                                intProperty2.value++;
+                                triggersRequired.value++;
                             }
                         }
                     }
                 }
             }
-            bool flag = false;
+            bool hasVisibility = false;
             for (int i = 0; i < edObjectsDatum.intProperties.Count; i++)
             {
                 if (edObjectsDatum.intProperties[i].name == "Visibility")
                 {
-                    flag = true;
+                    hasVisibility = true;
                 }
             }
-            if (!flag)
+            if (!hasVisibility)
             {
                 edObjectsDatum.intProperties.Add(new IntProperty
                 {
@@ -3868,10 +3867,10 @@ public partial class LevelEditor : MonoBehaviour
         }
         levelData.version = 1u;
         Material material = (Material)Resources.Load("LevelEditor/Materials/WaypointLine", typeof(Material));
-        for (int j = 0; j < list.Count; j++)
+        for (int j = 0; j < waypointBases.Count; j++)
         {
-            GameObject waypointBase = list[j];
-            EdObjectData waypointBaseData = list2[j];
+            GameObject waypointBase = waypointBases[j];
+            EdObjectData waypointBaseData = waypointBasesData[j];
             LineRenderer lineRenderer = waypointBase.AddComponent<LineRenderer>();
             lineRenderer.materials = new Material[1] { material };
             refreshLineRendererPositions(waypointBase, waypointBaseData);
@@ -3880,33 +3879,33 @@ public partial class LevelEditor : MonoBehaviour
 
     private Collider getEdObjectCollider(GameObject edObject)
     {
-        GameObject gameObject = edObject;
+        GameObject colliderObject = edObject;
         if (edObject.name.StartsWith("RoofArch") || edObject.name.StartsWith("WallColumn"))
         {
-            gameObject = edObject.transform.Find("RoofArch").gameObject;
+            colliderObject = edObject.transform.Find("RoofArch").gameObject;
         }
-        return gameObject.GetComponent<Collider>();
+        return colliderObject.GetComponent<Collider>();
     }
 
     private void addColliderIfNonExistent(GameObject edObject)
     {
         if (edObject.GetComponent<Collider>() == null)
         {
-            GameObject gameObject = edObject;
+            GameObject colliderObject = edObject;
             if (edObject.name.StartsWith("RoofArch") || edObject.name.StartsWith("WallColumn"))
             {
-                gameObject = edObject.transform.Find("RoofArch").gameObject;
+                colliderObject = edObject.transform.Find("RoofArch").gameObject;
             }
-            MeshCollider meshCollider = gameObject.AddComponent<MeshCollider>();
+            MeshCollider meshCollider = colliderObject.AddComponent<MeshCollider>();
             meshCollider.convex = true;
-            meshCollider.sharedMesh = gameObject.GetComponent<MeshFilter>().mesh;
+            meshCollider.sharedMesh = colliderObject.GetComponent<MeshFilter>().mesh;
         }
     }
 
     public static string getWaypointBaseName(string waypointName)
     {
-        int num = waypointName.IndexOf("-waypoint");
-        return waypointName.Substring(0, num);
+        int suffixIndex = waypointName.IndexOf("-waypoint");
+        return waypointName.Substring(0, suffixIndex);
     }
 
     private GameObject getWaypointBaseEdObject(GameObject waypoint)
@@ -3937,8 +3936,7 @@ public partial class LevelEditor : MonoBehaviour
 
     public static EdObjectMetadata metadataForPrefab(EdObjectsMetadata edObjectsMetadata, string prefab)
     {
-        EdObjectMetadata[] metadata = edObjectsMetadata.metadata;
-        foreach (EdObjectMetadata result in metadata)
+        foreach (EdObjectMetadata result in edObjectsMetadata.metadata)
         {
             if (result.prefab == prefab)
             {
@@ -4064,16 +4062,16 @@ public partial class LevelEditor : MonoBehaviour
 
     private static int getNumberAtTheEnd(string str)
     {
-        int num;
-        for (num = str.Length; num > 0; num--)
+        int digitsStart;
+        for (digitsStart = str.Length; digitsStart > 0; digitsStart--)
         {
-            char c = str[num - 1];
+            char c = str[digitsStart - 1];
             if (c < '0' || c > '9')
             {
                 break;
             }
         }
-        return int.Parse(str.Substring(num));
+        return int.Parse(str.Substring(digitsStart));
     }
 
     public static bool isEdObjectWaypoint(GameObject edObject)
@@ -4114,45 +4112,45 @@ public partial class LevelEditor : MonoBehaviour
 
     private static void drawAnnouncement()
     {
-        float num = Time.time - announcementTime;
-        float num2 = 0f;
+        float elapsed = Time.time - announcementTime;
+        float alpha = 0f;
         if (announcementTime > 0f)
         {
-            if (num <= 0.1f)
+            if (elapsed <= 0.1f)
             {
-                num2 = num / 0.1f;
+                alpha = elapsed / 0.1f;
             }
-            else if (num <= 1.1f)
+            else if (elapsed <= 1.1f)
             {
-                num2 = 1f;
+                alpha = 1f;
             }
-            else if (num < 1.6f)
+            else if (elapsed < 1.6f)
             {
-                num2 = 1f - (num - 1.1f) / 0.5f;
+                alpha = 1f - (elapsed - 1.1f) / 0.5f;
             }
             else
             {
                 announcementTime = -1f;
             }
         }
-        Color color = new Color(1f, 0f, 0f, num2);
-        Color color2 = new Color(0f, 0f, 0f, num2);
-        SeumUI.label(new Rect(0f, -200f, 1920f, 1080f), currentAnnouncement, 50, TextAnchor.MiddleCenter, UnityUtils.ColorAlphaToHex(color), UnityUtils.ColorAlphaToHex(color2));
+        Color textColor = new Color(1f, 0f, 0f, alpha);
+        Color shadowColor = new Color(0f, 0f, 0f, alpha);
+        SeumUI.label(new Rect(0f, -200f, SeumUI.LAYOUT_WIDTH, SeumUI.LAYOUT_HEIGHT), currentAnnouncement, 50, TextAnchor.MiddleCenter, UnityUtils.ColorAlphaToHex(textColor), UnityUtils.ColorAlphaToHex(shadowColor));
     }
 
     private void refreshLineRendererPositions(GameObject waypointBase, EdObjectData waypointBaseData)
     {
         List<string> waypoints = waypointBaseData.waypoints;
-        Vector3[] array = new Vector3[waypoints.Count + 1];
-        array[0] = waypointBase.transform.position;
+        Vector3[] positions = new Vector3[waypoints.Count + 1];
+        positions[0] = waypointBase.transform.position;
         for (int i = 0; i < waypoints.Count; i++)
         {
-            GameObject gameObject = GameObject.Find(waypoints[i]);
-            array[i + 1] = gameObject.transform.position;
+            GameObject waypoint = GameObject.Find(waypoints[i]);
+            positions[i + 1] = waypoint.transform.position;
         }
-        LineRenderer component = waypointBase.GetComponent<LineRenderer>();
-        component.positionCount = array.Length;
-        component.SetPositions(array);
+        LineRenderer lineRenderer = waypointBase.GetComponent<LineRenderer>();
+        lineRenderer.positionCount = positions.Length;
+        lineRenderer.SetPositions(positions);
     }
 
     private void resetLevel()
@@ -4223,8 +4221,8 @@ public partial class LevelEditor : MonoBehaviour
 
     private LevelData popFromStack(LevelDataStack stack)
     {
-        int num = --stack.index;
-        if (num < 0)
+        int newIndex = --stack.index;
+        if (newIndex < 0)
         {
             stack.index = stack.capacity - 1;
         }
@@ -4234,13 +4232,13 @@ public partial class LevelEditor : MonoBehaviour
 
     private LevelData peekFromStack(LevelDataStack stack)
     {
-        int num = stack.index;
-        num--;
-        if (num < 0)
+        int topIndex = stack.index;
+        topIndex--;
+        if (topIndex < 0)
         {
-            num = stack.capacity - 1;
+            topIndex = stack.capacity - 1;
         }
-        return stack.elements[num];
+        return stack.elements[topIndex];
     }
 
     private sealed class LevelDataBinder : SerializationBinder
