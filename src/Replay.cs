@@ -312,7 +312,7 @@ public class Replay
 	{
 		checked
 		{
-			if (replay.frameCount != 0)
+			if (recording && replay.frameCount != 0)
 			{
 				int segmentLength = replay.frameCount / SNAPSHOT_SIZE;
 				for (int i = 1; i <= SNAPSHOT_SIZE; i++)

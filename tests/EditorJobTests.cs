@@ -74,6 +74,22 @@ public class EditorJobTests : System.IDisposable {
         }
     }
 
+    // A dart gun (Traps group, scrolled to) on the platform behind the character; test-play and
+    // click to run, then hold no action.
+    const string DartGunBehindTheCharacter =
+        "30 move 200 500\n31 wheel -15\n34 click 164 652\n36 move 960 585\n38 click 960 585\n40 rclick 1700 950\n" +
+        "42 move 200 500\n43 wheel 30\n45 click 313 75\n60 click 947 581\n70 click 947 581\n";
+
+    [Fact]
+    public void ADartBeforeTheFirstActionKillsAndFailsTheLevel() {
+        using (var world = new TestWorld()) {
+            run(world, "LevelEditor", PlaceCharacterAndPlatform + DartGunBehindTheCharacter, 280);
+
+            Assert.Equal(GameManager.GameplayState.FAIL_LEVEL, Object.FindObjectOfType<GameManager>().gameplayState);
+            Assert.Equal(Accounts.KILLED_BY_DART, Accounts.current.killedBy);
+        }
+    }
+
     // MainMenu -> Workshop -> Your levels -> Create new level; in the editor place the character,
     // Save and exit; back in the workshop's Your levels, publish the level.
     const string CreateAndPublish =
