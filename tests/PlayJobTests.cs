@@ -68,6 +68,22 @@ public class PlayJobTests {
     }
 
     [Fact]
+    public void TheBeersCheckerOfAnExtendedPlaySelectorCountsOnlyTheFloorsBeers() {
+        using (start("MainMenu")) {
+            Accounts.current.levels[LevelSelector.epLevels[0][0]].tauntFound = true;
+            TestWorld.Click(1661f, 100f);  // Single player
+            TestWorld.Click(1210f, 395f);  // Extended play 1
+            steps(40);
+            try {
+                TestWorld.Click(300f, 50f);  // Mods, which shows the Beers Checker
+                Assert.Contains(EngineHost.LastRepaint, drawn => drawn.what.EndsWith("Floor 1 - 9 : </color>0/91 (+Bacons)"));
+            } finally {
+                LevelSelector.ShowHide = false;
+            }
+        }
+    }
+
+    [Fact]
     public void RunningToTheExitFinishesTheLevelAndSavesTheScore() {
         using (start("Game")) {
             Assert.Equal(61, Game.currentLevel);
